@@ -1,0 +1,78 @@
+using ChartNotesManager.Enums;
+using ChartNotesManager.Helper;
+using ChartNotesManager.Model;
+using ChartNotesManager.Views;
+using Ionic.Zip;
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace ChartnotesManager.Helper
+{
+    /// <summary>
+    /// Makes a password-protected zip of local storage in the backup folder.
+    /// </summary>
+    public static class BackupCreator
+    {
+        public static void CreateApplicationBackUp()
+        {
+            string backUpFolderName = "\\GRID_Charting_BackUP";
+            // The leading backslash in backUpFolderName joins the folder path and the file name in
+            // generateFileName.
+            string folderName = string.Format("{0} on {1:ddd MM.dd.yyy 'At' HH-mm tt}.zip", backUpFolderName, DateTime.Now);
+            string sourceDirectory = ProviderInfo.Instance.BackUpFolderPath;
+
+            if (!string.IsNullOrEmpty(sourceDirectory))
+            {
+                // Keeps the nine newest backups by creation time and deletes the rest before a new
+                // one is written, leaving ten after it.
+                var files = new DirectoryInfo(sourceDirectory).GetFiles().Where(x => x.Name.Contains("GRID_Charting_BackUP")).OrderByDescending(x => x.CreationTime).Skip<FileInfo>(9);
+
+                foreach (FileInfo file in files)
+                {
+                    file.Delete();
+                }
+            }
+
+            // With no folder set, the user must pick one, or no backup is made and pruning is
+            // skipped.
+            if (string.IsNullOrEmpty(sourceDirectory))
+            {
+                string message = "Auto back up is running but Backup folder is not set yet. Please click Ok to choose a back up location.";
+                new CustomMessageBox(Properties.Resources.SeriousWarning, message, MessageBoxButtons.OK, Screens.Default).ShowDialog();
+                FolderBrowserDialog folderBrowser =
+                    new FolderBrowserDialog();
+                if (folderBrowser.ShowDialog() == DialogResult.OK)
+                {
+                    ProviderInfo.Instance.BackUpFolderPath = folderBrowser.SelectedPath;
+                    string backupInfoMsg = string.Format("Backup folder has been set to:\n{0}.\n\nYou can update this path using [Change Backup folder] option, under [Settings].\n\n{1}", folderBrowser.SelectedPath, Properties.Resources.BackUpNote);
+                    new CustomMessageBox(Properties.Resources.InformationTitle, backupInfoMsg, MessageBoxButtons.OK, Screens.Default).ShowDialog();
+                    sourceDirectory = ProviderInfo.Instance.BackUpFolderPath;
+                }
+                else
+                {
+                    new CustomMessageBox(Properties.Resources.InformationTitle, "Backup folder is not set. Application backup will not be created.", MessageBoxButtons.OK, Screens.Default).ShowDialog();
+                    return;
+                }
+            }
+
+            string generateFileName = sourceDirectory + folderName;
+
+            // A backup from the same minute is overwritten rather than failing on save.
+            if (File.Exists(generateFileName))
+            {
+                File.Delete(generateFileName);
+            }
+            using (ZipFile zip = new ZipFile())
+            {
+                string destinationDirectory = "C:\\LocalStorage";
+                // The zip password is the decrypted provider password, so the same password opens
+                // the backup.
+                zip.Password = EncryptDecryptHelper.Decrypt(ProviderInfo.Instance.Password);
+                zip.AddDirectory(destinationDirectory);
+                zip.Save(generateFileName);
+            }
+        }
+    }
+}
