@@ -12,7 +12,6 @@ using ChartNotesManager.Views;
 using System.IO;
 using System.Xml.Serialization;
 using ChartnotesManager.CustomControls;
-using ChartnotesManager.CustomRepositoryItems;
 using ChartNotesManager.Helper;
 using DevExpress.XtraGrid.Columns;
 using System.Data.SqlClient;

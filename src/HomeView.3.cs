@@ -15,7 +15,6 @@ using DevExpress.Skins;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Docking2010;
-using DevExpress.XtraBars.Ribbon.Gallery;
 using DevExpress.XtraBars.ToolbarForm;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -227,10 +226,10 @@ namespace ChartnotesManager
 
         private void comboBoxEditChartNoteQuality_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.SelectedChartNoteQuality = (ChartNoteQuality)comboBoxEditChartNoteQuality.SelectedIndex;
+            SelectedChartNoteQuality = (ChartNoteQuality)comboBoxEditChartNoteQuality.SelectedIndex;
             // Custom quality is allowed only when activation is exactly true. Otherwise the combo
             // goes back to index 0, which raises this handler again for that level.
-            if (this.SelectedChartNoteQuality == ChartNoteQuality.Custom && !(ProviderInfo.Instance.IsActivated == true))
+            if (SelectedChartNoteQuality == ChartNoteQuality.Custom && !(ProviderInfo.Instance.IsActivated == true))
             {
                 CustomMessageBox msg = new CustomMessageBox(Resources.InformationTitle, "Custom is not available in free version.", MessageBoxButtons.OK);
                 msg.ShowDialog();
@@ -238,7 +237,7 @@ namespace ChartnotesManager
                 return;
             }
 
-            if (this.SelectedChartNoteQuality != ChartNoteQuality.Custom)
+            if (SelectedChartNoteQuality != ChartNoteQuality.Custom)
             {
                 btnEditCustom.Visible = false;
                 RefreshRows();
@@ -256,7 +255,7 @@ namespace ChartnotesManager
 
         private void CreateCustomChartnoteQuality()
         {
-            CustomChartNoteCategory customChart = new CustomChartNoteCategory(vm.Categories.ToList(), this.CustomSelectedCategories);
+            CustomChartNoteCategory customChart = new CustomChartNoteCategory(vm.Categories.ToList(), CustomSelectedCategories);
             if (customChart.ShowDialog() == DialogResult.OK)
                 RefreshRows();
             else
@@ -265,7 +264,7 @@ namespace ChartnotesManager
 
         private void btnEditCustom_Click(object sender, EventArgs e)
         {
-            CustomChartNoteCategory customChart = new CustomChartNoteCategory(vm.Categories.ToList(), this.CustomSelectedCategories);
+            CustomChartNoteCategory customChart = new CustomChartNoteCategory(vm.Categories.ToList(), CustomSelectedCategories);
             if (customChart.ShowDialog() == DialogResult.OK)
                 RefreshRows();
         }
@@ -294,33 +293,33 @@ namespace ChartnotesManager
             switch ((QualityMeasures)cmbBoxQualityMeasure.SelectedIndex)
             {
                 case QualityMeasures.Billing_Required:
-                    this.SelectedQualityMeasureCategories = vm.Categories.Where(x => x.BillingRequired).ToList();
+                    SelectedQualityMeasureCategories = vm.Categories.Where(x => x.BillingRequired).ToList();
                     break;
                 case QualityMeasures.Contractual_Required:
-                    this.SelectedQualityMeasureCategories = vm.Categories.Where(x => x.ContractuallyRequired).ToList();
+                    SelectedQualityMeasureCategories = vm.Categories.Where(x => x.ContractuallyRequired).ToList();
                     break;
                 case QualityMeasures.Ethically_Required:
-                    this.SelectedQualityMeasureCategories = vm.Categories.Where(x => x.EthicallyRequired).ToList();
+                    SelectedQualityMeasureCategories = vm.Categories.Where(x => x.EthicallyRequired).ToList();
                     break;
                 case QualityMeasures.Legally_Required:
-                    this.SelectedQualityMeasureCategories = vm.Categories.Where(x => x.LegallyRequired).ToList();
+                    SelectedQualityMeasureCategories = vm.Categories.Where(x => x.LegallyRequired).ToList();
                     break;
                 case QualityMeasures.Clinical_Thoroughness:
-                    this.SelectedQualityMeasureCategories = vm.Categories.Where(x => x.ClinicalThoroughness).ToList();
+                    SelectedQualityMeasureCategories = vm.Categories.Where(x => x.ClinicalThoroughness).ToList();
                     break;
                 case QualityMeasures.Medical_Necessity:
-                    this.SelectedQualityMeasureCategories = vm.Categories.Where(x => x.MedicalNecessity).ToList();
+                    SelectedQualityMeasureCategories = vm.Categories.Where(x => x.MedicalNecessity).ToList();
                     break;
                 case QualityMeasures.Medicare_Medicaid:
-                    this.SelectedQualityMeasureCategories = vm.Categories.Where(x => x.PracticePolicy).ToList();
+                    SelectedQualityMeasureCategories = vm.Categories.Where(x => x.PracticePolicy).ToList();
                     break;
                 case QualityMeasures.CCDoc:
-                    this.SelectedQualityMeasureCategories = vm.Categories.Where(x => x.CoordCareDocument).ToList();
+                    SelectedQualityMeasureCategories = vm.Categories.Where(x => x.CoordCareDocument).ToList();
                     break;
                 // Index positions outside the listed measures clear the highlight, which returns
                 // headers to default or category colours.
                 default:
-                    this.SelectedQualityMeasureCategories = null;
+                    SelectedQualityMeasureCategories = null;
                     break;
             }
             RefreshGrid?.Invoke();
@@ -330,7 +329,7 @@ namespace ChartnotesManager
         {
             // Header rows are matched by caption text, so two categories with the same caption get
             // the same colour.
-            if ((this.SelectedQualityMeasureCategories != null && this.SelectedQualityMeasureCategories.Any(x => x.CategoryCaption == e.Caption)))
+            if ((SelectedQualityMeasureCategories != null && SelectedQualityMeasureCategories.Any(x => x.CategoryCaption == e.Caption)))
             {
                 e.Appearance.BackColor = Color.LightYellow;
             }
@@ -339,10 +338,10 @@ namespace ChartnotesManager
 
             // Category colours are used only when no quality measure is selected, so the yellow
             // highlight above is not overwritten.
-            if (this.SelectedQualityMeasureCategories == null)
+            if (SelectedQualityMeasureCategories == null)
             {
-                Category category = this.SelectedChartNoteQuality != ChartNoteQuality.Custom ?
-                  vm.Categories.FirstOrDefault(x => x.CategoryCaption == e.Caption) : this.CustomSelectedCategories.FirstOrDefault(x => x.CategoryCaption == e.Caption);
+                Category category = SelectedChartNoteQuality != ChartNoteQuality.Custom ?
+                  vm.Categories.FirstOrDefault(x => x.CategoryCaption == e.Caption) : CustomSelectedCategories.FirstOrDefault(x => x.CategoryCaption == e.Caption);
 
                 if (category != null)
                 {
@@ -380,13 +379,13 @@ namespace ChartnotesManager
         {
             // Height values come from the selected combo item converted to int, so the items must
             // hold numeric text.
-            this.MultiSelectHeight = comboBoxEditMultiSelect.SelectedItem.ToInt();
+            MultiSelectHeight = comboBoxEditMultiSelect.SelectedItem.ToInt();
             RefreshHeight();
         }
 
         private void comboBoxEditSingleSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.SingleSelectHeight = comboBoxEditSingleSelect.SelectedItem.ToInt();
+            SingleSelectHeight = comboBoxEditSingleSelect.SelectedItem.ToInt();
             RefreshHeight();
         }
 
@@ -414,7 +413,7 @@ namespace ChartnotesManager
                 // The number is taken as the text before the first space, so an item like "10
                 // minutes" gives 10.
                 string value = (comboBoxEditBackUpInterval.SelectedItem).ToString().Split(' ').First();
-                this.AutoBackUpInterval = value?.ToInt();
+                AutoBackUpInterval = value?.ToInt();
                 IsAutoBackUpEnabled = true;
                 StartStopAutoBackUp();
             }
@@ -424,11 +423,11 @@ namespace ChartnotesManager
 
         private void StartStopAutoBackUp()
         {
-            if (this.IsAutoBackUpEnabled)
+            if (IsAutoBackUpEnabled)
             {
                 // Minutes are converted to milliseconds, so 10 gives 600000. A large value can
                 // overflow int.
-                AutoBackupTimer.Interval = this.AutoBackUpInterval.Value * 60 * 1000;
+                AutoBackupTimer.Interval = AutoBackUpInterval.Value * 60 * 1000;
                 AutoBackupTimer.Enabled = true;
                 // Stop and Start restart the countdown, so changing the interval begins a full new
                 // period.
@@ -453,8 +452,8 @@ namespace ChartnotesManager
 
             // A session with no existing file on disk is written to the fixed LastSession path
             // instead.
-            if (File.Exists(this.LoadedChartNote))
-                iDAL.SaveSession(this.LoadedChartNote, false);
+            if (File.Exists(LoadedChartNote))
+                iDAL.SaveSession(LoadedChartNote, false);
             else
                 iDAL.SaveSession("C:/LocalStorage/ChartNotes/LastSession.xml", false);
 

@@ -122,7 +122,9 @@ namespace ChartnotesManager
         /// </summary>
         private void ClearCellValue()
         {
-            vm.ChartNotesCollection[SelectedRecordIndex][SelectedCategory] = null;
+            SelectedRecordIndex = VGridChartNotes.FocusedRecord;
+            SelectedCategory = VGridChartNotes.FocusedRow?.Properties.FieldName;
+            ((IDictionary<string, object>)vm.ChartNotesCollection[SelectedRecordIndex])[SelectedCategory] = null;
             VGridChartNotes.FocusedRow = null;
         }
 

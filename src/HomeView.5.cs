@@ -2,7 +2,6 @@ using ChartNotesManager.Model;
 using ChartNotesManager.ViewModels;
 using ChartnotesManager.Enums;
 using ChartnotesManager.Helper;
-using ChartnotesManager.Helper.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Dynamic;
@@ -15,12 +14,9 @@ using ChartNotesManager.Helper;
 using System.Drawing;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraEditors.Repository;
-using ChartNotesManager.Helper.ViewModels;
-using ChartnotesManager.Class;
 using System.Globalization;
 using ChartNotesManager.Views;
 using ChartnotesManager;
-using DevExpress.XtraLayout.Converter;
 
 namespace ChartnotesManager
 {

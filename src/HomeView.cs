@@ -3,16 +3,11 @@ using ChartNotesManager.DataLayer;
 using ChartNotesManager.Enums;
 using ChartNotesManager.Helper;
 using ChartNotesManager.Model;
-using ChartNotesManager.Properties;
 using ChartNotesManager.ViewModels;
 using ChartNotesManager.Views;
-using ChartnotesManager.API;
-using ChartnotesManager.API.Models;
 using ChartnotesManager.CustomControls;
-using ChartnotesManager.DataLayer;
 using ChartnotesManager.Enums;
 using ChartnotesManager.Helper;
-using ChartnotesManager.Helper.CustomPrintingLogic;
 using ChartnotesManager.Model;
 using ChartnotesManager.Properties;
 using ChartnotesManager.ViewModels;
@@ -27,7 +22,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Events;
@@ -339,7 +333,7 @@ Screens.Default, false, true);
                         // attached before insertion, as AddBlankChartNotes does, so edits to it
                         // are tracked like any other note.
                         var chartNote = ExpandoObjectManager.CreateDefaultChartNote();
-                        chartNote.PropertyChanged += ExpandoObjectManager.ChartNotesViewModel_PropertyChanged;
+                        ((INotifyPropertyChanged)chartNote).PropertyChanged += ExpandoObjectManager.ChartNotesViewModel_PropertyChanged;
                         vm.ChartNotesCollection.Insert(positionToInsertAt, chartNote);
                     }
                     else
@@ -357,7 +351,7 @@ Screens.Default, false, true);
                 {
 
                     var chartNote = ExpandoObjectManager.CreateDefaultChartNote();
-                    chartNote.PropertyChanged += ExpandoObjectManager.ChartNotesViewModel_PropertyChanged;
+                    ((INotifyPropertyChanged)chartNote).PropertyChanged += ExpandoObjectManager.ChartNotesViewModel_PropertyChanged;
                     vm.ChartNotesCollection.Insert(positionToInsertAt, chartNote);
                 }
                 else
@@ -491,7 +485,7 @@ Screens.Default, false, true);
             for (int i = 0; i < numberOfChartnotesToAdd; i++)
             {
                 var chartNote = ExpandoObjectManager.CreateDefaultChartNote();
-                chartNote.PropertyChanged += ExpandoObjectManager.ChartNotesViewModel_PropertyChanged;
+                ((INotifyPropertyChanged)chartNote).PropertyChanged += ExpandoObjectManager.ChartNotesViewModel_PropertyChanged;
                 vm.ChartNotesCollection.Add(chartNote);
             }
         }

@@ -77,7 +77,7 @@ namespace ChartNotesManager.DataLayer
             // it in place instead of replacing it.
             PatientInfo dummyPatientInfo = HomeView.vm.PatientInfo;
             DataSet ds = new DataSet();
-            ds.ReadXml(fileName);
+            ds.ReadXml(new StringReader(File.ReadAllText(fileName)));
             // A file with no ChartNotes table leaves dt null, and the row loop below then fails.
             var dt = ds.Tables["ChartNotes"];
 
@@ -325,7 +325,7 @@ namespace ChartNotesManager.DataLayer
             temp.Gender = patientInfo.Gender;
 
             XmlDocument xd = new XmlDocument();
-            xd.Load(FullPath);
+            xd.LoadXml(File.ReadAllText(FullPath));
             XPathNavigator rootNavigator = xd.GetElementsByTagName("DocumentElement")[0].CreateNavigator();
             var emptyNamespaces = new XmlSerializerNamespaces(new[] { XmlQualifiedName.Empty });
             using (XmlWriter writer = rootNavigator.AppendChild())
@@ -345,7 +345,7 @@ namespace ChartNotesManager.DataLayer
         public void AppendRemindersInfoInXML(string FullPath, List<Reminder> Reminders)
         {
             XmlDocument xd = new XmlDocument();
-            xd.Load(FullPath);
+            xd.LoadXml(File.ReadAllText(FullPath));
             XPathNavigator rootNavigator = xd.GetElementsByTagName("DocumentElement")[0].CreateNavigator();
             var emptyNamespaces = new XmlSerializerNamespaces(new[] { XmlQualifiedName.Empty });
             using (XmlWriter writer = rootNavigator.AppendChild())
@@ -373,7 +373,7 @@ namespace ChartNotesManager.DataLayer
             categoryInfo.FileName = $@"C:/LocalStorage/Category_Versions/Categories_{Path.GetFileName(sessionFN)}.xml";
             CategoryFileName = categoryInfo.FileName;
             XmlDocument xd = new XmlDocument();
-            xd.Load(xmlPath);
+            xd.LoadXml(File.ReadAllText(xmlPath));
             XPathNavigator rootNavigator = xd.GetElementsByTagName("DocumentElement")[0].CreateNavigator();
             var emptyNamespaces = new XmlSerializerNamespaces(new[] { XmlQualifiedName.Empty });
             using (XmlWriter writer = rootNavigator.AppendChild())
@@ -436,7 +436,7 @@ namespace ChartNotesManager.DataLayer
         {
             List<string> categoryVersions = new List<string>();
             // Throws if the folder does not exist. Only file names are returned, not full paths.
-            var categoryVersionFolderPath = new DirectoryInfo(@"C:\LocalStorage\Category_Versions");
+            var categoryVersionFolderPath = new DirectoryInfo(@"C:/LocalStorage/Category_Versions");
             foreach (var file in categoryVersionFolderPath.GetFiles("*" + ".xml"))
             {
                 categoryVersions.Add(file.Name);

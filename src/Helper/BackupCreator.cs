@@ -17,8 +17,8 @@ namespace ChartnotesManager.Helper
     {
         public static void CreateApplicationBackUp()
         {
-            string backUpFolderName = "\\GRID_Charting_BackUP";
-            // The leading backslash in backUpFolderName joins the folder path and the file name in
+            string backUpFolderName = "/GRID_Charting_BackUP";
+            // The leading slash in backUpFolderName joins the folder path and the file name in
             // generateFileName.
             string folderName = string.Format("{0} on {1:ddd MM.dd.yyy 'At' HH-mm tt}.zip", backUpFolderName, DateTime.Now);
             string sourceDirectory = ProviderInfo.Instance.BackUpFolderPath;
@@ -66,7 +66,7 @@ namespace ChartnotesManager.Helper
             }
             using (ZipFile zip = new ZipFile())
             {
-                string destinationDirectory = "C:\\LocalStorage";
+                string destinationDirectory = "C:/LocalStorage";
                 // The zip password is the decrypted provider password, so the same password opens
                 // the backup.
                 zip.Password = EncryptDecryptHelper.Decrypt(ProviderInfo.Instance.Password);

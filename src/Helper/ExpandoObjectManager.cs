@@ -1,7 +1,6 @@
 using ChartNotesManager.Enums;
 using ChartNotesManager.Model;
 using ChartNotesManager.Views;
-using ChartNotesManager.Views.Administrator;
 using ChartnotesManager;
 using ChartnotesManager.Properties;
 using System;
@@ -337,7 +336,7 @@ namespace ChartNotesManager.Helper
                 }
             }
         }
-        public static string ReplaceParaGraphText(string text)
+        public static string ReplaceParaGraphText(this string text)
         {
             if(string.IsNullOrEmpty(text))
             {

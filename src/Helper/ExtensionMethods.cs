@@ -43,7 +43,7 @@ namespace ChartNotesManager.Helper
 			}
 		}
 
-		public static bool XMLfilesIdentical(string originalFile, string finalFile)
+		public static bool XMLfilesIdentical(this string originalFile, string finalFile)
 		{
 			XmlDiff xmlDiff = new XmlDiff();
 			//to get the XmlReader from the string

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
-using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraVerticalGrid.Rows;
 using System;
 using System.Collections.Generic;

@@ -266,7 +266,7 @@ namespace ChartnotesManager.Views
                     if (askUserToReplaceCategories.ShowDialog() == DialogResult.Yes)
                     {
                         CustomMessageBox customMessageBox = new CustomMessageBox(Resources.ConfirmationTitle, Resources.CategoryVersionReplaceFinalConfirmation,
-                            MessageBoxButtons.RetryCancel, Screens.Default, false, false);
+                            MessageBoxButtons.YesNo, Screens.Default, false, false);
                         if (customMessageBox.ShowDialog() == DialogResult.Yes)
                         {
                             string source = "Categories_Default.xml";

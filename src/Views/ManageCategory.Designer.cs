@@ -828,7 +828,7 @@ public class ManageCategory : XtraForm
 		categoriesBindingSource.DataMember = "Categories";
 		categoriesBindingSource.DataSource = masterDataViewModelBindingSource;
 		// masterDataViewModelBindingSource
-		masterDataViewModelBindingSource.DataSource = typeof(MasterDataViewModel);
+		masterDataViewModelBindingSource.DataSource = typeof(ChartNotesViewModel);
 		// NoSim
 		NoSim.Caption = "No-Sim";
 		NoSim.ColumnEdit = repositoryItemCheckEdit1;

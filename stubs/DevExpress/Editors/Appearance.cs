@@ -137,6 +137,22 @@ namespace DevExpress.Utils
                 bounds, ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor, TextOptions.GetTextFormatFlags());
         }
 
+        // Takes over every setting of another appearance.
+        public void Assign(AppearanceObject source)
+        {
+            backColor = source.BackColor;
+            foreColor = source.ForeColor;
+            font = source.Font;
+            Options.UseBackColor = source.Options.UseBackColor;
+            Options.UseForeColor = source.Options.UseForeColor;
+            Options.UseFont = source.Options.UseFont;
+            Options.UseTextOptions = source.Options.UseTextOptions;
+            TextOptions.HAlignment = source.TextOptions.HAlignment;
+            TextOptions.VAlignment = source.TextOptions.VAlignment;
+            TextOptions.WordWrap = source.TextOptions.WordWrap;
+            OnChanged();
+        }
+
         // Copies the settings this appearance uses onto a Windows Forms control.
         public void ApplyTo(System.Windows.Forms.Control control)
         {
