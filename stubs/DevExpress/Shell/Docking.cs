@@ -39,8 +39,8 @@ namespace DevExpress.XtraBars.Docking
     }
 
     // A docked panel with a header showing its Text and custom header buttons. AutoHide shrinks
-    // it to a narrow tab along its edge; clicking the tab slides it open, and it shrinks again once the
-    // mouse has left it while no control in it has focus. Hidden hides it.
+    // it to a narrow tab along its edge; clicking the tab slides it open, and it shrinks again
+    // once the mouse has left it while no control in it has focus. Hidden hides it.
     public partial class DockPanel : Panel
     {
         private const int TabSize = 26;
