@@ -742,12 +742,16 @@ namespace DevExpress.XtraEditors.Popup
             };
 
             var caption = new Label { Text = "Search:", Dock = DockStyle.Top, Height = 20, BackColor = SystemColors.Control, TextAlign = ContentAlignment.MiddleLeft };
-            ClearButton = new SimpleButton { Text = GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterClear), Height = 26 };
-            ClearButton.Click += (s, e) =>
+            // The callers' Click handlers run first; the value is emptied only if the editor is
+            // still open in its place afterwards.
+            ClearButton = new ClearSelectionButton(() =>
             {
-                result = null;
-                ClosePopup(PopupCloseMode.ButtonClick, true);
-            };
+                if (OwnerEdit.Parent != null)
+                {
+                    result = null;
+                    ClosePopup(PopupCloseMode.ButtonClick, true);
+                }
+            }) { Text = GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterClear), Height = 26 };
             var layout = new LayoutControl { Dock = DockStyle.Fill };
             var group = new LayoutControlGroup { GroupBordersVisible = false };
             layout.Root = group;
@@ -769,6 +773,23 @@ namespace DevExpress.XtraEditors.Popup
         }
 
         public SimpleButton ClearButton { get; }
+
+        // A button that raises Click and then clears.
+        private sealed class ClearSelectionButton : SimpleButton
+        {
+            private readonly Action clear;
+
+            public ClearSelectionButton(Action clear)
+            {
+                this.clear = clear;
+            }
+
+            protected override void OnClick(EventArgs e)
+            {
+                base.OnClick(e);
+                clear();
+            }
+        }
 
         public override object ResultValue
         {
