@@ -42,9 +42,9 @@ namespace ChartnotesManager.Helper
         {
             List<Category> allCategories = HomeView.SelectedChartNoteQuality == ChartnotesManager.Enums.ChartNoteQuality.Custom ? HomeView.CustomSelectedCategories : HomeView.vm.Categories.ToList();
             int index = allCategories.IndexOf(category);
-            // The loop stops before index 0 and starts at the category itself, so a header returns
-            // itself and a category at index 0 returns null.
-            for (int i = index; i > 0; i--)
+            // The loop starts at the category itself, so a header returns itself; a category with
+            // no header above it returns null.
+            for (int i = index; i >= 0; i--)
             {
                 Category cat = allCategories[i];
                 if (cat.CategoryType == CategoryType.Header || cat.IsHeader)
