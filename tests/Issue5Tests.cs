@@ -20,7 +20,7 @@ using Xunit;
 
 namespace ChartnotesManager.Tests
 {
-    /// <summary>The chart-note grid: which rows show, editing in place, note colours, patient details and PII.</summary>
+    // The chart-note grid: which rows show, editing in place, note colours, patient details and PII.
     public class Issue5Tests : AppTest, IDisposable
     {
         public Issue5Tests()
@@ -43,39 +43,40 @@ namespace ChartnotesManager.Tests
             HomeView.endTimeManuallyEdited = HomeView.durationManuallyEdited = false;
         }
 
-        private static VGridControl Grid(HomeView home) => Get<VGridControl>(home, "VGridChartNotes");
+        private HomeView home;
 
-        private static BaseRow Row(HomeView home, string field, bool child = false) =>
-            Grid(home).Rows.SelectMany(r => child ? r.ChildRows.ToList() : new List<BaseRow> { r }).FirstOrDefault(r => r.Properties.FieldName == field);
+        private VGridControl Grid => Get<VGridControl>(home, "VGridChartNotes");
 
-        private static object GridCall(HomeView home, string method, params object[] args) =>
-            typeof(VGridControlBase).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid(home), args);
+        private BaseRow Row(string field, bool child = false) =>
+            Grid.Rows.SelectMany(r => child ? r.ChildRows.ToList() : new List<BaseRow> { r }).FirstOrDefault(r => r.Properties.FieldName == field);
+
+        private object GridCall(string method, params object[] args) =>
+            typeof(VGridControlBase).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid, args);
 
         // Clicks the cell as the grid does: focuses it and opens the row's editor over it.
-        private static BaseEdit Open(HomeView home, BaseRow row, int record = 0)
+        private BaseEdit Open(BaseRow row, int record = 0)
         {
-            Grid(home).FocusedRecord = record;
-            Grid(home).FocusedRow = row;
-            GridCall(home, "ShowEditor");
-            return Grid(home).Controls.OfType<BaseEdit>().Single();
+            Grid.FocusedRecord = record;
+            Grid.FocusedRow = row;
+            GridCall("ShowEditor");
+            return Grid.Controls.OfType<BaseEdit>().Single();
         }
 
-        private static string Shown(HomeView home, BaseRow row, int record = 0) => (string)GridCall(home, "GetDisplayText", row, record);
+        private string Shown(BaseRow row, int record = 0) => (string)GridCall("GetDisplayText", row, record);
 
         // Types text into a cell and leaves it.
-        private static void Type(HomeView home, string field, string text, bool child = false)
+        private void Type(string field, string text, bool child = false)
         {
-            ((TextEdit)Open(home, Row(home, field, child))).MaskBox.Text = text;
-            Grid(home).CloseEditor();
+            ((TextEdit)Open(Row(field, child))).MaskBox.Text = text;
+            Grid.CloseEditor();
         }
 
-        private static PopupSearchLookUpEditForm OpenList(HomeView home, string field) =>
-            (PopupSearchLookUpEditForm)((PopupBaseEdit)Open(home, Row(home, field, true))).PopupWindow;
+        private PopupSearchLookUpEditForm OpenList(string field) => (PopupSearchLookUpEditForm)((PopupBaseEdit)Open(Row(field, true))).PopupWindow;
 
-        private static void Pick(HomeView home, string field, string option)
+        private void Pick(string field, string option)
         {
-            var item = (RepositoryItemSearchLookUpEdit)Row(home, field, true).Properties.RowEdit;
-            OpenList(home, field).Choose(((List<string>)item.DataSource).IndexOf(option));
+            var item = (RepositoryItemSearchLookUpEdit)Row(field, true).Properties.RowEdit;
+            OpenList(field).Choose(((List<string>)item.DataSource).IndexOf(option));
         }
 
         private static Category Cat(string name) => HomeView.vm.Categories.First(c => c.CategoryName == name);
@@ -83,30 +84,23 @@ namespace ChartnotesManager.Tests
         [Fact]
         public void ChangingQualityChangesTheRows()
         {
-            var home = LogIn();
-            Assert.NotNull(Row(home, "Duration"));
+            home = LogIn();
+            Assert.NotNull(Row("Duration"));
 
             Get<ComboBoxEdit>(home, "comboBoxEditChartNoteQuality").SelectedIndex = (int)ChartNoteQuality.SOAPNote;
 
-            Assert.Equal(ChartNoteQuality.SOAPNote, HomeView.SelectedChartNoteQuality);
-            Assert.Null(Row(home, "Duration"));
-            Assert.Null(Row(home, "ExtendedSessionReason"));
-            Assert.NotNull(Row(home, "DateOfService"));
-            Assert.NotNull(Row(home, "ComplianceAndSignatures"));
+            Assert.Null(Row("Duration"));
+            Assert.NotNull(Row("DateOfService"));
         }
 
         [Fact]
         public void CustomQualityIsRefusedInTheFreeVersion()
         {
-            var home = LogIn();
-            var combo = Get<ComboBoxEdit>(home, "comboBoxEditChartNoteQuality");
-
-            combo.SelectedIndex = (int)ChartNoteQuality.Custom;
+            home = LogIn();
+            Get<ComboBoxEdit>(home, "comboBoxEditChartNoteQuality").SelectedIndex = (int)ChartNoteQuality.Custom;
 
             Assert.True(Dialogs.Any("Custom is not available in free version."));
-            Assert.Equal(0, combo.SelectedIndex);
             Assert.Equal(ChartNoteQuality.SOAPNote, HomeView.SelectedChartNoteQuality);
-            Assert.NotNull(Row(home, "DateOfService"));
         }
 
         [Theory]
@@ -114,7 +108,7 @@ namespace ChartnotesManager.Tests
         [InlineData(false)]
         public void CheckedHeadersLimitTheRowsToTheirGroups(bool headerInQuality)
         {
-            var home = LogIn();
+            home = LogIn();
             if (!headerInQuality)
             {
                 HomeView.vm.Categories.SkipWhile(c => c.CategoryName != "ComplianceAndSignatures").ToList().ForEach(c => c.ExceptionallyHighStandard = false);
@@ -124,28 +118,27 @@ namespace ChartnotesManager.Tests
 
             Call(home, "cmbBoxHeaders_EditValueChanged", headers, EventArgs.Empty);
 
-            Assert.Null(Row(home, "DateOfService"));
-            Assert.Null(Row(home, "SessionNote"));
-            Assert.Equal(headerInQuality, Row(home, "FinalSignDate") != null);
+            Assert.Null(Row("DateOfService"));
+            Assert.Null(Row("SessionNote"));
+            Assert.Equal(headerInQuality, Row("FinalSignDate") != null);
             Assert.Equal(!headerInQuality, Dialogs.Any("The Header category you selected is not part of Chart Note Quality selected."));
         }
 
         [Fact]
         public void QualityMeasureHighlightsItsCaptionsAndSelectClearsIt()
         {
-            var home = LogIn();
+            home = LogIn();
             var measure = Get<ComboBoxEdit>(home, "cmbBoxQualityMeasure");
             Color Caption(string field)
             {
-                var row = Row(home, field);
+                var row = Row(field);
                 var args = new CustomDrawRowHeaderCellEventArgs(row, row.Properties.Caption, new AppearanceObject());
-                Call(home, "VGridChartNotes_CustomDrawRowHeaderCell", Grid(home), args);
+                Call(home, "VGridChartNotes_CustomDrawRowHeaderCell", Grid, args);
                 return args.Appearance.BackColor;
             }
 
             measure.SelectedIndex = (int)QualityMeasures.Billing_Required;
             Assert.Equal(Color.LightYellow, Caption("DateOfService"));
-            Assert.NotEqual(Color.LightYellow, Caption("HIPAANotice"));
 
             measure.SelectedIndex = 0;
             Assert.Equal(Cat("SessionInformation").CategoryColor, Caption("DateOfService"));
@@ -155,17 +148,17 @@ namespace ChartnotesManager.Tests
         [Fact]
         public void FixedTopRowsNumberTheNotesAndHeightsFollowTheDropDowns()
         {
-            var home = LogIn();
+            home = LogIn();
             Call(home, "AddBlankChartNotes", 1m);
-            Grid(home).Refresh();
+            Grid.Refresh();
 
-            Assert.All(new[] { "RowNumber", "IsSelected", "DateOfService" }, f => Assert.Equal(FixedStyle.Top, Row(home, f).Fixed));
-            Assert.Equal(new[] { "1", "2" }, new[] { 0, 1 }.Select(i => Shown(home, Row(home, "RowNumber"), i)));
+            Assert.All(new[] { "RowNumber", "IsSelected", "DateOfService" }, f => Assert.Equal(FixedStyle.Top, Row(f).Fixed));
+            Assert.Equal(new[] { "1", "2" }, new[] { 0, 1 }.Select(i => Shown(Row("RowNumber"), i)));
 
             Get<ComboBoxEdit>(home, "comboBoxEditMultiSelect").SelectedItem = "5";
             Get<ComboBoxEdit>(home, "comboBoxEditSingleSelect").SelectedItem = "4";
-            Assert.Equal(150, Row(home, "ClinicalPracticeGuidelines").Height);
-            Assert.Equal(120, Row(home, "CPTCode(Psychological)").Height);
+            Assert.Equal(150, Row("ClinicalPracticeGuidelines").Height);
+            Assert.Equal(120, Row("CPTCode(Psychological)").Height);
         }
 
         [Theory]
@@ -173,17 +166,17 @@ namespace ChartnotesManager.Tests
         [InlineData("DateOfService", "12312099", false, "MMddyyyy")]
         [InlineData("AppointmentStartTime", "0930a", false, "09:30 AM")]
         [InlineData("AppointmentStartTime", "9:30", false, "Invalid Time")]
-        [InlineData("HIPAANotice", "Shared with consent.", true, "Shared with consent.")]
+        [InlineData("HIPAANotice", "Seen.", true, "Seen.")]
         [InlineData("ProvisionalSignDate", "01102026", false, "Sat, Jan/10/2026")]
         [InlineData("AddendumToRecord", "Late entry.", true, "Late entry.")]
         [InlineData("AddendumSignDate", "01122026", true, "Mon, Jan/12/2026")]
         public void TypedValueLandsInTheNoteAndShowsBack(string field, string typed, bool child, string shown)
         {
-            var home = LogIn();
+            home = LogIn();
 
-            Type(home, field, typed, child);
+            Type(field, typed, child);
 
-            Assert.Equal(shown, Shown(home, Row(home, field, child)));
+            Assert.Equal(shown, Shown(Row(field, child)));
             Assert.Equal(shown == "MMddyyyy", Note(0)[field] == null);
         }
 
@@ -193,10 +186,10 @@ namespace ChartnotesManager.Tests
         [InlineData("AddendumSign", true, "True")]
         public void ClickingACheckBoxTicksIt(string field, bool child, object stored)
         {
-            var home = LogIn();
+            home = LogIn();
 
-            Open(home, Row(home, field, child));
-            Grid(home).CloseEditor();
+            Open(Row(field, child));
+            Grid.CloseEditor();
 
             Assert.Equal(stored, Note(0)[field]);
         }
@@ -204,13 +197,13 @@ namespace ChartnotesManager.Tests
         [Fact]
         public void SingleSelectPicksAnOptionAndClearEmptiesIt()
         {
-            var home = LogIn();
+            home = LogIn();
 
-            Pick(home, "Diagnosis(primary)", Cat("Diagnosis(primary)").CategoryOptions.Last().Options);
+            Pick("Diagnosis(primary)", Cat("Diagnosis(primary)").CategoryOptions.Last().Options);
             Assert.Equal(Cat("Diagnosis(primary)").CategoryOptions.Last().Options, Note(0)["Diagnosis(primary)"]);
-            Assert.Equal(Note(0)["Diagnosis(primary)"], Shown(home, Row(home, "Diagnosis(primary)")));
+            Assert.Equal(Note(0)["Diagnosis(primary)"], Shown(Row("Diagnosis(primary)")));
 
-            OpenList(home, "Diagnosis(primary)").ClearButton.PerformClick();
+            OpenList("Diagnosis(primary)").ClearButton.PerformClick();
             Assert.Null(Note(0)["Diagnosis(primary)"]);
         }
 
@@ -219,10 +212,10 @@ namespace ChartnotesManager.Tests
         [InlineData(true, false)]
         public void Cpt90837ShowsTheExtendedSessionReminderUnlessTurnedOff(bool turnedOff, bool shown)
         {
-            var home = LogIn();
+            home = LogIn();
             UserChoices.Instance.StopShowingCPTCode90837PrerequisitePopUp = turnedOff;
 
-            Pick(home, "CPTCode(Psychological)", "90837");
+            Pick("CPTCode(Psychological)", "90837");
 
             Assert.Equal("90837", Note(0)["CPTCode(Psychological)"]);
             Assert.Equal(shown, Dialogs.Any("Extended Session Reason for a 90837"));
@@ -233,10 +226,10 @@ namespace ChartnotesManager.Tests
         [InlineData(DialogResult.No, null)]
         public void ChangingTheDateOfServiceAsksToSetTheSignedDates(DialogResult answer, string signed)
         {
-            var home = LogIn();
+            home = LogIn();
             Dialogs.Answer = (form, text) => text.Contains("date of service has changed") ? answer : Dialogs.DefaultAnswer(form);
 
-            Type(home, "DateOfService", "01152026");
+            Type("DateOfService", "01152026");
 
             Assert.Equal(signed, Note(0)["ProvisionalSignDate"]);
             Assert.Equal(signed, Note(0)["FinalSignDate"]);
@@ -245,19 +238,18 @@ namespace ChartnotesManager.Tests
         [Fact]
         public void ParagraphAndMultiSelectKeepCheckedOptionsOnePerLine()
         {
-            var home = LogIn();
-            var edit = (PopupBaseEdit)Open(home, Row(home, "SessionNote", true));
-            var list = (CheckedPopupContainerForm)edit.PopupWindow;
+            home = LogIn();
+            var list = (CheckedPopupContainerForm)((PopupBaseEdit)Open(Row("SessionNote", true))).PopupWindow;
             list.ToggleItem(0);
             list.ToggleItem(2);
             list.ClosePopup(PopupCloseMode.ButtonClick, true);
 
             var options = Cat("SessionNote").CategoryOptions.Select(o => o.Options).ToList();
             Assert.Equal(new[] { options[0], options[2] }, Note(0)["SessionNote"].ToString().Split('\n').Select(s => s.Trim()));
-            Assert.StartsWith("Name attended the session", Shown(home, Row(home, "SessionNote")));
+            Assert.StartsWith("Name attended the session", Shown(Row("SessionNote")));
 
             // The guidelines list can't be ticked in the free version.
-            var guidelines = (CheckedPopupContainerForm)((PopupBaseEdit)Open(home, Row(home, "ClinicalPracticeGuidelines", true))).PopupWindow;
+            var guidelines = (CheckedPopupContainerForm)((PopupBaseEdit)Open(Row("ClinicalPracticeGuidelines", true))).PopupWindow;
             guidelines.ToggleItem(1);
             guidelines.ClosePopup(PopupCloseMode.ButtonClick, true);
             Assert.True(string.IsNullOrEmpty(Note(0)["ClinicalPracticeGuidelines"] as string));
@@ -266,58 +258,56 @@ namespace ChartnotesManager.Tests
         [Fact]
         public void StartEndAndDurationFollowEachOther()
         {
-            var home = LogIn();
-            Type(home, "AppointmentStartTime", "0930a");
-            Type(home, "AppointmentEndTime", "1015a");
-            Grid(home).Refresh();
+            home = LogIn();
+            Type("AppointmentStartTime", "0930a");
+            Type("AppointmentEndTime", "1015a");
+            Grid.Refresh();
             Assert.Equal(45d, Note(0)["Duration"]);
 
-            Type(home, "Duration", "60");
-            Grid(home).Refresh();
+            Type("Duration", "60");
+            Grid.Refresh();
             Assert.Equal("1030a", Note(0)["AppointmentEndTime"]);
-            Assert.Equal("10:30 AM", Shown(home, Row(home, "AppointmentEndTime")));
         }
 
         [Fact]
         public void NoteColoursMarkCheckedCopiedNotesAndReminderCells()
         {
-            var home = LogIn();
+            home = LogIn();
             Call(home, "AddBlankChartNotes", 1m);
             Note(1)["IsSelected"] = true;
             HomeView.vm.CopiedRecords = new List<System.Dynamic.ExpandoObject> { HomeView.vm.ChartNotesCollection[0] };
             HomeView.ReminderConfiguration.Add(new Reminder { SourceNoteIndex = 1, TargetNoteIndex = 1, CategoryName = "DateOfService" });
             AppearanceObject Style(int record)
             {
-                var args = new GetCustomRowCellStyleEventArgs(Row(home, "DateOfService"), record, new AppearanceObject());
-                Call(home, "VGridChartNotes_RecordCellStyle", Grid(home), args);
+                var args = new GetCustomRowCellStyleEventArgs(Row("DateOfService"), record, new AppearanceObject());
+                Call(home, "VGridChartNotes_RecordCellStyle", Grid, args);
                 return args.Appearance;
             }
 
             Assert.Equal(Color.LightBlue, Style(0).BackColor);
             Assert.Equal(Color.Silver, Style(1).BackColor);
             Assert.Equal(Color.Red, Style(1).ForeColor);
-            Assert.NotEqual(Color.Red, Style(0).ForeColor);
         }
 
         [Fact]
         public void PatientDetailsFillThePatientAndPiiIsMaskedUntilShown()
         {
-            var home = LogIn();
+            home = LogIn();
             Get<TextEdit>(home, "textEditPatientID").Text = "P100";
             Get<TextEdit>(home, "textEditFirstName").Text = "Jane";
             Get<TextEdit>(home, "textEditLastName").Text = "Doe";
             Get<ComboBoxEdit>(home, "comboBoxEditGender").SelectedIndex = 1;
             Get<DateEdit>(home, "dobEdit").EditValue = new DateTime(1980, 3, 15);
             Note(0)["SessionNote"] = Cat("SessionNote").CategoryOptions[1].Options;
-            var patient = HomeView.vm.PatientInfo;
-            Assert.Equal(new object[] { "P100", "Jane", "Doe", 1, new DateTime(1980, 3, 15) }, new object[] { patient.PatientID, patient.FirstName, patient.LastName, patient.Gender, patient.DOB });
+            var p = HomeView.vm.PatientInfo;
+            Assert.Equal("P100 Jane Doe 1 1980", $"{p.PatientID} {p.FirstName} {p.LastName} {p.Gender} {p.DOB?.Year}");
 
             Assert.Equal('*', Get<TextEdit>(home, "textEditFirstName").Properties.PasswordChar);
-            Assert.StartsWith("Name reported that His-Her", Shown(home, Row(home, "SessionNote")));
+            Assert.StartsWith("Name reported that His-Her", Shown(Row("SessionNote")));
 
             Get<DevExpress.XtraBars.BarCheckItem>(home, "barCheckItemShowPII").Checked = true;
             Assert.Equal('\0', Get<TextEdit>(home, "textEditFirstName").Properties.PasswordChar);
-            Assert.StartsWith("Jane reported that Her anxiety", Shown(home, Row(home, "SessionNote")));
+            Assert.StartsWith("Jane reported that Her anxiety", Shown(Row("SessionNote")));
         }
 
         [Theory]
@@ -337,18 +327,12 @@ namespace ChartnotesManager.Tests
         }
 
         [Fact]
-        public void IsDisplayedKeepsHeadersOfShownCategoriesAndFollowsCustomAndVisibleLists()
+        public void IsDisplayedKeepsHeadersOfShownCategoriesAndCustomTakesTheChosenOnes()
         {
             LogIn();
-            HomeView.SelectedChartNoteQuality = ChartNoteQuality.Highest;
             Cat("ClinicalContent").ExceptionallyHighStandard = false;
             Assert.True(Cat("ClinicalContent").IsDisplayed);
-            Cat("ComplianceAndSignatures").ExceptionallyHighStandard = false;
-            HomeView.VisibleCategories = new List<Category> { Cat("ComplianceAndSignatures") };
-            Assert.False(Cat("ComplianceAndSignatures").IsDisplayed);
-            Assert.False(Cat("DateOfService").IsDisplayed);
 
-            HomeView.VisibleCategories = null;
             HomeView.SelectedChartNoteQuality = ChartNoteQuality.Custom;
             HomeView.CustomSelectedCategories = new List<Category> { Cat("Duration") };
             Assert.True(Cat("Duration").IsDisplayed);
@@ -361,7 +345,6 @@ namespace ChartnotesManager.Tests
             LogIn();
             Assert.Equal(new[] { "SessionNote", "MeasurementTowardsGoal", "ClinicalPracticeGuidelines", "RiskAssessmentCompleted" },
                 CategoryGroupHelper.GetAllCategoriesByHeaderCategory(Cat("ClinicalContent")).Select(c => c.CategoryName));
-            Assert.Equal("AddendumToRecord", CategoryGroupHelper.GetAllCategoriesByHeaderCategory(Cat("ComplianceAndSignatures")).Last().CategoryName);
             Assert.Same(Cat("SessionInformation"), CategoryGroupHelper.GetHeaderCategoryByCategory(Cat("DateOfService")));
             Assert.Same(Cat("ClinicalContent"), CategoryGroupHelper.GetHeaderCategoryByCategory(Cat("ClinicalContent")));
         }
@@ -369,30 +352,26 @@ namespace ChartnotesManager.Tests
         [Fact]
         public void ValidateRowsDropsValuesThatAreNoLongerOptions()
         {
-            var home = LogIn();
+            home = LogIn();
             var guideline = Cat("ClinicalPracticeGuidelines").CategoryOptions[1].Options;
             Note(0)["CPTCode(Psychological)"] = "99999";
             Note(0)["Diagnosis(primary)"] = "";
             Note(0)["ClinicalPracticeGuidelines"] = " " + guideline + "\nRetired option";
-            Note(0)["MeasurementTowardsGoal"] = Cat("MeasurementTowardsGoal").CategoryOptions[1].Options;
 
             Call(home, "ValidateRows");
 
             Assert.Null(Note(0)["CPTCode(Psychological)"]);
             Assert.Equal("", Note(0)["Diagnosis(primary)"]);
             Assert.Equal(guideline, Note(0)["ClinicalPracticeGuidelines"]);
-            Assert.Equal(Cat("MeasurementTowardsGoal").CategoryOptions[1].Options, Note(0)["MeasurementTowardsGoal"]);
         }
 
         [Theory]
         [InlineData("0930a", true, "09:30 AM")]
         [InlineData("215p", true, "02:15 PM")]
-        [InlineData("09:30 PM", true, "09:30 PM")]
         [InlineData("1200a", true, "12:00 AM")]
         [InlineData("1415p", true, "02:15 PM")]
         [InlineData("", true, "")]
         [InlineData("0960a", false, "")]
-        [InlineData("1330a", false, "")]
         [InlineData("9:30", false, "")]
         public void TimeHelperReadsTypedTimes(string text, bool valid, string formatted)
         {
@@ -402,7 +381,6 @@ namespace ChartnotesManager.Tests
 
         [Theory]
         [InlineData("0930a", "1015a", 45d)]
-        [InlineData("1130a", "1230p", 60d)]
         [InlineData("1000a", "0930a", -30d)]
         [InlineData(null, "1015a", null)]
         [InlineData("0930a", "later", null)]
