@@ -417,7 +417,9 @@ namespace ChartnotesManager
                 SaveFileDialog saveFileDialog = new SaveFileDialog
                 {
                     Title = isTemplate ? "Save Template As..." : "Save Chart Notes As...",
-                    FileName = fileName,
+                    // The extension is part of the proposed name: a diagnosis code such as F41.1
+                    // puts a dot in the name, which the dialog would otherwise take for one.
+                    FileName = fileName + ".xml",
                     DefaultExt = ".xml",
                     Filter = "XML Files|*.xml",
                     InitialDirectory = isTemplate ? "C:/LocalStorage/Templates" : "C:/LocalStorage/ChartNotes",

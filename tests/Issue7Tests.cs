@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ChartnotesManager.Helper;
+using ChartNotesManager.Model;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using Ionic.Zip;
+using Xunit;
+
+namespace ChartnotesManager.Tests
+{
+    /// <summary>Files: Save As, Load, templates, New, category versions, auto backup, Exit.</summary>
+    public class Issue7Tests : AppTest
+    {
+        private const string JaneFile = "C:/LocalStorage/ChartNotes/Jane-Doe-03151980-F41.1-03042024.xml";
+
+        /// <summary>Logs in and fills the patient and the first note as a user would.</summary>
+        private HomeView LogInWithJane()
+        {
+            var home = LogIn();
+            Get<TextEdit>(home, "textEditPatientID").Text = "P100";
+            Get<TextEdit>(home, "textEditFirstName").Text = "Jane";
+            Get<TextEdit>(home, "textEditLastName").Text = "Doe";
+            Get<DateEdit>(home, "dobEdit").DateTime = new DateTime(1980, 3, 15);
+            Get<ComboBoxEdit>(home, "comboBoxEditGender").SelectedIndex = 1;
+            Note(0)["DateOfService"] = new DateTime(2024, 3, 4);
+            Note(0)["AppointmentStartTime"] = "09:30 AM";
+            Note(0)["Diagnosis(primary)"] = "Generalized anxiety disorder (F41.1)";
+            return home;
+        }
+
+        /// <summary>
+        /// Answers the file dialog titled <paramref name="title"/> by typing <paramref name="fileName"/>
+        /// (null keeps the proposed name) and pressing its Save/Open button; other dialogs as before.
+        /// </summary>
+        private void AnswerFileDialog(string title, string fileName = null)
+        {
+            var previous = Dialogs.Answer;
+            Dialogs.Answer = (form, text) =>
+            {
+                if (!text.StartsWith(title))
+                {
+                    return previous(form, text);
+                }
+                var controls = Dialogs.AllControls(form).ToList();
+                var nameBox = controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text != "XML Files");
+                Dialogs.Seen.Add(title + ": " + nameBox.Text);
+                nameBox.Text = fileName ?? nameBox.Text;
+                controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                return null;
+            };
+        }
+
+        private static string Header(HomeView home) => Get<BarHeaderItem>(home, "barHeaderChartNotePath").Caption;
+
+        [Fact]
+        public void SaveAsThenLoadRestoresTheNotesAndThePatient()
+        {
+            var home = LogInWithJane();
+            AnswerFileDialog("Save Chart Notes As...");
+            Call(home, "barButtonItemSaveAs_ItemClick", null, null);
+
+            Assert.True(Dialogs.Any("Save Chart Notes As...: Jane-Doe-03151980-F41.1-03042024.xml"), string.Join("\n---\n", Dialogs.Seen));
+            Assert.Equal("Chart Note: " + JaneFile, Header(home));
+            string saved = File.ReadAllText(JaneFile);
+            Assert.Contains("<PatientID>P100</PatientID>", saved);
+            Assert.DoesNotContain("<FirstName>Jane", saved);
+            Assert.DoesNotContain("1980", saved);
+            Assert.Contains("Categories_Jane_Doe_03042024.xml", saved);
+            Assert.True(File.Exists("C:/LocalStorage/Category_Versions/Categories_Jane_Doe_03042024.xml"));
+            Assert.True(File.Exists("C:/LocalStorage/CustomCategories.xml"));
+            Assert.Contains(JaneFile, File.ReadAllText("C:/LocalStorage/ProviderInfo.xml"));
+
+            // Another patient and note take their place, then File > Load brings the file back.
+            Get<TextEdit>(home, "textEditFirstName").Text = "Other";
+            Get<DateEdit>(home, "dobEdit").DateTime = new DateTime(2001, 1, 1);
+            Get<ComboBoxEdit>(home, "comboBoxEditGender").SelectedIndex = 0;
+            Note(0)["DateOfService"] = new DateTime(2025, 1, 1);
+            HomeView.vm.IsDirty = false;
+            AnswerFileDialog("Load Chart Note...", Path.GetFileName(JaneFile));
+            Call(home, "barButtonItemLoad_ItemClick", null, null);
+
+            Assert.Single(HomeView.vm.ChartNotesCollection);
+            Assert.Equal("Mon, Mar/4/2024", Note(0)["DateOfService"]);
+            Assert.Equal("09:30 AM", Note(0)["AppointmentStartTime"]);
+            Assert.Equal("Generalized anxiety disorder (F41.1)", Note(0)["Diagnosis(primary)"]);
+            Assert.Equal("Jane", Get<TextEdit>(home, "textEditFirstName").Text);
+            Assert.Equal("Doe", HomeView.vm.PatientInfo.LastName);
+            Assert.Equal("P100", HomeView.vm.PatientInfo.PatientID);
+            Assert.Equal(1, Get<ComboBoxEdit>(home, "comboBoxEditGender").SelectedIndex);
+            Assert.Equal(new DateTime(1980, 3, 15), HomeView.vm.PatientInfo.DOB);
+            Assert.Equal(new DateTime(1980, 3, 15), Get<DateEdit>(home, "dobEdit").DateTime);
+        }
+        [Fact]
+        public void TemplateRoundTripLeavesThePatientOut()
+        {
+            var home = LogInWithJane();
+            string template = $"C:/LocalStorage/Templates/Template{DateTime.Now:MMddyyyy}.xml";
+            AnswerFileDialog("Save Template As...");
+            Call(home, "barButtonSaveTemplate_ItemClick", null, null);
+
+            string saved = File.ReadAllText(template);
+            Assert.Contains("Generalized anxiety disorder (F41.1)", saved);
+            Assert.DoesNotContain("PatientInfo", saved);
+            Assert.DoesNotContain("P100", saved);
+
+            Note(0)["Diagnosis(primary)"] = null;
+            AnswerFileDialog("Load Template...", Path.GetFileName(template));
+            Call(home, "barButtonLoadTemplate_ItemClick", null, null);
+
+            Assert.Equal("Generalized anxiety disorder (F41.1)", Note(0)["Diagnosis(primary)"]);
+            Assert.Equal("Mon, Mar/4/2024", Note(0)["DateOfService"]);
+            Assert.Equal("", Get<TextEdit>(home, "textEditFirstName").Text);
+        }
+
+        [Theory]
+        [InlineData("Replace", false, true)]
+        [InlineData("Keep Both", true, true)]
+        [InlineData("Cancel", true, false)]
+        public void ReplaceOldFilePromptDeletesKeepsOrStops(string button, bool oldFileKept, bool saveDialogShown)
+        {
+            var home = LogInWithJane();
+            AnswerFileDialog("Save Chart Notes As...");
+            Call(home, "barButtonItemSaveAs_ItemClick", null, null);
+            Assert.True(File.Exists(JaneFile));
+
+            // A new date of service gives another name, so saving asks about the old file.
+            Note(0)["DateOfService"] = new DateTime(2024, 3, 11);
+            Dialogs.Answer = (form, text) => text.StartsWith("Replace old file?")
+                ? Dialogs.AllControls(form).OfType<IButtonControl>().Single(b => ((Control)b).Text == button).DialogResult
+                : Dialogs.DefaultAnswer(form);
+            Call(home, "barButtonItemSaveAs_ItemClick", null, null);
+
+            Assert.True(Dialogs.Any("Replace old file?"));
+            Assert.Equal(oldFileKept, File.Exists(JaneFile));
+            Assert.Equal(!oldFileKept, Dialogs.Any("Old File Deleted..."));
+            Assert.Equal(saveDialogShown, Dialogs.Seen.Count(x => x.StartsWith("Save Chart Notes As...")) == 2);
+        }
+
+        [Fact]
+        public void CategoryVersionsMenuListsTheVersionsAndLoadsTheChosenOne()
+        {
+            var home = LogIn();
+            const string version = "Categories_Old.xml";
+            File.WriteAllText("C:/LocalStorage/Category_Versions/" + version,
+                File.ReadAllText("C:/LocalStorage/Categories.xml").Replace(">Session Note<", ">Old Session Note<"));
+
+            Call(home, "barSubItem5_ItemClick", null, null);
+            var list = Get<BarListItem>(home, "barListCategoryVersions");
+            Assert.Equal(new[] { version }, list.Strings.ToArray());
+
+            Call(home, "barListCategoryVersions_ItemClick", null, new ItemClickEventArgs(list, new BarItemLink(list, version)));
+            Assert.Contains(HomeView.vm.Categories, c => c.CategoryCaption == "Old Session Note");
+            var grid = Get<DevExpress.XtraVerticalGrid.VGridControl>(home, "VGridChartNotes");
+            Assert.Contains("Old Session Note", AllRowCaptions(grid.Rows));
+        }
+
+        private static IEnumerable<string> AllRowCaptions(DevExpress.XtraVerticalGrid.Rows.VGridRows rows)
+        {
+            foreach (DevExpress.XtraVerticalGrid.Rows.BaseRow row in rows)
+            {
+                yield return row.Properties.Caption;
+                foreach (var child in AllRowCaptions(row.ChildRows))
+                {
+                    yield return child;
+                }
+            }
+        }
+    }
+}
