@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using ChartnotesManager.Helper;
+using ChartnotesManager.Model;
 using ChartNotesManager.Model;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -61,6 +61,7 @@ namespace ChartnotesManager.Tests
         public void SaveAsThenLoadRestoresTheNotesAndThePatient()
         {
             var home = LogInWithJane();
+            HomeView.ReminderConfiguration = new List<Reminder> { new Reminder { CategoryName = "SessionNote", SourceNoteIndex = 0, TargetNoteIndex = 2 } };
             AnswerFileDialog("Save Chart Notes As...");
             Call(home, "barButtonItemSaveAs_ItemClick", null, null);
 
@@ -80,10 +81,12 @@ namespace ChartnotesManager.Tests
             Get<DateEdit>(home, "dobEdit").DateTime = new DateTime(2001, 1, 1);
             Get<ComboBoxEdit>(home, "comboBoxEditGender").SelectedIndex = 0;
             Note(0)["DateOfService"] = new DateTime(2025, 1, 1);
+            HomeView.ReminderConfiguration = new List<Reminder>();
             HomeView.vm.IsDirty = false;
             AnswerFileDialog("Load Chart Note...", Path.GetFileName(JaneFile));
             Call(home, "barButtonItemLoad_ItemClick", null, null);
 
+            Assert.Equal("SessionNote:0>2", string.Join(",", HomeView.ReminderConfiguration.Select(r => $"{r.CategoryName}:{r.SourceNoteIndex}>{r.TargetNoteIndex}")));
             Assert.Single(HomeView.vm.ChartNotesCollection);
             Assert.Equal("Mon, Mar/4/2024", Note(0)["DateOfService"]);
             Assert.Equal("09:30 AM", Note(0)["AppointmentStartTime"]);
@@ -169,6 +172,93 @@ namespace ChartnotesManager.Tests
                     yield return child;
                 }
             }
+        }
+        [Fact]
+        public void LoadWarnsOfAMissingCategoryVersionAndShowsErrors()
+        {
+            var home = LogInWithJane();
+            AnswerFileDialog("Save Chart Notes As...");
+            Call(home, "barButtonItemSaveAs_ItemClick", null, null);
+            File.Delete("C:/LocalStorage/Category_Versions/Categories_Jane_Doe_03042024.xml");
+            HomeView.vm.IsDirty = false;
+            AnswerFileDialog("Load Chart Note...", Path.GetFileName(JaneFile));
+            Call(home, "barButtonItemLoad_ItemClick", null, null);
+
+            Assert.True(Dialogs.Any("Category version[C:/LocalStorage/Category_Versions/Categories_Jane_Doe_03042024.xml]"));
+            Assert.Equal("Mon, Mar/4/2024", Note(0)["DateOfService"]);
+
+            File.WriteAllText("C:/LocalStorage/ChartNotes/Broken.xml", "<DocumentElement><Other>1</Other></DocumentElement>");
+            AnswerFileDialog("Load Chart Note...", "Broken.xml");
+            Call(home, "barButtonItemLoad_ItemClick", null, null);
+            Assert.True(Dialogs.Any("Error..."));
+        }
+
+        [Fact]
+        public void AutoBackupTickSavesTheSessionAndKeepsTheNewestTenZipsOpenedByThePassword()
+        {
+            var home = LogIn();
+            string folder = Path.GetFullPath("backups");
+            Directory.CreateDirectory(folder);
+            ProviderInfo.Instance.BackUpFolderPath = folder;
+            for (int i = 0; i < 12; i++)
+            {
+                File.WriteAllText(Path.Combine(folder, $"GRID_Charting_BackUP old {i:00}.zip"), "");
+            }
+
+            var interval = Get<ComboBoxEdit>(home, "comboBoxEditBackUpInterval");
+            interval.SelectedIndex = 1;
+            var timer = Get<Timer>(home, "AutoBackupTimer");
+            Assert.True(timer.Enabled);
+            Assert.Equal(5 * 60 * 1000, timer.Interval);
+            Call(home, "AutoBackupTimer_Tick", null, EventArgs.Empty);
+            interval.SelectedIndex = 0;
+
+            Assert.True(File.Exists("C:/LocalStorage/ChartNotes/LastSession.xml"));
+            var files = Directory.GetFiles(folder);
+            Assert.Equal(10, files.Length);
+            using (var zip = ZipFile.Read(files.Single(f => !f.Contains(" old "))))
+            {
+                var entry = zip["ChartNotes/LastSession.xml"];
+                Assert.Throws<BadPasswordException>(() => entry.ExtractWithPassword(new MemoryStream(), "wrong"));
+                var content = new MemoryStream();
+                entry.ExtractWithPassword(content, DefaultPassword);
+                Assert.True(content.Length > 0);
+            }
+        }
+
+        [Fact]
+        public void ClosingWithUnsavedWorkAndYesKeepsTheWindowOpenForTheSave()
+        {
+            var home = LogIn();
+            Note(0)["Diagnosis(primary)"] = "Generalized anxiety disorder (F41.1)";
+            Assert.True(HomeView.vm.IsDirty);
+            var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Call(home, "HomeView_FormClosing", home, closing);
+
+            Assert.True(Dialogs.Any("Do you want to save your work?"));
+            Assert.True(closing.Cancel);
+            Assert.True(Dialogs.Any("Save Chart Notes As..."));
+            Assert.False(File.Exists("C:/LocalStorage/UserChoices.xml"));
+            Assert.False(home.IsDisposed);
+        }
+
+        [Fact]
+        public void ExitWritesUserChoicesThatTheNextStartReads()
+        {
+            var home = LogIn();
+            string folder = Path.GetFullPath("backups");
+            Directory.CreateDirectory(folder);
+            ProviderInfo.Instance.BackUpFolderPath = folder;
+            UserChoices.Instance.StopShowingCopyInformation = true;
+            Call(home, "barButtonItemExit_ItemClick", null, null);
+
+            Assert.True(home.IsDisposed);
+            Assert.Single(Directory.GetFiles(folder));
+            Assert.Contains("<StopShowingCopyInformation>true<", File.ReadAllText("C:/LocalStorage/UserChoices.xml"));
+
+            typeof(UserChoices).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            LogIn();
+            Assert.True(UserChoices.Instance.StopShowingCopyInformation);
         }
     }
 }
