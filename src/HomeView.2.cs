@@ -453,6 +453,9 @@ namespace ChartnotesManager
             var expando = ExpandoObjectManager.CreateDefaultChartNote();
             ((INotifyPropertyChanged)expando).PropertyChanged += ExpandoObjectManager.ChartNotesViewModel_PropertyChanged;
             vm.ChartNotesCollection.Add(expando);
+            // The rows are rebuilt for the default categories, as after any other change of
+            // vm.Categories; otherwise those of a version loaded earlier stay on screen.
+            RefreshRows();
             UpdateFileNameInHeader("New Note");
         }
 

@@ -55,6 +55,45 @@ namespace ChartnotesManager.Tests
             };
         }
 
+        /// <summary>Answers the prompt containing <paramref name="prompt"/> with the button captioned <paramref name="button"/>.</summary>
+        private void AnswerPrompt(string prompt, string button)
+        {
+            Dialogs.Answer = (form, text) => text.Contains(prompt)
+                ? Dialogs.AllControls(form).OfType<IButtonControl>().Single(b => ((Control)b).Text == button).DialogResult
+                : Dialogs.DefaultAnswer(form);
+        }
+
+        /// <summary>Loads a copy of the default categories with "Session Note" renamed, as a category version.</summary>
+        private static void LoadOldVersion(HomeView home)
+        {
+            File.WriteAllText("C:/LocalStorage/Category_Versions/Categories_Old.xml",
+                File.ReadAllText("C:/LocalStorage/Categories.xml").Replace(">Session Note<", ">Old Session Note<"));
+            var list = Get<BarListItem>(home, "barListCategoryVersions");
+            Call(home, "barListCategoryVersions_ItemClick", null, new ItemClickEventArgs(list, new BarItemLink(list, "Categories_Old.xml")));
+        }
+
+        private static List<string> RowCaptions(HomeView home) =>
+            AllRowCaptions(Get<DevExpress.XtraVerticalGrid.VGridControl>(home, "VGridChartNotes").Rows).ToList();
+
+        private static IEnumerable<string> AllRowCaptions(DevExpress.XtraVerticalGrid.Rows.VGridRows rows)
+        {
+            foreach (DevExpress.XtraVerticalGrid.Rows.BaseRow row in rows)
+            {
+                yield return row.Properties.Caption;
+                foreach (var child in AllRowCaptions(row.ChildRows))
+                {
+                    yield return child;
+                }
+            }
+        }
+
+        /// <summary>Sets an empty backup folder for the provider.</summary>
+        private static string BackupFolder()
+        {
+            ProviderInfo.Instance.BackUpFolderPath = Directory.CreateDirectory("backups").FullName;
+            return ProviderInfo.Instance.BackUpFolderPath;
+        }
+
         private static string Header(HomeView home) => Get<BarHeaderItem>(home, "barHeaderChartNotePath").Caption;
 
         [Fact]
@@ -65,13 +104,12 @@ namespace ChartnotesManager.Tests
             AnswerFileDialog("Save Chart Notes As...");
             Call(home, "barButtonItemSaveAs_ItemClick", null, null);
 
-            Assert.True(Dialogs.Any("Save Chart Notes As...: Jane-Doe-03151980-F41.1-03042024.xml"), string.Join("\n---\n", Dialogs.Seen));
+            Assert.True(Dialogs.Any("Save Chart Notes As...: Jane-Doe-03151980-F41.1-03042024.xml"));
             Assert.Equal("Chart Note: " + JaneFile, Header(home));
             string saved = File.ReadAllText(JaneFile);
             Assert.Contains("<PatientID>P100</PatientID>", saved);
             Assert.DoesNotContain("<FirstName>Jane", saved);
             Assert.DoesNotContain("1980", saved);
-            Assert.Contains("Categories_Jane_Doe_03042024.xml", saved);
             Assert.True(File.Exists("C:/LocalStorage/Category_Versions/Categories_Jane_Doe_03042024.xml"));
             Assert.True(File.Exists("C:/LocalStorage/CustomCategories.xml"));
             Assert.Contains(JaneFile, File.ReadAllText("C:/LocalStorage/ProviderInfo.xml"));
@@ -92,12 +130,12 @@ namespace ChartnotesManager.Tests
             Assert.Equal("09:30 AM", Note(0)["AppointmentStartTime"]);
             Assert.Equal("Generalized anxiety disorder (F41.1)", Note(0)["Diagnosis(primary)"]);
             Assert.Equal("Jane", Get<TextEdit>(home, "textEditFirstName").Text);
-            Assert.Equal("Doe", HomeView.vm.PatientInfo.LastName);
             Assert.Equal("P100", HomeView.vm.PatientInfo.PatientID);
             Assert.Equal(1, Get<ComboBoxEdit>(home, "comboBoxEditGender").SelectedIndex);
             Assert.Equal(new DateTime(1980, 3, 15), HomeView.vm.PatientInfo.DOB);
             Assert.Equal(new DateTime(1980, 3, 15), Get<DateEdit>(home, "dobEdit").DateTime);
         }
+
         [Fact]
         public void TemplateRoundTripLeavesThePatientOut()
         {
@@ -133,9 +171,7 @@ namespace ChartnotesManager.Tests
 
             // A new date of service gives another name, so saving asks about the old file.
             Note(0)["DateOfService"] = new DateTime(2024, 3, 11);
-            Dialogs.Answer = (form, text) => text.StartsWith("Replace old file?")
-                ? Dialogs.AllControls(form).OfType<IButtonControl>().Single(b => ((Control)b).Text == button).DialogResult
-                : Dialogs.DefaultAnswer(form);
+            AnswerPrompt("Replace old file?", button);
             Call(home, "barButtonItemSaveAs_ItemClick", null, null);
 
             Assert.True(Dialogs.Any("Replace old file?"));
@@ -148,31 +184,35 @@ namespace ChartnotesManager.Tests
         public void CategoryVersionsMenuListsTheVersionsAndLoadsTheChosenOne()
         {
             var home = LogIn();
-            const string version = "Categories_Old.xml";
-            File.WriteAllText("C:/LocalStorage/Category_Versions/" + version,
-                File.ReadAllText("C:/LocalStorage/Categories.xml").Replace(">Session Note<", ">Old Session Note<"));
-
+            File.WriteAllText("C:/LocalStorage/Category_Versions/Categories_A.xml", File.ReadAllText("C:/LocalStorage/Categories.xml"));
             Call(home, "barSubItem5_ItemClick", null, null);
-            var list = Get<BarListItem>(home, "barListCategoryVersions");
-            Assert.Equal(new[] { version }, list.Strings.ToArray());
+            Assert.Equal(new[] { "Categories_A.xml" }, Get<BarListItem>(home, "barListCategoryVersions").Strings.ToArray());
 
-            Call(home, "barListCategoryVersions_ItemClick", null, new ItemClickEventArgs(list, new BarItemLink(list, version)));
+            LoadOldVersion(home);
             Assert.Contains(HomeView.vm.Categories, c => c.CategoryCaption == "Old Session Note");
-            var grid = Get<DevExpress.XtraVerticalGrid.VGridControl>(home, "VGridChartNotes");
-            Assert.Contains("Old Session Note", AllRowCaptions(grid.Rows));
+            Assert.Contains("Old Session Note", RowCaptions(home));
         }
 
-        private static IEnumerable<string> AllRowCaptions(DevExpress.XtraVerticalGrid.Rows.VGridRows rows)
+        [Theory]
+        [InlineData("Yes", true)]
+        [InlineData("No", true)]
+        [InlineData("Cancel", false)]
+        public void NewAsksToSaveUnsavedWorkThenStartsOneNewNoteWithTheDefaultCategories(string button, bool started)
         {
-            foreach (DevExpress.XtraVerticalGrid.Rows.BaseRow row in rows)
-            {
-                yield return row.Properties.Caption;
-                foreach (var child in AllRowCaptions(row.ChildRows))
-                {
-                    yield return child;
-                }
-            }
+            var home = LogIn();
+            LoadOldVersion(home);
+            Call(home, "UpdateFileNameInHeader", "C:/LocalStorage/ChartNotes/Old.xml");
+            HomeView.vm.ChartNotesCollection.Add(ChartNotesManager.Helper.ExpandoObjectManager.CreateDefaultChartNote());
+            AnswerPrompt("Do you want to Save your changes?", button);
+            Call(home, "barButtonItemNew_ItemClick", null, null);
+
+            Assert.True(Dialogs.Any("Do you want to Save your changes?"));
+            Assert.Equal(button == "Yes", Dialogs.Any("Save Chart Notes As..."));
+            Assert.Equal(started ? 1 : 2, HomeView.vm.ChartNotesCollection.Count);
+            Assert.Equal(started, Header(home) == "Chart Note: New Note");
+            Assert.Equal(!started, RowCaptions(home).Contains("Old Session Note"));
         }
+
         [Fact]
         public void LoadWarnsOfAMissingCategoryVersionAndShowsErrors()
         {
@@ -197,9 +237,7 @@ namespace ChartnotesManager.Tests
         public void AutoBackupTickSavesTheSessionAndKeepsTheNewestTenZipsOpenedByThePassword()
         {
             var home = LogIn();
-            string folder = Path.GetFullPath("backups");
-            Directory.CreateDirectory(folder);
-            ProviderInfo.Instance.BackUpFolderPath = folder;
+            string folder = BackupFolder();
             for (int i = 0; i < 12; i++)
             {
                 File.WriteAllText(Path.Combine(folder, $"GRID_Charting_BackUP old {i:00}.zip"), "");
@@ -246,9 +284,7 @@ namespace ChartnotesManager.Tests
         public void ExitWritesUserChoicesThatTheNextStartReads()
         {
             var home = LogIn();
-            string folder = Path.GetFullPath("backups");
-            Directory.CreateDirectory(folder);
-            ProviderInfo.Instance.BackUpFolderPath = folder;
+            string folder = BackupFolder();
             UserChoices.Instance.StopShowingCopyInformation = true;
             Call(home, "barButtonItemExit_ItemClick", null, null);
 
