@@ -637,8 +637,8 @@ namespace ChartnotesManager
             try
             {
                 var ds = new DataSet("DataSet");
-                // Only notes whose DateOfService is not DBNull.Value go into the report.
-                var dataTable = ExpandoObjectManager.ExpandoListToDataTableForReport(vm.ChartNotesCollection.Where(x => ((IDictionary<string, object>)x)["DateOfService"] != DBNull.Value));
+                // Only notes with a DateOfService go into the report.
+                var dataTable = ExpandoObjectManager.ExpandoListToDataTableForReport(vm.ChartNotesCollection.Where(x => ((IDictionary<string, object>)x)["DateOfService"] != null));
                 ModifyChartNotesTable(dataTable);
                 dataTable.TableName = "ChartNotes";
                 ds.Tables.Add(dataTable);

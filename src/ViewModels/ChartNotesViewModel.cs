@@ -127,6 +127,11 @@ namespace ChartNotesManager.ViewModels
                     note.PropertyChanged += ChartNote_PropertyChanged;
                 }
             }
+            // The record-number row and the report read each note's place under "RowNumber".
+            for (int i = 0; i < ChartNotesCollection.Count; i++)
+            {
+                ((IDictionary<string, object>)ChartNotesCollection[i])["RowNumber"] = i + 1;
+            }
             IsDirty = true;
         }
 
