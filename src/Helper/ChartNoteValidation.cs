@@ -40,8 +40,6 @@ namespace ChartnotesManager.Helper
                     if (validationCriteria.Criteria.Invoke(note))
                     {
                         validationText.AppendLine(String.Format("   - {0}", validationCriteria.Message));
-                        // isBold is never reset between notes, so once one criterion with a
-                        // message matches, every later note gets text, even if only the heading.
                         if (!isBold && !String.IsNullOrEmpty(validationCriteria.Message))
                         {
                             isBold = true;
@@ -51,6 +49,7 @@ namespace ChartnotesManager.Helper
                 ((IDictionary<string, object>)note)["ValidationMessage"] = isBold ? validationText.ToString() : String.Empty;
                 validationText.Clear();
                 validationText.AppendLine("Potential CPT Code Violations");
+                isBold = false;
             }
         }
         /// <summary>
@@ -94,7 +93,7 @@ namespace ChartnotesManager.Helper
                 var noteWizStartTime = multipleNoteWithSameStartTime.FirstOrDefault(x => x.Key?.ToString() == note["AppointmentStartTime"]?.ToString());
                 var noteWizEndTime = multipleNoteWithSameEndTime.FirstOrDefault(x => x.Key?.ToString() == note["AppointmentEndTime"]?.ToString());
                 // Two notes sharing a start time are flagged, but an end time needs four or more;
-                // neither adds isBold, so they show only if another check set it.
+                // neither adds isBold, so they show only if another check of this note set it.
                 if (noteWizStartTime != null && noteWizStartTime.Count() >= 2 && noteWizStartTime.Key != null)
                 {
                     string time = String.Empty;
@@ -125,11 +124,10 @@ namespace ChartnotesManager.Helper
                     }
                     validationText.AppendLine(String.Format("   - {0} \n   Dates: [{1}] \n   Time: [{2}]", "\nMore than 3 Chart notes have same end time", String.Join("; ", noteWizEndTime.Select(x => Convert.ToDateTime(((IDictionary<string, object>)x)["DateOfService"]).ToShortDateString())), time));
                 }
-                // isBold is not reset per note, so after the first failing note every later note
-                // gets the heading plus its lines.
                 note["ValidationMessage"] += ((bool)isBold ? String.Format("\n{0}", validationText.ToString()) : String.Empty);
                 validationText.Clear();
                 validationText.AppendLine("General Violations");
+                isBold = false;
             }
         }
         /// <summary>

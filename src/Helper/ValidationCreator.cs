@@ -286,8 +286,8 @@ namespace ChartnotesManager.Helper
             Func<ExpandoObject, bool> Criteria = (x =>
             {
                 string? notesBody = String.Empty;
-                // Returns inside the first pass, so only the first documentation category's text
-                // is ever checked; with no such categories the rule never fires.
+                // The text of every documentation category counts, so either one documents the
+                // session.
                 foreach (var cat in MandatoryDocumentationCategories)
                 {
                     var notesContent = ((IDictionary<String, Object>)x)[cat.CategoryName]?.ToString();
@@ -295,16 +295,15 @@ namespace ChartnotesManager.Helper
                     {
                         notesBody += notesContent;
                     }
-
-                    var startTime = ((IDictionary<String, Object>)x)["AppointmentStartTime"]?.ToString();
-                    var endTime = ((IDictionary<String, Object>)x)["AppointmentEndTime"]?.ToString();
-
-                    double? time = TimeHelper.GetAppointmentDuration(startTime, endTime);
-                    // Fires for 60 to 90 minutes with no documentation; 90.5 still fires, 91 does
-                    // not.
-                    return time is double and >= 60 and < 91 && string.IsNullOrEmpty(notesBody);
                 }
-                return false;
+
+                var startTime = ((IDictionary<String, Object>)x)["AppointmentStartTime"]?.ToString();
+                var endTime = ((IDictionary<String, Object>)x)["AppointmentEndTime"]?.ToString();
+
+                double? time = TimeHelper.GetAppointmentDuration(startTime, endTime);
+                // Fires for 60 to 90 minutes with no documentation; 90.5 still fires, 91 does
+                // not.
+                return time is double and >= 60 and < 91 && string.IsNullOrEmpty(notesBody);
             });
             ValidationCriteria.Criteria = Criteria;
             ValidationCriteria.Message = "Appointment duration is between 60 to 90 minutes. Recommend, you document the reason by selecting Extended Session Reason OR documenting your session note";
@@ -325,15 +324,14 @@ namespace ChartnotesManager.Helper
                     {
                         notesBody += notesContent;
                     }
-
-                    var startTime = ((IDictionary<String, Object>)x)["AppointmentStartTime"]?.ToString();
-                    var endTime = ((IDictionary<String, Object>)x)["AppointmentEndTime"]?.ToString();
-
-                    double? time = TimeHelper.GetAppointmentDuration(startTime, endTime);
-                    // Starts above 90, so exactly 90 falls only under the 60 to 90 check.
-                    return time is double and > 90 && string.IsNullOrEmpty(notesBody);
                 }
-                return false;
+
+                var startTime = ((IDictionary<String, Object>)x)["AppointmentStartTime"]?.ToString();
+                var endTime = ((IDictionary<String, Object>)x)["AppointmentEndTime"]?.ToString();
+
+                double? time = TimeHelper.GetAppointmentDuration(startTime, endTime);
+                // Starts above 90, so exactly 90 falls only under the 60 to 90 check.
+                return time is double and > 90 && string.IsNullOrEmpty(notesBody);
             });
             ValidationCriteria.Criteria = Criteria;
             ValidationCriteria.Message = "Appointment duration is greater than 90 minutes. Recommend, you document the reason by selecting Extended Session Reason OR documenting your session note";
