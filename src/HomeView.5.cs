@@ -287,12 +287,6 @@ namespace ChartnotesManager
             // Runs once for every styled cell, so the IsCopied flags of all records are rebuilt on
             // each call. Copying can change them without a row edit.
             SetIsCopiedTrue();
-            // The fixed row-number row shows each note's one-based place, renumbered the same way
-            // after notes are inserted or deleted.
-            for (int i = 0; i < vm.ChartNotesCollection.Count; i++)
-            {
-                ((IDictionary<string, object>)vm.ChartNotesCollection[i])["RowNumber"] = i + 1;
-            }
             DevExpress.XtraVerticalGrid.VGridControl vg = sender as DevExpress.XtraVerticalGrid.VGridControl;
 
             RowProperties isCopiedRowProperties = vg.Rows.GetRowPropertiesByFieldName("IsCopied");
