@@ -118,8 +118,8 @@ namespace ChartnotesManager
                 CustomMessageBox confirmationDialog = new CustomMessageBox(ChartnotesManager.Properties.Resources.ConfirmationTitle, "Do you want to Save your changes?",
                     MessageBoxButtons.YesNoCancel, ChartNotesManager.Enums.Screens.Default);
 
-                // Only Yes and No start a new session. Cancel and any other result fall through
-                // and leave the current notes in place.
+                // Only Yes and No start a new session. Cancel (the default case) returns at once,
+                // leaving the current notes in place and still unsaved.
                 switch (confirmationDialog.ShowDialog())
                 {
                     case DialogResult.Abort:
@@ -136,7 +136,7 @@ namespace ChartnotesManager
                         CreateNewSession();
                         break;
                     default:
-                        break;
+                        return;
                 }
             }
             else
@@ -156,8 +156,8 @@ namespace ChartnotesManager
                 CustomMessageBox confirmationDialog = new CustomMessageBox(ChartnotesManager.Properties.Resources.ConfirmationTitle, "Do you want to Save your changes?",
                     MessageBoxButtons.YesNoCancel, ChartNotesManager.Enums.Screens.Default);
 
-                // Only Yes and No open the file dialog. Cancel and any other result leave the
-                // current session loaded.
+                // Only Yes and No open the file dialog. Cancel (the default case) returns at once,
+                // leaving the current session loaded and still unsaved.
                 switch (confirmationDialog.ShowDialog())
                 {
                     case DialogResult.Abort:
@@ -174,7 +174,7 @@ namespace ChartnotesManager
                         LoadSession();
                         break;
                     default:
-                        break;
+                        return;
                 }
             }
             else
@@ -196,8 +196,8 @@ namespace ChartnotesManager
         {
             // The focused record's selection state is worked out before CopiedRecords is cleared
             // below. It ends up true only when the record is selected and was not among the copied
-            // records. A focused index of 0 skips this step.
-            if (vm.CopiedRecords != null && vm.FocusedRecord > 0)
+            // records. Without a focused record (index -1) this step is skipped.
+            if (vm.CopiedRecords != null && vm.FocusedRecord >= 0)
             {
                 var currentRecord = vm.ChartNotesCollection.ElementAt(vm.FocusedRecord);
                 vm.FocusedRecordSelected = !vm.CopiedRecords.Contains(currentRecord) && vm.GetSelectedChartNotes().Contains(currentRecord);

@@ -588,7 +588,7 @@ Screens.Default, false, true);
                 // the mark.
                 try
                 {
-                    date = (vm.DefaultChartNote as IDictionary<string, object>)["DateOfService"]?.ToDateTime();
+                    date = (vm.DefaultChartNote as IDictionary<string, object>)["DateOfService"] is object dateOfService ? Convert.ToDateTime(dateOfService) : (DateTime?)null;
                 }
                 catch (Exception)
                 {
@@ -604,7 +604,8 @@ Screens.Default, false, true);
         private void btnDeleteNotes_Click(object sender, EventArgs e)
         {
             DeleteSelectedNotes?.Invoke();
-            btnDeleteNotes.Enabled = false;
+            // Notes kept by answering No stay checked, so Delete stays enabled for them.
+            EnableDeleteButton(vm.GetSelectedChartNotes().Any());
             // Progress is recalculated after deletion because removed notes no longer count
             // towards the patient's measurements.
             UpdatePatientProgress();
