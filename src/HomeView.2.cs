@@ -430,8 +430,8 @@ namespace ChartnotesManager
                     string fullPath = saveFileDialog.FileName;
                     iDAL.SaveSession(fullPath, isTemplate);
                     UpdateFileNameInHeader(fullPath);
+                    vm.IsDirty = false;
                 }
-                vm.IsDirty = false;
                 
             }
             catch (Exception e)
