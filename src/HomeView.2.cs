@@ -363,6 +363,15 @@ namespace ChartnotesManager
             dobEdit.Enabled = false;
         }
 
+        private void ShowPatientLimitReached()
+        {
+            if (Login.IsFreeVersion && iDAL.GetAllPatients().Count >= 8)
+            {
+                TotalPatientExceededMessage.ShowDialog();
+                DisablePatientFields();
+            }
+        }
+
         private void SaveChartNotes(bool isTemplate = false)
         {
             try
@@ -452,6 +461,7 @@ namespace ChartnotesManager
             ((INotifyPropertyChanged)expando).PropertyChanged += ExpandoObjectManager.ChartNotesViewModel_PropertyChanged;
             vm.ChartNotesCollection.Add(expando);
             UpdateFileNameInHeader("New Note");
+            ShowPatientLimitReached();
         }
 
 

@@ -207,6 +207,7 @@ namespace ChartnotesManager
             TotalPatientExceededMessage = new CustomMessageBox(Resources.SeriousWarning, "You have exhausted the total number of patients (8 patients) in free version. New patient's won't be allowed.\nYou may purchase the full version for using the GRID without any restriction.", MessageBoxButtons.OK,
 Screens.Default, false, true);
             TotalPatientExceededMessage.StartPosition = FormStartPosition.CenterScreen;
+            ShowPatientLimitReached();
 
             // The grid starts filtered to the highest chart note quality.
             SelectedChartNoteQuality = ChartNoteQuality.Highest;
