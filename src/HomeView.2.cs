@@ -363,6 +363,15 @@ namespace ChartnotesManager
             dobEdit.Enabled = false;
         }
 
+        private void ShowPatientLimitReached()
+        {
+            if (Login.IsFreeVersion && iDAL.GetAllPatients().Count >= 8)
+            {
+                TotalPatientExceededMessage.ShowDialog();
+                DisablePatientFields();
+            }
+        }
+
         private void SaveChartNotes(bool isTemplate = false)
         {
             try
@@ -457,6 +466,7 @@ namespace ChartnotesManager
             // vm.Categories; otherwise those of a version loaded earlier stay on screen.
             RefreshRows();
             UpdateFileNameInHeader("New Note");
+            ShowPatientLimitReached();
         }
 
 
