@@ -1,0 +1,331 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ChartnotesManager.Views;
+using ChartnotesManager.Model;
+using ChartNotesManager.Model;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace ChartnotesManager.Tests
+{
+    /// <summary>
+    /// The dialogs of the home window: categories and options, problems, reminders, custom
+    /// quality, password, settings and the help links.
+    /// </summary>
+    public class Issue9Tests : AppTest
+    {
+        private const string CategoriesFile = "C:/LocalStorage/Categories.xml";
+
+        private readonly Dictionary<Type, Func<Form, DialogResult>> handlers = new Dictionary<Type, Func<Form, DialogResult>>();
+        private readonly HashSet<Form> started = new HashSet<Form>();
+
+        /// <summary>
+        /// Lets act work on each dialog of type T and closes it with act's result; other dialogs
+        /// get the default answer. act runs from the form's message queue, not inside the answering
+        /// timer's tick (which does not tick again until it returns), so the dialogs it opens are
+        /// answered too.
+        /// </summary>
+        private void OnDialog<T>(Func<T, DialogResult> act) where T : Form
+        {
+            handlers[typeof(T)] = form => act((T)form);
+            Dialogs.Answer = (form, text) =>
+            {
+                if (!handlers.TryGetValue(form.GetType(), out var handler))
+                {
+                    return Dialogs.DefaultAnswer(form);
+                }
+                if (started.Add(form))
+                {
+                    form.BeginInvoke(new Action(() => form.DialogResult = handler(form)));
+                }
+                return null;
+            };
+        }
+
+        private static void Select(GridView view, params int[] rows)
+        {
+            view.GridControl.ClearSelection();
+            rows.ToList().ForEach(view.SelectRow);
+        }
+
+        private static T Shown<T>(T form) where T : Form
+        {
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        private static void Click(object owner, string handler) => Call(owner, handler, null, EventArgs.Empty);
+
+        private static void ItemClick(HomeView home, string handler) => Call(home, handler, null, (ItemClickEventArgs)null);
+
+        [Fact]
+        public void FreeVersionShowsTheTrialMessageFirstAndLeavesBothCategoryWindowsReadOnly()
+        {
+            var home = LogIn();
+            Dialogs.Seen.Clear();
+            var states = new List<string>();
+            OnDialog<MasterDataManager>(manager =>
+            {
+                states.Add("manager " + Get<SimpleButton>(manager, "btnAddOption").Enabled + Get<SimpleButton>(manager, "btnDeleteOptions").Enabled);
+                Click(manager, "btnManageCategory_Click");
+                return DialogResult.Cancel;
+            });
+            OnDialog<ManageCategory>(categories =>
+            {
+                states.Add("categories " + Get<GridView>(categories, "gridView1").OptionsBehavior.Editable + Get<SimpleButton>(categories, "btnEnableEditing").Enabled);
+                Click(categories, "deleteToolStripMenuItem_Click");
+                return DialogResult.Cancel;
+            });
+
+            Click(home, "btnManageCategory_Click");
+
+            Assert.Equal(new[] { "manager FalseFalse", "categories FalseFalse" }, states);
+            Assert.Equal(2, Dialogs.Seen.Count);
+            Assert.Contains("not allowed in Trial version", Dialogs.Seen[0]);
+            Assert.Contains("Please enable editing", Dialogs.Seen[1]);
+        }
+
+        [Fact]
+        public void OptionsAreAddedAndDeletedAfterConfirmationAndWrittenToTheCategoriesFile()
+        {
+            LogIn();
+            Login.IsFreeVersion = false;
+            var manager = Shown(new MasterDataManager());
+            var category = (Category)Get<ListBox>(manager, "listBoxCategories").SelectedItem;
+            Get<TextEdit>(manager, "textEditNewOption").Text = "99999";
+
+            Click(manager, "btnAddOption_Click");
+            Click(manager, "btnAddOption_Click");
+            Get<TextEdit>(manager, "textEditNewOption").Text = "99999";
+            Click(manager, "btnAddOption_Click");
+
+            Assert.True(Dialogs.Any("Add \"99999\" to the options of CPT Code (Psychological)?"));
+            Assert.True(Dialogs.Any("Please choose a category and type the option to add."));
+            Assert.True(Dialogs.Any("\"99999\" is already an option"));
+            Assert.Single(category.CategoryOptions, x => x.Options == "99999");
+            Assert.Contains("<Options>99999</Options>", File.ReadAllText(CategoriesFile));
+
+            var options = Get<GridView>(manager, "gridViewOptions");
+            Select(options, 0, category.CategoryOptions.Count - 1);
+            Dialogs.Answer = (form, text) => DialogResult.Cancel;
+            Click(manager, "btnDeleteOptions_Click");
+            Assert.Contains(category.CategoryOptions, x => x.Options == "99999");
+
+            Dialogs.Answer = (form, text) => Dialogs.DefaultAnswer(form);
+            Click(manager, "btnDeleteOptions_Click");
+            Assert.True(Dialogs.Any("Delete the 2 selected option(s) of CPT Code (Psychological)?"));
+            Assert.DoesNotContain(category.CategoryOptions, x => x.Options == "99999" || x.Options == "90791");
+            Assert.DoesNotContain("<Options>99999</Options>", File.ReadAllText(CategoriesFile));
+        }
+
+        private ManageCategory OpenManageCategory(HomeView home)
+        {
+            Login.IsFreeVersion = false;
+            Shown(new MasterDataManager());
+            return Shown(new ManageCategory(MasterDataManager.vm.Categories));
+        }
+
+        [Fact]
+        public void SavingCategoriesWritesTheFileAndRebuildsTheHomeGrid()
+        {
+            var home = LogIn();
+            bool saveEnabled = false;
+            OnDialog<ManageCategory>(categories =>
+            {
+                var view = Get<GridView>(categories, "gridView1");
+                view.SetRowCellValue(1, view.Columns["CategoryCaption"], "Visit Date");
+                saveEnabled = Get<SimpleButton>(categories, "btnSaveCategories").Enabled;
+                Click(categories, "btnSaveCategories_Click");
+                return categories.DialogResult;
+            });
+            Login.IsFreeVersion = false;
+            var manager = Shown(new MasterDataManager());
+
+            Click(manager, "btnManageCategory_Click");
+
+            Assert.True(saveEnabled);
+            Assert.Contains("<CategoryCaption>Visit Date</CategoryCaption>", File.ReadAllText(CategoriesFile));
+            Assert.Same(HomeView.vm.Categories, MasterDataManager.vm.Categories);
+            var grid = Get<DevExpress.XtraVerticalGrid.VGridControl>(home, "VGridChartNotes");
+            Assert.Contains(grid.Rows.Cast<DevExpress.XtraVerticalGrid.Rows.BaseRow>(), row => row.Properties.Caption == "Visit Date");
+        }
+
+        [Theory]
+        [InlineData("CategoryName", "sessioninformation", "Following Category Variable(s) have duplicate entries.")]
+        [InlineData("CategoryCaption", "DATE OF SERVICE", "Following Category Name(s) Displayed have duplicate entries.")]
+        public void DuplicateNamesOrCaptionsAreRefusedOnSave(string field, string value, string message)
+        {
+            var categories = OpenManageCategory(LogIn());
+            var before = File.ReadAllText(CategoriesFile);
+            var view = Get<GridView>(categories, "gridView1");
+            view.SetRowCellValue(18, view.Columns["CategoryName"], "NewOne");
+            view.SetRowCellValue(18, view.Columns["CategoryCaption"], "New One");
+            view.SetRowCellValue(18, view.Columns[field], value);
+
+            Click(categories, "btnSaveCategories_Click");
+
+            Assert.True(Dialogs.Any(message));
+            Assert.NotEqual(DialogResult.OK, categories.DialogResult);
+            Assert.Equal(before, File.ReadAllText(CategoriesFile));
+        }
+
+        [Theory]
+        [InlineData("Name", null, null, false)]
+        [InlineData(null, "Caption", null, false)]
+        [InlineData(null, null, "Text", false)]
+        [InlineData("Name", "Caption", "Text", true)]
+        [InlineData(null, null, null, true)]
+        public void CanSaveOnlyWhenEveryStartedRowHasNameCaptionAndType(string name, string caption, string type, bool canSave)
+        {
+            var categories = OpenManageCategory(LogIn());
+            var view = Get<GridView>(categories, "gridView1");
+            view.SetRowCellValue(18, view.Columns["CategoryName"], name);
+            view.SetRowCellValue(18, view.Columns["CategoryCaption"], caption);
+            view.SetRowCellValue(18, view.Columns["CategoryType"], type);
+
+            Assert.Equal(canSave, categories.CanSave());
+            Assert.Equal(canSave, Get<SimpleButton>(categories, "btnSaveCategories").Enabled);
+        }
+
+        [Fact]
+        public void DraggingRowsReordersTheCategoriesAndDeleteRemovesTheSelectedOnes()
+        {
+            var categories = OpenManageCategory(LogIn());
+            categories.Location = Point.Empty;
+            Application.DoEvents();
+            GridControl grid = Get<GridControl>(categories, "gridControl1");
+            Rectangle from = grid.GetRowDisplayRectangle(1, false), to = grid.GetRowDisplayRectangle(4, false);
+            Point drop = new Point(to.Left + 20, to.Bottom - 3);
+            Cursor.Position = grid.PointToScreen(drop);
+            Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.Left + 20, from.Top + 5, 0));
+            Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, drop.X, drop.Y, 0));
+            Call(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, drop.X, drop.Y, 0));
+
+            Assert.Equal(new[] { "SessionInformation", "AppointmentStartTime", "AppointmentEndTime", "Duration", "DateOfService", "CPTCode(Psychological)" },
+                categories.Categories.Take(6).Select(x => x.CategoryName));
+            Assert.True(Get<SimpleButton>(categories, "btnSaveCategories").Enabled);
+
+            Select(Get<GridView>(categories, "gridView1"), 1, 2);
+            Click(categories, "deleteToolStripMenuItem_Click");
+            Assert.Equal(new[] { "SessionInformation", "Duration" }, categories.Categories.Take(2).Select(x => x.CategoryName));
+        }
+
+        [Theory]
+        [InlineData(false, false)]
+        [InlineData(true, true)]
+        public void EnableCategoryEditingAsksForTheAdministratorPassword(bool rightPassword, bool enabled)
+        {
+            var categories = OpenManageCategory(LogIn());
+            OnDialog<EnterPasswordView>(password =>
+            {
+                foreach (var typed in new[] { "wrong", rightPassword ? "ADMIN_PASSWORD_PLACEHOLDER" : "wrong again" })
+                {
+                    Get<TextEdit>(password, "textEditPassword").Text = typed;
+                    Click(password, "btnOK_Click");
+                }
+                return password.DialogResult == DialogResult.OK ? DialogResult.OK : DialogResult.Cancel;
+            });
+
+            Get<SimpleButton>(categories, "btnEnableEditing").PerformClick();
+
+            Assert.True(Dialogs.Any("Wrong Password..."));
+            Assert.Equal(!enabled, Get<SimpleButton>(categories, "btnEnableEditing").Enabled);
+        }
+
+        [Fact]
+        public void ManageProblemsListsWhatTheDataLayerReturns()
+        {
+            var home = LogIn();
+            int? rows = null;
+            OnDialog<ManageProblems>(problems =>
+            {
+                rows = Get<GridControl>(problems, "gridControlProblems").Rows.Count;
+                return DialogResult.Cancel;
+            });
+
+            ItemClick(home, "barButtonItemManageProblems_ItemClick");
+
+            Assert.Equal(0, rows);
+        }
+
+        [Theory]
+        [InlineData("btnRemove_Click", DialogResult.OK, "Visit")]
+        [InlineData("btnClearAll_Click", DialogResult.OK, "")]
+        [InlineData("btnRemove_Click", DialogResult.Cancel, "Plan,Visit")]
+        [InlineData("btnClearAll_Click", DialogResult.Cancel, "Plan,Visit")]
+        public void SeeAllRemindersRemovesOrClearsAndCancelRestores(string button, DialogResult close, string left)
+        {
+            var home = LogIn();
+            HomeView.ReminderConfiguration = new List<Reminder>
+            {
+                new Reminder { CategoryName = "Plan", SourceNoteIndex = 0, TargetNoteIndex = 1 },
+                new Reminder { CategoryName = "Visit", SourceNoteIndex = 0, TargetNoteIndex = 2 }
+            };
+            int? rows = null;
+            OnDialog<ShowAllRemindersView>(reminders =>
+            {
+                Select(Get<GridView>(reminders, "gridViewReminders"), 0);
+                Click(reminders, button);
+                rows = Get<GridControl>(reminders, "gridControlReminders").Rows.Count;
+                return close;
+            });
+
+            ItemClick(home, "bBtnItemSeeAllReminders_ItemClick");
+
+            Assert.Equal(button == "btnRemove_Click" ? 1 : 0, rows);
+            Assert.Equal(left, string.Join(",", HomeView.ReminderConfiguration.Select(x => x.CategoryName)));
+        }
+
+        [Theory]
+        [InlineData("btnOK_Click", "Date of Service,Duration (Minutes)")]
+        [InlineData("btnCancel_Click", "Session Note")]
+        public void CustomQualityTakesTheTickedCategoriesOnlyOnOK(string button, string selected)
+        {
+            LogIn();
+            HomeView.CustomSelectedCategories = HomeView.vm.Categories.Where(x => x.CategoryName == "SessionNote").ToList();
+            var custom = Shown(new CustomChartNoteCategory(HomeView.vm.Categories.ToList(), HomeView.CustomSelectedCategories));
+            var list = Get<CheckedListBox>(custom, "checkedListBoxCategories");
+            Assert.Equal(new[] { "Session Note" }, list.CheckedItems.Cast<string>());
+            list.SetItemChecked(list.Items.IndexOf("Session Note"), false);
+            list.SetItemChecked(list.Items.IndexOf("Duration (Minutes)"), true);
+            list.SetItemChecked(list.Items.IndexOf("Date of Service"), true);
+
+            Click(custom, button);
+
+            Assert.Equal(selected, string.Join(",", HomeView.CustomSelectedCategories.Select(x => x.CategoryCaption)));
+        }
+
+        [Theory]
+        [InlineData("new-pass", "new-pass", null)]
+        [InlineData("new-pass", "other", "The two passwords do not match.")]
+        [InlineData("", "", "The new password can not be empty.")]
+        [InlineData(DefaultPassword, DefaultPassword, "The new password must differ from the current password.")]
+        public void ChangePasswordSavesANewPasswordToTheProviderFile(string password, string confirmation, string error)
+        {
+            var home = LogIn();
+            var before = File.ReadAllText("C:/LocalStorage/ProviderInfo.xml");
+            OnDialog<ChangePasswordView>(change =>
+            {
+                Get<TextEdit>(change, "textEditNewPassword").Text = password;
+                Get<TextEdit>(change, "textEditConfirmPassword").Text = confirmation;
+                Click(change, "btnOK_Click");
+                return change.DialogResult == DialogResult.OK ? DialogResult.OK : DialogResult.Cancel;
+            });
+
+            ItemClick(home, "barButtonItemChangePassword_ItemClick");
+
+            var saved = new ChartNotesManager.DataLayer.DAL().GetProviderInfo();
+            Assert.Equal(error == null ? password : DefaultPassword, ChartnotesManager.Helper.EncryptDecryptHelper.Decrypt(saved.Password));
+            Assert.Equal(error == null, before != File.ReadAllText("C:/LocalStorage/ProviderInfo.xml"));
+            Assert.Equal(error != null, error != null && Dialogs.Any(error));
+        }
+    }
+}
