@@ -327,5 +327,69 @@ namespace ChartnotesManager.Tests
             Assert.Equal(error == null, before != File.ReadAllText("C:/LocalStorage/ProviderInfo.xml"));
             Assert.Equal(error != null, error != null && Dialogs.Any(error));
         }
+
+        [Theory]
+        [InlineData("barButtonItemResetHelpTexts_ItemClick", "StopShowingHelpOpenConfirmationPopUp", "All help messages and confirmations will be shown again.")]
+        [InlineData("barButtonItemEnableLatestCategoryCheck_ItemClick", "StopShowingReplaceCategoriesConfirmationPopUP", "reminder when a new category has been downloaded")]
+        public void SettingsTurnTheirPromptsBackOnAndSaySo(string handler, string flag, string message)
+        {
+            var home = LogIn();
+            var choices = typeof(UserChoices).GetProperty(flag);
+            choices.SetValue(UserChoices.Instance, true);
+
+            ItemClick(home, handler);
+
+            Assert.False((bool)choices.GetValue(UserChoices.Instance));
+            Assert.True(Dialogs.Any(message));
+        }
+
+        [Fact]
+        public void ShowPIIUnmasksThePatientFieldsAndHidesThemAgain()
+        {
+            var home = LogIn();
+            var showPII = Get<BarCheckItem>(home, "barCheckItemShowPII");
+            var firstName = Get<TextEdit>(home, "textEditFirstName");
+
+            showPII.Checked = true;
+            Assert.True(HomeView.IsPIIDisplayed);
+            Assert.Equal('\0', firstName.Properties.PasswordChar);
+
+            showPII.Checked = false;
+            Assert.False(HomeView.IsPIIDisplayed);
+            Assert.Equal('*', firstName.Properties.PasswordChar);
+        }
+
+        [Fact]
+        public void AboutShowsTheAuthorAndVersion()
+        {
+            var home = LogIn();
+
+            ItemClick(home, "barButtonItemAbout_ItemClick");
+
+            Assert.True(Dialogs.Any("Author: Northwind Clinical Software\nVersion: 1.0.0.0"));
+        }
+
+        /// <summary>
+        /// The prompt's first button (Yes) opens the link; with no browser here the error is shown.
+        /// Its third button (Abort, captioned Cancel) does nothing. The second button ends the
+        /// process, so it is left to a run by hand.
+        /// </summary>
+        [Theory]
+        [InlineData("barHelp_ItemClick", DialogResult.Yes)]
+        [InlineData("barButtonItemUpdates_ItemClick", DialogResult.Yes)]
+        [InlineData("barButtonItemAuditConsultationResources_ItemClick", DialogResult.Yes)]
+        [InlineData("barButtonItemAuditConsultationResources_ItemClick", DialogResult.Abort)]
+        public void HelpLinksAskFirstAndShowTheErrorWhenNoBrowserOpens(string handler, DialogResult answer)
+        {
+            var home = LogIn();
+            Dialogs.Seen.Clear();
+            Dialogs.Answer = (form, text) => form is ChartNotesManager.Views.CustomMessageBox ? answer : Dialogs.DefaultAnswer(form);
+
+            ItemClick(home, handler);
+
+            Assert.Contains("OK: open it and keep GRID open.", Dialogs.Seen[0]);
+            Assert.Equal(answer == DialogResult.Yes ? 2 : 1, Dialogs.Seen.Count);
+            Assert.True(home.Visible);
+        }
     }
 }
