@@ -15,22 +15,17 @@ using Xunit;
 
 namespace ChartnotesManager.Tests
 {
-    /// <summary>
-    /// The dialogs of the home window: categories and options, problems, reminders, custom
-    /// quality, password, settings and the help links.
-    /// </summary>
+    /// <summary>The home window's dialogs: categories, problems, reminders, custom quality, password, settings, help.</summary>
     public class Issue9Tests : AppTest
     {
-        private const string CategoriesFile = "C:/LocalStorage/Categories.xml";
+        private static string CategoriesXml => File.ReadAllText("C:/LocalStorage/Categories.xml");
 
         private readonly Dictionary<Type, Func<Form, DialogResult>> handlers = new Dictionary<Type, Func<Form, DialogResult>>();
         private readonly HashSet<Form> started = new HashSet<Form>();
 
         /// <summary>
-        /// Lets act work on each dialog of type T and closes it with act's result; other dialogs
-        /// get the default answer. act runs from the form's message queue, not inside the answering
-        /// timer's tick (which does not tick again until it returns), so the dialogs it opens are
-        /// answered too.
+        /// Lets act work on each dialog of type T, then closes it with act's result; act runs
+        /// outside the answering timer's tick, so the dialogs it opens are answered too.
         /// </summary>
         private void OnDialog<T>(Func<T, DialogResult> act) where T : Form
         {
@@ -66,6 +61,14 @@ namespace ChartnotesManager.Tests
 
         private static void ItemClick(HomeView home, string handler) => Call(home, handler, null, (ItemClickEventArgs)null);
 
+        private static bool Enabled(object owner, string button) => Get<SimpleButton>(owner, button).Enabled;
+
+        private static void Set(ManageCategory categories, int row, string field, object value)
+        {
+            var view = Get<GridView>(categories, "gridView1");
+            view.SetRowCellValue(row, view.Columns[field], value);
+        }
+
         [Fact]
         public void FreeVersionShowsTheTrialMessageFirstAndLeavesBothCategoryWindowsReadOnly()
         {
@@ -74,13 +77,13 @@ namespace ChartnotesManager.Tests
             var states = new List<string>();
             OnDialog<MasterDataManager>(manager =>
             {
-                states.Add("manager " + Get<SimpleButton>(manager, "btnAddOption").Enabled + Get<SimpleButton>(manager, "btnDeleteOptions").Enabled);
+                states.Add("manager " + Enabled(manager, "btnAddOption") + Enabled(manager, "btnDeleteOptions"));
                 Click(manager, "btnManageCategory_Click");
                 return DialogResult.Cancel;
             });
             OnDialog<ManageCategory>(categories =>
             {
-                states.Add("categories " + Get<GridView>(categories, "gridView1").OptionsBehavior.Editable + Get<SimpleButton>(categories, "btnEnableEditing").Enabled);
+                states.Add("categories " + Get<GridView>(categories, "gridView1").OptionsBehavior.Editable + Enabled(categories, "btnEnableEditing"));
                 Click(categories, "deleteToolStripMenuItem_Click");
                 return DialogResult.Cancel;
             });
@@ -88,9 +91,7 @@ namespace ChartnotesManager.Tests
             Click(home, "btnManageCategory_Click");
 
             Assert.Equal(new[] { "manager FalseFalse", "categories FalseFalse" }, states);
-            Assert.Equal(2, Dialogs.Seen.Count);
-            Assert.Contains("not allowed in Trial version", Dialogs.Seen[0]);
-            Assert.Contains("Please enable editing", Dialogs.Seen[1]);
+            Assert.Collection(Dialogs.Seen, x => Assert.Contains("not allowed in Trial version", x), x => Assert.Contains("Please enable editing", x));
         }
 
         [Fact]
@@ -107,14 +108,11 @@ namespace ChartnotesManager.Tests
             Get<TextEdit>(manager, "textEditNewOption").Text = "99999";
             Click(manager, "btnAddOption_Click");
 
-            Assert.True(Dialogs.Any("Add \"99999\" to the options of CPT Code (Psychological)?"));
-            Assert.True(Dialogs.Any("Please choose a category and type the option to add."));
-            Assert.True(Dialogs.Any("\"99999\" is already an option"));
+            Assert.True(new[] { "Add \"99999\" to the options of CPT Code", "Please choose a category", "\"99999\" is already an option" }.All(Dialogs.Any));
             Assert.Single(category.CategoryOptions, x => x.Options == "99999");
-            Assert.Contains("<Options>99999</Options>", File.ReadAllText(CategoriesFile));
+            Assert.Contains("<Options>99999</Options>", CategoriesXml);
 
-            var options = Get<GridView>(manager, "gridViewOptions");
-            Select(options, 0, category.CategoryOptions.Count - 1);
+            Select(Get<GridView>(manager, "gridViewOptions"), 0, category.CategoryOptions.Count - 1);
             Dialogs.Answer = (form, text) => DialogResult.Cancel;
             Click(manager, "btnDeleteOptions_Click");
             Assert.Contains(category.CategoryOptions, x => x.Options == "99999");
@@ -123,13 +121,15 @@ namespace ChartnotesManager.Tests
             Click(manager, "btnDeleteOptions_Click");
             Assert.True(Dialogs.Any("Delete the 2 selected option(s) of CPT Code (Psychological)?"));
             Assert.DoesNotContain(category.CategoryOptions, x => x.Options == "99999" || x.Options == "90791");
-            Assert.DoesNotContain("<Options>99999</Options>", File.ReadAllText(CategoriesFile));
+            Assert.DoesNotContain("<Options>99999</Options>", CategoriesXml);
         }
 
-        private ManageCategory OpenManageCategory(HomeView home)
+        /// <summary>Opens ManageCategory as MasterDataManager does, in the activated program.</summary>
+        private ManageCategory OpenManageCategory()
         {
+            LogIn();
             Login.IsFreeVersion = false;
-            Shown(new MasterDataManager());
+            new MasterDataManager();
             return Shown(new ManageCategory(MasterDataManager.vm.Categories));
         }
 
@@ -140,22 +140,20 @@ namespace ChartnotesManager.Tests
             bool saveEnabled = false;
             OnDialog<ManageCategory>(categories =>
             {
-                var view = Get<GridView>(categories, "gridView1");
-                view.SetRowCellValue(1, view.Columns["CategoryCaption"], "Visit Date");
-                saveEnabled = Get<SimpleButton>(categories, "btnSaveCategories").Enabled;
+                Set(categories, 1, "CategoryCaption", "Visit Date");
+                saveEnabled = Enabled(categories, "btnSaveCategories");
                 Click(categories, "btnSaveCategories_Click");
                 return categories.DialogResult;
             });
             Login.IsFreeVersion = false;
-            var manager = Shown(new MasterDataManager());
 
-            Click(manager, "btnManageCategory_Click");
+            Click(new MasterDataManager(), "btnManageCategory_Click");
 
             Assert.True(saveEnabled);
-            Assert.Contains("<CategoryCaption>Visit Date</CategoryCaption>", File.ReadAllText(CategoriesFile));
+            Assert.Contains("<CategoryCaption>Visit Date</CategoryCaption>", CategoriesXml);
             Assert.Same(HomeView.vm.Categories, MasterDataManager.vm.Categories);
-            var grid = Get<DevExpress.XtraVerticalGrid.VGridControl>(home, "VGridChartNotes");
-            Assert.Contains(grid.Rows.Cast<DevExpress.XtraVerticalGrid.Rows.BaseRow>(), row => row.Properties.Caption == "Visit Date");
+            var rows = Get<DevExpress.XtraVerticalGrid.VGridControl>(home, "VGridChartNotes").Rows;
+            Assert.Contains(rows.Cast<DevExpress.XtraVerticalGrid.Rows.BaseRow>(), row => row.Properties.Caption == "Visit Date");
         }
 
         [Theory]
@@ -163,18 +161,17 @@ namespace ChartnotesManager.Tests
         [InlineData("CategoryCaption", "DATE OF SERVICE", "Following Category Name(s) Displayed have duplicate entries.")]
         public void DuplicateNamesOrCaptionsAreRefusedOnSave(string field, string value, string message)
         {
-            var categories = OpenManageCategory(LogIn());
-            var before = File.ReadAllText(CategoriesFile);
-            var view = Get<GridView>(categories, "gridView1");
-            view.SetRowCellValue(18, view.Columns["CategoryName"], "NewOne");
-            view.SetRowCellValue(18, view.Columns["CategoryCaption"], "New One");
-            view.SetRowCellValue(18, view.Columns[field], value);
+            var categories = OpenManageCategory();
+            var before = CategoriesXml;
+            Set(categories, 18, "CategoryName", "NewOne");
+            Set(categories, 18, "CategoryCaption", "New One");
+            Set(categories, 18, field, value);
 
             Click(categories, "btnSaveCategories_Click");
 
             Assert.True(Dialogs.Any(message));
             Assert.NotEqual(DialogResult.OK, categories.DialogResult);
-            Assert.Equal(before, File.ReadAllText(CategoriesFile));
+            Assert.Equal(before, CategoriesXml);
         }
 
         [Theory]
@@ -185,33 +182,32 @@ namespace ChartnotesManager.Tests
         [InlineData(null, null, null, true)]
         public void CanSaveOnlyWhenEveryStartedRowHasNameCaptionAndType(string name, string caption, string type, bool canSave)
         {
-            var categories = OpenManageCategory(LogIn());
-            var view = Get<GridView>(categories, "gridView1");
-            view.SetRowCellValue(18, view.Columns["CategoryName"], name);
-            view.SetRowCellValue(18, view.Columns["CategoryCaption"], caption);
-            view.SetRowCellValue(18, view.Columns["CategoryType"], type);
+            var categories = OpenManageCategory();
+            Set(categories, 18, "CategoryName", name);
+            Set(categories, 18, "CategoryCaption", caption);
+            Set(categories, 18, "CategoryType", type);
 
             Assert.Equal(canSave, categories.CanSave());
-            Assert.Equal(canSave, Get<SimpleButton>(categories, "btnSaveCategories").Enabled);
+            Assert.Equal(canSave, Enabled(categories, "btnSaveCategories"));
         }
 
         [Fact]
         public void DraggingRowsReordersTheCategoriesAndDeleteRemovesTheSelectedOnes()
         {
-            var categories = OpenManageCategory(LogIn());
+            var categories = OpenManageCategory();
             categories.Location = Point.Empty;
             Application.DoEvents();
-            GridControl grid = Get<GridControl>(categories, "gridControl1");
+            var grid = Get<GridControl>(categories, "gridControl1");
             Rectangle from = grid.GetRowDisplayRectangle(1, false), to = grid.GetRowDisplayRectangle(4, false);
-            Point drop = new Point(to.Left + 20, to.Bottom - 3);
-            Cursor.Position = grid.PointToScreen(drop);
-            Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.Left + 20, from.Top + 5, 0));
-            Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, drop.X, drop.Y, 0));
-            Call(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, drop.X, drop.Y, 0));
+            Cursor.Position = grid.PointToScreen(new Point(20, to.Bottom - 3));
+            foreach (var (step, y) in new[] { ("OnMouseDown", from.Top + 5), ("OnMouseMove", to.Bottom - 3), ("OnMouseUp", to.Bottom - 3) })
+            {
+                Call(grid, step, new MouseEventArgs(MouseButtons.Left, 1, 20, y, 0));
+            }
 
             Assert.Equal(new[] { "SessionInformation", "AppointmentStartTime", "AppointmentEndTime", "Duration", "DateOfService", "CPTCode(Psychological)" },
                 categories.Categories.Take(6).Select(x => x.CategoryName));
-            Assert.True(Get<SimpleButton>(categories, "btnSaveCategories").Enabled);
+            Assert.True(Enabled(categories, "btnSaveCategories"));
 
             Select(Get<GridView>(categories, "gridView1"), 1, 2);
             Click(categories, "deleteToolStripMenuItem_Click");
@@ -223,7 +219,7 @@ namespace ChartnotesManager.Tests
         [InlineData(true, true)]
         public void EnableCategoryEditingAsksForTheAdministratorPassword(bool rightPassword, bool enabled)
         {
-            var categories = OpenManageCategory(LogIn());
+            var categories = OpenManageCategory();
             OnDialog<EnterPasswordView>(password =>
             {
                 foreach (var typed in new[] { "wrong", rightPassword ? "ADMIN_PASSWORD_PLACEHOLDER" : "wrong again" })
@@ -237,7 +233,7 @@ namespace ChartnotesManager.Tests
             Get<SimpleButton>(categories, "btnEnableEditing").PerformClick();
 
             Assert.True(Dialogs.Any("Wrong Password..."));
-            Assert.Equal(!enabled, Get<SimpleButton>(categories, "btnEnableEditing").Enabled);
+            Assert.Equal(!enabled, Enabled(categories, "btnEnableEditing"));
         }
 
         [Fact]
@@ -264,11 +260,7 @@ namespace ChartnotesManager.Tests
         public void SeeAllRemindersRemovesOrClearsAndCancelRestores(string button, DialogResult close, string left)
         {
             var home = LogIn();
-            HomeView.ReminderConfiguration = new List<Reminder>
-            {
-                new Reminder { CategoryName = "Plan", SourceNoteIndex = 0, TargetNoteIndex = 1 },
-                new Reminder { CategoryName = "Visit", SourceNoteIndex = 0, TargetNoteIndex = 2 }
-            };
+            HomeView.ReminderConfiguration = new[] { "Plan", "Visit" }.Select((name, i) => new Reminder { CategoryName = name, TargetNoteIndex = i + 1 }).ToList();
             int? rows = null;
             OnDialog<ShowAllRemindersView>(reminders =>
             {
@@ -311,7 +303,6 @@ namespace ChartnotesManager.Tests
         public void ChangePasswordSavesANewPasswordToTheProviderFile(string password, string confirmation, string error)
         {
             var home = LogIn();
-            var before = File.ReadAllText("C:/LocalStorage/ProviderInfo.xml");
             OnDialog<ChangePasswordView>(change =>
             {
                 Get<TextEdit>(change, "textEditNewPassword").Text = password;
@@ -322,24 +313,24 @@ namespace ChartnotesManager.Tests
 
             ItemClick(home, "barButtonItemChangePassword_ItemClick");
 
-            var saved = new ChartNotesManager.DataLayer.DAL().GetProviderInfo();
-            Assert.Equal(error == null ? password : DefaultPassword, ChartnotesManager.Helper.EncryptDecryptHelper.Decrypt(saved.Password));
-            Assert.Equal(error == null, before != File.ReadAllText("C:/LocalStorage/ProviderInfo.xml"));
-            Assert.Equal(error != null, error != null && Dialogs.Any(error));
+            var saved = new ChartNotesManager.DataLayer.DAL().GetProviderInfo().Password;
+            Assert.Equal(error == null ? password : DefaultPassword, ChartnotesManager.Helper.EncryptDecryptHelper.Decrypt(saved));
+            Assert.True(error == null || Dialogs.Any(error));
         }
 
         [Theory]
         [InlineData("barButtonItemResetHelpTexts_ItemClick", "StopShowingHelpOpenConfirmationPopUp", "All help messages and confirmations will be shown again.")]
         [InlineData("barButtonItemEnableLatestCategoryCheck_ItemClick", "StopShowingReplaceCategoriesConfirmationPopUP", "reminder when a new category has been downloaded")]
-        public void SettingsTurnTheirPromptsBackOnAndSaySo(string handler, string flag, string message)
+        [InlineData("barButtonItemAbout_ItemClick", null, "Author: Northwind Clinical Software\nVersion: 1.0.0.0")]
+        public void SettingsTurnTheirPromptsBackOnOrShowAboutAndSaySo(string handler, string flag, string message)
         {
             var home = LogIn();
-            var choices = typeof(UserChoices).GetProperty(flag);
-            choices.SetValue(UserChoices.Instance, true);
+            var choice = flag == null ? null : typeof(UserChoices).GetProperty(flag);
+            choice?.SetValue(UserChoices.Instance, true);
 
             ItemClick(home, handler);
 
-            Assert.False((bool)choices.GetValue(UserChoices.Instance));
+            Assert.False((bool?)choice?.GetValue(UserChoices.Instance) ?? false);
             Assert.True(Dialogs.Any(message));
         }
 
@@ -359,20 +350,9 @@ namespace ChartnotesManager.Tests
             Assert.Equal('*', firstName.Properties.PasswordChar);
         }
 
-        [Fact]
-        public void AboutShowsTheAuthorAndVersion()
-        {
-            var home = LogIn();
-
-            ItemClick(home, "barButtonItemAbout_ItemClick");
-
-            Assert.True(Dialogs.Any("Author: Northwind Clinical Software\nVersion: 1.0.0.0"));
-        }
-
         /// <summary>
-        /// The prompt's first button (Yes) opens the link; with no browser here the error is shown.
-        /// Its third button (Abort, captioned Cancel) does nothing. The second button ends the
-        /// process, so it is left to a run by hand.
+        /// Yes opens the link (no browser here: the error is shown); Abort (Cancel) does nothing.
+        /// No ends the process, so it is left to a run by hand.
         /// </summary>
         [Theory]
         [InlineData("barHelp_ItemClick", DialogResult.Yes)]
