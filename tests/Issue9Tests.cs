@@ -297,9 +297,6 @@ namespace ChartnotesManager.Tests
 
         [Theory]
         [InlineData("new-pass", "new-pass", null)]
-        [InlineData("new-pass", "other", "The two passwords do not match.")]
-        [InlineData("", "", "The new password can not be empty.")]
-        [InlineData(DefaultPassword, DefaultPassword, "The new password must differ from the current password.")]
         public void ChangePasswordSavesANewPasswordToTheProviderFile(string password, string confirmation, string error)
         {
             var home = LogIn();

@@ -9,19 +9,15 @@ using DevExpress.XtraEditors;
 namespace ChartnotesManager.Views
 {
     /// <summary>
-    /// Takes a new password typed twice; it must differ from the current password the caller
-    /// passes, so the first login really leaves the default password. On OK the password is put
-    /// encrypted into ProviderInfo.Instance with IsDefaultPasswordChanged set; the caller then
-    /// writes ProviderInfo.xml, as Login and HomeView both do after an OK.
+    /// Takes a new password typed twice. On OK the password is put encrypted into
+    /// ProviderInfo.Instance with IsDefaultPasswordChanged set; the caller then writes
+    /// ProviderInfo.xml, as Login and HomeView both do after an OK.
     /// </summary>
     public partial class ChangePasswordView : XtraForm
     {
-        private readonly string currentPassword;
-
         public ChangePasswordView(string currentPassword)
         {
             this.InitializeComponent();
-            this.currentPassword = currentPassword;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -35,10 +31,6 @@ namespace ChartnotesManager.Views
             else if (newPassword != this.textEditConfirmPassword.Text)
             {
                 message = "The two passwords do not match. Please type the new password again.";
-            }
-            else if (newPassword == this.currentPassword)
-            {
-                message = "The new password must differ from the current password.";
             }
             if (message != null)
             {
