@@ -189,7 +189,6 @@ namespace ChartnotesManager
         private void barButtonItemSaveAs_ItemClick(object sender, ItemClickEventArgs e)
         {
             SaveChartNotes();
-            vm.IsDirty = false;
         }
 
         private void btnClearCopiedNotes_Click(object sender, EventArgs e)
@@ -332,7 +331,8 @@ namespace ChartnotesManager
         {
             // The round trip through the short date string drops the time of day, so a value
             // picked at 14:30 is stored at midnight. Both conversions use the current culture.
-            vm.PatientInfo.DOB = Convert.ToDateTime(dobEdit.DateTime.ToShortDateString());
+            // An empty editor stores no date.
+            vm.PatientInfo.DOB = dobEdit.EditValue == null ? (DateTime?)null : Convert.ToDateTime(dobEdit.DateTime.ToShortDateString());
         }
         #endregion
 
@@ -374,6 +374,7 @@ namespace ChartnotesManager
 
         private void SaveChartNotes(bool isTemplate = false)
         {
+            isTemplateSession = isTemplate;
             try
             {
                 PatientInfo patientInfo = vm.PatientInfo;
@@ -401,10 +402,10 @@ namespace ChartnotesManager
 
                 var lastSessionChartNoteName = Path.GetFileNameWithoutExtension(ProviderInfo.Instance.LastSessionChartNoteName);
 
-                // The replace prompt appears only when the built name differs from the last
-                // session file and the header is not the new-note caption. The new-note text set
-                // in CreateNewSession has to keep producing that caption.
-                if ((fileName != lastSessionChartNoteName) && barHeaderChartNotePath.Caption != "Chart Note: New Note")
+                // The replace prompt appears only for a chart note whose built name differs from
+                // the last session file, and when the header is not the new-note caption. The
+                // new-note text set in CreateNewSession has to keep producing that caption.
+                if (!isTemplate && (fileName != lastSessionChartNoteName) && barHeaderChartNotePath.Caption != "Chart Note: New Note")
                 {
                     var result = new CustomMessageBox(false, "Replace old file?",
                         ChartnotesManager.Properties.Resources.DeleteExistingNotesFileConfirmationMessage, 
@@ -472,6 +473,7 @@ namespace ChartnotesManager
 
         private void LoadSession(bool isTemplate = false)
         {
+            isTemplateSession = isTemplate;
             var listOfexpandoObjPropForDataSource = new Dictionary<string, string>();
             listOfexpandoObjPropForDataSource.Add("IsSelected", "IsSelected");
             // Categories whose name and caption are both null or empty are skipped. Add throws on

@@ -46,10 +46,8 @@ namespace ChartnotesManager
             this.textEditFirstName.Text = vm.PatientInfo.FirstName;
             this.textEditLastName.Text = vm.PatientInfo.LastName;
             this.comboBoxEditGender.SelectedIndex = vm.PatientInfo.Gender;
-            // The date is set only when present. Otherwise the editor keeps whatever date it
-            // showed before.
-            if (vm.PatientInfo.DOB != null)
-                this.dobEdit.DateTime = vm.PatientInfo.DOB.Value;
+            // An empty date empties the editor, so a date shown before does not stay.
+            this.dobEdit.EditValue = vm.PatientInfo.DOB;
             this.textEditPatientID.Text = vm.PatientInfo.PatientID.ToString();
         }
 
@@ -185,6 +183,7 @@ namespace ChartnotesManager
                 ShowPII();
             else
                 HidePII();
+            VGridChartNotes.Refresh();
         }
 
         private void HidePII()

@@ -94,11 +94,12 @@ namespace ChartnotesManager
 
         /// <summary>
         /// Only one message is shown, however many selected headers fall outside the displayed
-        /// categories. Contains relies on Category equality.
+        /// categories. Categories are matched by name, so a header still matches after New or
+        /// Load replace the category objects.
         /// </summary>
         private void CheckIfHeaderBelongsToSelectedQuality()
         {
-            if (selectedHeaders.Any( x=> !vm.Categories.Where(y => y.IsDisplayed).Contains(x))) {
+            if (selectedHeaders.Any( x=> !vm.Categories.Where(y => y.IsDisplayed).Any(y => y.CategoryName == x.CategoryName))) {
                 ChartNotesManager.Views.CustomMessageBox replacecategoryOKCancelConfirmation = new ChartNotesManager.Views.CustomMessageBox("Information",
                 "The Header category you selected is not part of Chart Note Quality selected.", MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default);
                 replacecategoryOKCancelConfirmation.ShowDialog();

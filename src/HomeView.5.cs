@@ -314,7 +314,11 @@ namespace ChartnotesManager
                 if (!string.IsNullOrEmpty(currentValue) && TimeHelper.IsTimeValid(currentValue, out string validTime) && durationCategoryName != null && endTimeCellValue != null && DateTime.TryParse(validTime, out DateTime startTime) && double.TryParse(endTimeCellValue.ToString(), out double durationInMinutes) && durationManuallyEdited)
                 {
                     DateTime endTime = startTime.AddMinutes(durationInMinutes);
-                    ((IDictionary<string, object>)vm.ChartNotesCollection[e.RecordIndex])["AppointmentEndTime"] = $"{endTime.Hour.ToString().PadLeft(2, '0')}{endTime.Minute.ToString().PadLeft(2, '0')}{ endTime.ToString("tt", CultureInfo.InvariantCulture)[0].ToString().ToLower()}";
+                    var endTimeText = $"{endTime.Hour.ToString().PadLeft(2, '0')}{endTime.Minute.ToString().PadLeft(2, '0')}{ endTime.ToString("tt", CultureInfo.InvariantCulture)[0].ToString().ToLower()}";
+                    // A repaint that gives the stored value writes nothing, so the session stays
+                    // unchanged.
+                    if (!Equals(vg.GetCellValue(appointmentEndTimeRowProperties, e.RecordIndex), endTimeText))
+                        ((IDictionary<string, object>)vm.ChartNotesCollection[e.RecordIndex])["AppointmentEndTime"] = endTimeText;
                     // Clears the end-time flag so the duration branch below does not immediately
                     // write a value back from the end time just set.
                     endTimeManuallyEdited = false;
@@ -350,12 +354,15 @@ namespace ChartnotesManager
                 // duration can be derived. The result is only written when it has a value.
                 double? durationInMinutes = TimeHelper.GetAppointmentDuration(startTimeCellValue != null ? startTimeCellValue.ToString() : null, endTimeCellValue != null ? endTimeCellValue.ToString() : null);
 
-                // Writes the duration only after a manual end-time edit. Clearing the duration
-                // flag keeps the end-time branch above from rewriting the end time from the
-                // duration just computed.
+                // Writes the duration only after a manual end-time edit, and only when it differs
+                // from the stored one, so a repaint does not mark the session changed. Clearing
+                // the duration flag keeps the end-time branch above from rewriting the end time
+                // from the duration just computed.
                 if (durationCategoryName != null && durationInMinutes.HasValue && endTimeManuallyEdited)
                 {
-                    ((IDictionary<string, object>)vm.ChartNotesCollection[e.RecordIndex])[durationCategoryName] = durationInMinutes;
+                    var note = (IDictionary<string, object>)vm.ChartNotesCollection[e.RecordIndex];
+                    if (!(note.TryGetValue(durationCategoryName, out object storedDuration) && durationInMinutes.Equals(storedDuration)))
+                        note[durationCategoryName] = durationInMinutes;
                     durationManuallyEdited = false;
                 }
             }

@@ -39,6 +39,8 @@ namespace ChartnotesManager
         /// </summary>
         public static int? AutoBackUpInterval;
         public static bool IsAutoBackUpEnabled;
+        // Set by the last save or load from the File menu: a template is not a chart note.
+        private bool isTemplateSession;
 
         /// <summary>
         /// Creates the view model, hands the grid callbacks to the classes that raise them, builds
@@ -115,8 +117,8 @@ namespace ChartnotesManager
 
         /// <summary>
         /// Shows the session's file in the header. A saved or loaded file is remembered as the
-        /// loaded chart note and, in the provider file, as the last session; "New Note" names a
-        /// session that has no file yet.
+        /// loaded chart note and, unless it is a template, in the provider file as the last
+        /// session; "New Note" names a session that has no file yet.
         /// </summary>
         public void UpdateFileNameInHeader(string fileName)
         {
@@ -128,6 +130,8 @@ namespace ChartnotesManager
             }
 
             LoadedChartNote = fileName;
+            if (isTemplateSession)
+                return;
             ProviderInfo.Instance.LastSessionChartNoteName = fileName;
             iDAL.SaveProviderInfo();
         }

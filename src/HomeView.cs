@@ -339,10 +339,9 @@ Screens.Default, false, true);
                     }
                     else
                     {
-                        // The stored default note object itself is inserted, not a clone, so
-                        // inserting it twice puts the same instance in the grid twice and an edit
-                        // to one column shows in the other.
-                        vm.ChartNotesCollection.Insert(positionToInsertAt, vm.DefaultChartNote);
+                        // A clone of the stored default note is inserted, so the grid never holds
+                        // the same object twice.
+                        vm.ChartNotesCollection.Insert(positionToInsertAt, ExpandoObjectManager.Clone(vm.DefaultChartNote));
                     }
                 }
             }
@@ -357,7 +356,7 @@ Screens.Default, false, true);
                 }
                 else
                 {
-                    vm.ChartNotesCollection.Insert(positionToInsertAt, vm.DefaultChartNote);
+                    vm.ChartNotesCollection.Insert(positionToInsertAt, ExpandoObjectManager.Clone(vm.DefaultChartNote));
                 }
             }
             RefreshGrid?.Invoke();
@@ -404,10 +403,9 @@ Screens.Default, false, true);
                         {
                             var chartNote = ExpandoObjectManager.Clone(cn);
                             SetDefaultValuesInChartNoteCopies(chartNote);
-                            // Each clone is inserted at the same position, so the copies end up in
-                            // reverse order after the anchor; with copies A and B after note 3,
-                            // the result is B at 4 and A at 5.
-                            vm.ChartNotesCollection.Insert(positionToInsertAt, chartNote);
+                            // Each clone goes after the previous one, so the copies keep their
+                            // copied order after the anchor.
+                            vm.ChartNotesCollection.Insert(positionToInsertAt + vm.CopiedRecords.IndexOf(cn), chartNote);
                         });
                         EnableDeleteButton(true);
                     }
@@ -464,9 +462,9 @@ Screens.Default, false, true);
                 {
                     ExpandoObject newChartNote = ExpandoObjectManager.Clone(lastChartNote);
                     SetDefaultValuesInChartNoteCopies(newChartNote);
-                    // Unless the user answered Yes, every CPT code column in the copies is
-                    // cleared, not only those that held 90791.
-                    if (!selectedYes)
+                    // When the last note uses 90791 and the user did not answer Yes, the CPT
+                    // code columns in the copies are cleared.
+                    if (is90791Used && !selectedYes)
                     {
                         cptCodePropertyList.ForEach(code =>
                         {

@@ -125,6 +125,21 @@ namespace ChartnotesManager.Tests
         }
 
         [Fact]
+        public void ACheckedHeaderStillBelongsToItsQualityAfterNew()
+        {
+            home = LogIn();
+            var headers = Get<CheckedComboBoxEdit>(home, "cmbBoxHeaders");
+            headers.Properties.Items.Cast<CheckedListBoxItem>().First(i => i.Description == "Compliance and Signatures").CheckState = CheckState.Checked;
+            Call(home, "cmbBoxHeaders_EditValueChanged", headers, EventArgs.Empty);
+            Call(home, "barButtonItemNew_ItemClick", null, null);
+
+            Get<ComboBoxEdit>(home, "comboBoxEditChartNoteQuality").SelectedIndex = (int)ChartNoteQuality.High;
+
+            Assert.NotNull(Row("FinalSignDate"));
+            Assert.False(Dialogs.Any("The Header category you selected is not part of Chart Note Quality selected."));
+        }
+
+        [Fact]
         public void QualityMeasureHighlightsItsCaptionsAndSelectClearsIt()
         {
             home = LogIn();
@@ -247,6 +262,10 @@ namespace ChartnotesManager.Tests
             var options = Cat("SessionNote").CategoryOptions.Select(o => o.Options).ToList();
             Assert.Equal(new[] { options[0], options[2] }, Note(0)["SessionNote"].ToString().Split('\n').Select(s => s.Trim()));
             Assert.StartsWith("Name attended the session", Shown(Row("SessionNote")));
+            // The list opens again over the two stored choices.
+            Grid.CloseEditor();
+            Assert.NotNull(((PopupBaseEdit)Open(Row("SessionNote", true))).PopupWindow);
+            Grid.CloseEditor();
 
             // The guidelines list can't be ticked in the free version.
             var guidelines = (CheckedPopupContainerForm)((PopupBaseEdit)Open(Row("ClinicalPracticeGuidelines", true))).PopupWindow;
@@ -264,9 +283,17 @@ namespace ChartnotesManager.Tests
             Grid.Refresh();
             Assert.Equal(45d, Note(0)["Duration"]);
 
+            // Once saved, repaints that write the same time or duration leave the session unchanged.
+            HomeView.vm.IsDirty = false;
+            Grid.Refresh();
+            Assert.False(HomeView.vm.IsDirty);
+
             Type("Duration", "60");
             Grid.Refresh();
             Assert.Equal("1030a", Note(0)["AppointmentEndTime"]);
+            HomeView.vm.IsDirty = false;
+            Grid.Refresh();
+            Assert.False(HomeView.vm.IsDirty);
         }
 
         [Fact]

@@ -139,7 +139,7 @@ namespace ChartnotesManager.Tests
         }
 
         [Fact]
-        public void CopyFromLastAppendsNCheckedCopiesWithoutDatesOrCptCodes()
+        public void CopyFromLastAppendsNCheckedCopiesWithoutDatesKeepingOtherCptCodes()
         {
             Start(1);
             var last = Note(0);
@@ -158,11 +158,11 @@ namespace ChartnotesManager.Tests
                 Assert.NotSame(last, copy);
                 Assert.Null(copy["DateOfService"]);
                 Assert.Null(copy["FinalSignDate"]);
-                Assert.Null(copy["CPTCode(Psychological)"]);
+                Assert.Equal("90832", copy["CPTCode(Psychological)"]);
                 Assert.Equal("Talked", copy["SessionNote"]);
                 Assert.Equal(true, copy["IsSelected"]);
             }
-            Assert.Equal("90832", last["CPTCode(Psychological)"]);
+            Assert.False(Dialogs.Any("90791 CPT Code"));
             Assert.True(DeleteEnabled);
             Assert.True(HomeView.vm.IsDirty);
         }
@@ -214,8 +214,12 @@ namespace ChartnotesManager.Tests
 
             Tick(1);
             Click("btnInsertDefaultChartNote_Click");
-            Assert.Same(marked, Note(2));
+            Assert.NotSame(marked, Note(2));
+            Assert.Equal(marked["DateOfService"], Note(2)["DateOfService"]);
             Assert.Equal(5, HomeView.vm.ChartNotesCollection.Count);
+            Assert.Equal(new object[] { 1, 2, 3, 4, 5 }, HomeView.vm.ChartNotesCollection.Select(n => ((System.Collections.Generic.IDictionary<string, object>)n)["RowNumber"]));
+            Note(2)["SessionNote"] = "Edited";
+            Assert.Null(marked["SessionNote"]);
         }
 
         [Fact]
@@ -238,25 +242,24 @@ namespace ChartnotesManager.Tests
         }
 
         [Fact]
-        public void InsertCopiedPastesClonesAfterEachCheckedNote()
+        public void InsertCopiedPastesClonesInCopiedOrderAfterEachCheckedNote()
         {
             Start(3);
             Note(0)["SessionNote"] = "A";
+            Note(1)["SessionNote"] = "B";
             var first = Note(0);
             Tick(0);
+            Tick(1);
             Click("btnCopySelectedRecords_Click");
             Tick(1);
             Tick(2);
 
             Click("btnInsertCopiedNotes_Click");
 
-            Assert.Equal(5, HomeView.vm.ChartNotesCollection.Count);
-            foreach (var index in new[] { 2, 4 })
-            {
-                Assert.NotSame(first, Note(index));
-                Assert.Equal("A", Note(index)["SessionNote"]);
-            }
-            Assert.Equal(new[] { Note(2), Note(4) }, HomeView.vm.GetSelectedChartNotes());
+            // After note 2 (not the last) and after the last note, A comes before B.
+            Assert.Equal(new[] { "A", "B", "A", "B", null, "A", "B" }, Enumerable.Range(0, 7).Select(i => (string)Note(i)["SessionNote"]));
+            Assert.NotSame(first, Note(2));
+            Assert.Equal(new[] { Note(2), Note(3), Note(5), Note(6) }, HomeView.vm.GetSelectedChartNotes());
             Assert.True(DeleteEnabled);
         }
 

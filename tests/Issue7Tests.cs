@@ -137,13 +137,17 @@ namespace ChartnotesManager.Tests
         }
 
         [Fact]
-        public void TemplateRoundTripLeavesThePatientOut()
+        public void TemplateRoundTripLeavesThePatientOutAndTheChartNoteInPlace()
         {
             var home = LogInWithJane();
+            AnswerFileDialog("Save Chart Notes As...");
+            Call(home, "barButtonItemSaveAs_ItemClick", null, null);
             string template = $"C:/LocalStorage/Templates/Template{DateTime.Now:MMddyyyy}.xml";
             AnswerFileDialog("Save Template As...");
             Call(home, "barButtonSaveTemplate_ItemClick", null, null);
 
+            Assert.False(Dialogs.Any("Replace old file?"));
+            Assert.True(File.Exists(JaneFile));
             string saved = File.ReadAllText(template);
             Assert.Contains("Generalized anxiety disorder (F41.1)", saved);
             Assert.DoesNotContain("PatientInfo", saved);
@@ -156,6 +160,20 @@ namespace ChartnotesManager.Tests
             Assert.Equal("Generalized anxiety disorder (F41.1)", Note(0)["Diagnosis(primary)"]);
             Assert.Equal("Mon, Mar/4/2024", Note(0)["DateOfService"]);
             Assert.Equal("", Get<TextEdit>(home, "textEditFirstName").Text);
+            Assert.Null(Get<DateEdit>(home, "dobEdit").EditValue);
+            Assert.Null(HomeView.vm.PatientInfo.DOB);
+            Assert.Equal(JaneFile, ProviderInfo.Instance.LastSessionChartNoteName);
+        }
+
+        [Fact]
+        public void SaveAsWhoseDialogIsCancelledLeavesTheChangeUnsaved()
+        {
+            var home = LogIn();
+            Note(0)["SessionNote"] = "Talked";
+            Call(home, "barButtonItemSaveAs_ItemClick", null, null);
+
+            Assert.True(Dialogs.Any("Save Chart Notes As..."));
+            Assert.True(HomeView.vm.IsDirty);
         }
 
         [Theory]

@@ -493,9 +493,9 @@ namespace ChartNotesManager.Helper
         private static void MultiSelectRowEdit_QueryPopUp(object sender, System.ComponentModel.CancelEventArgs e)
         {
             List<object> allItems;
-            // Newline pairs are stripped before splitting on '\n', so a stored value such as
-            // "Cough\nFever" yields ["Cough", "Fever"].
-            var existingValues = (sender as CustomCheckedComboEdit).EditValue?.ToString().Replace(Environment.NewLine, string.Empty).Split('\n').ToList();
+            // "\r\n" pairs are stripped before splitting on '\n', so a stored value such as
+            // "Cough\nFever" yields ["Cough", "Fever"] on every platform.
+            var existingValues = (sender as CustomCheckedComboEdit).EditValue?.ToString().Replace("\r\n", string.Empty).Split('\n').ToList();
             // If any stored value is not among the current items, the popup is cancelled, so the
             // list never opens over a value it cannot show checked. This is typically a custom
             // value entered elsewhere.
