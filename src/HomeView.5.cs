@@ -317,8 +317,9 @@ namespace ChartnotesManager
                     var endTimeText = $"{endTime.Hour.ToString().PadLeft(2, '0')}{endTime.Minute.ToString().PadLeft(2, '0')}{ endTime.ToString("tt", CultureInfo.InvariantCulture)[0].ToString().ToLower()}";
                     // A repaint that gives the stored value writes nothing, so the session stays
                     // unchanged.
-                    if (!Equals(vg.GetCellValue(appointmentEndTimeRowProperties, e.RecordIndex), endTimeText))
-                        ((IDictionary<string, object>)vm.ChartNotesCollection[e.RecordIndex])["AppointmentEndTime"] = endTimeText;
+                    var note = (IDictionary<string, object>)vm.ChartNotesCollection[e.RecordIndex];
+                    if (!(note.TryGetValue("AppointmentEndTime", out object storedEndTime) && Equals(storedEndTime, endTimeText)))
+                        note["AppointmentEndTime"] = endTimeText;
                     // Clears the end-time flag so the duration branch below does not immediately
                     // write a value back from the end time just set.
                     endTimeManuallyEdited = false;
@@ -361,7 +362,7 @@ namespace ChartnotesManager
                 if (durationCategoryName != null && durationInMinutes.HasValue && endTimeManuallyEdited)
                 {
                     var note = (IDictionary<string, object>)vm.ChartNotesCollection[e.RecordIndex];
-                    if (!(note.TryGetValue(durationCategoryName, out object storedDuration) && durationInMinutes.Equals(storedDuration)))
+                    if (!(note.TryGetValue(durationCategoryName, out object storedDuration) && Equals(storedDuration, durationInMinutes)))
                         note[durationCategoryName] = durationInMinutes;
                     durationManuallyEdited = false;
                 }

@@ -79,6 +79,14 @@ namespace ChartnotesManager.Tests
             OpenList(field).Choose(((List<string>)item.DataSource).IndexOf(option));
         }
 
+        // Ticks a header in the Headers filter, as the user does.
+        private void TickHeader(string description)
+        {
+            var headers = Get<CheckedComboBoxEdit>(home, "cmbBoxHeaders");
+            headers.Properties.Items.Cast<CheckedListBoxItem>().First(i => i.Description == description).CheckState = CheckState.Checked;
+            Call(home, "cmbBoxHeaders_EditValueChanged", headers, EventArgs.Empty);
+        }
+
         private static Category Cat(string name) => HomeView.vm.Categories.First(c => c.CategoryName == name);
 
         [Fact]
@@ -113,10 +121,7 @@ namespace ChartnotesManager.Tests
             {
                 HomeView.vm.Categories.SkipWhile(c => c.CategoryName != "ComplianceAndSignatures").ToList().ForEach(c => c.ExceptionallyHighStandard = false);
             }
-            var headers = Get<CheckedComboBoxEdit>(home, "cmbBoxHeaders");
-            headers.Properties.Items.Cast<CheckedListBoxItem>().First(i => i.Description == "Compliance and Signatures").CheckState = CheckState.Checked;
-
-            Call(home, "cmbBoxHeaders_EditValueChanged", headers, EventArgs.Empty);
+            TickHeader("Compliance and Signatures");
 
             Assert.Null(Row("DateOfService"));
             Assert.Null(Row("SessionNote"));
@@ -128,9 +133,7 @@ namespace ChartnotesManager.Tests
         public void ACheckedHeaderStillBelongsToItsQualityAfterNew()
         {
             home = LogIn();
-            var headers = Get<CheckedComboBoxEdit>(home, "cmbBoxHeaders");
-            headers.Properties.Items.Cast<CheckedListBoxItem>().First(i => i.Description == "Compliance and Signatures").CheckState = CheckState.Checked;
-            Call(home, "cmbBoxHeaders_EditValueChanged", headers, EventArgs.Empty);
+            TickHeader("Compliance and Signatures");
             Call(home, "barButtonItemNew_ItemClick", null, null);
 
             Get<ComboBoxEdit>(home, "comboBoxEditChartNoteQuality").SelectedIndex = (int)ChartNoteQuality.High;
