@@ -79,14 +79,6 @@ namespace ChartnotesManager.Tests
             OpenList(field).Choose(((List<string>)item.DataSource).IndexOf(option));
         }
 
-        // Ticks a header in the Headers filter, as the user does.
-        private void TickHeader(string description)
-        {
-            var headers = Get<CheckedComboBoxEdit>(home, "cmbBoxHeaders");
-            headers.Properties.Items.Cast<CheckedListBoxItem>().First(i => i.Description == description).CheckState = CheckState.Checked;
-            Call(home, "cmbBoxHeaders_EditValueChanged", headers, EventArgs.Empty);
-        }
-
         private static Category Cat(string name) => HomeView.vm.Categories.First(c => c.CategoryName == name);
 
         [Fact]
@@ -121,7 +113,7 @@ namespace ChartnotesManager.Tests
             {
                 HomeView.vm.Categories.SkipWhile(c => c.CategoryName != "ComplianceAndSignatures").ToList().ForEach(c => c.ExceptionallyHighStandard = false);
             }
-            TickHeader("Compliance and Signatures");
+            TickHeader(home, "Compliance and Signatures");
 
             Assert.Null(Row("DateOfService"));
             Assert.Null(Row("SessionNote"));
@@ -133,7 +125,7 @@ namespace ChartnotesManager.Tests
         public void ACheckedHeaderStillBelongsToItsQualityAfterNew()
         {
             home = LogIn();
-            TickHeader("Compliance and Signatures");
+            TickHeader(home, "Compliance and Signatures");
             Call(home, "barButtonItemNew_ItemClick", null, null);
 
             Get<ComboBoxEdit>(home, "comboBoxEditChartNoteQuality").SelectedIndex = (int)ChartNoteQuality.High;

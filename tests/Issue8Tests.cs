@@ -71,10 +71,14 @@ namespace ChartnotesManager.Tests
             var note = Fill(0, new DateTime(2026, 12, 1), "0900a", "0945a", "90834");
             note["FinalSign"] = "True";
             Fill(1, null, "1000a", null, "90832");
+            Fill(2, new DateTime(2026, 12, 8), "1100a", "1130a", "90837");
 
             Call(home, "btnPrintReport_Click", null, EventArgs.Empty);
 
-            var text = Preview();
+            // Each dated note prints its own values on its own page; the undated one gets none.
+            var pages = Preview().Split(new[] { new string('-', 60) }, StringSplitOptions.None);
+            Assert.Equal(2, pages.Length);
+            var text = pages[0];
             Assert.Contains(name, text);
             Assert.Contains(record, text);
             Assert.Contains("Birth Gender:\t" + (showPii ? "Female" : "******"), text);
@@ -85,7 +89,11 @@ namespace ChartnotesManager.Tests
             Assert.Contains("First Name:\tJane", text);
             Assert.Contains("License:\tLIC-42", text);
             Assert.DoesNotContain("Provider Provisional eSign:", text);
-            Assert.DoesNotContain("90832", text);
+            Assert.DoesNotContain("90837", text);
+            Assert.Contains("Date of Service:\tTue, Dec/8/2026", pages[1]);
+            Assert.Contains("CPT Code (Psychological):\t90837", pages[1]);
+            Assert.DoesNotContain("Provider Final eSign:\tDr Test", pages[1]);
+            Assert.DoesNotContain("90832", pages[0] + pages[1]);
         }
 
         [Fact]
@@ -162,7 +170,6 @@ namespace ChartnotesManager.Tests
         }
 
         [Theory]
-        [InlineData("90791", "90791", null, "Can use 90791 only once", true)]
         [InlineData("90791", "90834", null, "Can use 90791 only once", false)]
         [InlineData(null, "90834", "90834", "Cannot have the same CPT used more than once", true)]
         [InlineData(null, "90834", "90832", "Cannot have the same CPT used more than once", false)]
@@ -178,6 +185,31 @@ namespace ChartnotesManager.Tests
 
             Assert.DoesNotContain(message, rated[0].ValidationMessage);
             Assert.Equal(fires, rated[1].ValidationMessage.Contains(message));
+        }
+
+        [Fact]
+        public void SingleUseCodeFlagsOnlyTheNotesThatUseItAgain()
+        {
+            Fill(0, new DateTime(2026, 12, 1), "0900a", "0945a", "90791");
+            Fill(1, new DateTime(2026, 12, 8), "0900a", "0945a", "90791");
+            Fill(2, new DateTime(2026, 12, 15), "0900a", "0945a", "90834");
+
+            var flagged = Rate().Select(x => x.ValidationMessage.Contains("Can use 90791 only once"));
+
+            Assert.Equal(new[] { false, true, false }, flagged);
+        }
+
+        [Fact]
+        public void QualityReportWithoutADisplayedCptRowReportsNoMissingCode()
+        {
+            TickHeader(home, "Clinical Content");
+            Fill(0, new DateTime(2026, 12, 1), "0900a", "0945a", null);
+
+            Call(home, "btnFullQualityReport_Click", null, EventArgs.Empty);
+
+            Assert.False(Dialogs.Any("Some error occurred."), string.Join("\n---\n", Dialogs.Seen));
+            Assert.Contains("Chart Note Quality Report", Preview());
+            Assert.DoesNotContain("There is no CPT code", Preview());
         }
 
         [Fact]

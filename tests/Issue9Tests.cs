@@ -237,19 +237,22 @@ namespace ChartnotesManager.Tests
         }
 
         [Fact]
-        public void ManageProblemsListsWhatTheDataLayerReturns()
+        public void ManageProblemsListsTheDiagnosesWithTheirNumbersAndCodes()
         {
             var home = LogIn();
-            int? rows = null;
+            List<string> rows = null;
             OnDialog<ManageProblems>(problems =>
             {
-                rows = Get<GridControl>(problems, "gridControlProblems").Rows.Count;
+                rows = Get<GridControl>(problems, "gridControlProblems").Rows.Cast<DataGridViewRow>()
+                    .Select(row => string.Join("|", row.Cells.Cast<DataGridViewCell>().Select(cell => cell.Value))).ToList();
                 return DialogResult.Cancel;
             });
 
             ItemClick(home, "barButtonItemManageProblems_ItemClick");
 
-            Assert.Equal(0, rows);
+            Assert.Equal(8, rows.Count);
+            Assert.Equal("1|Generalized anxiety disorder|F41.1", rows[0]);
+            Assert.Equal("4|Major depressive disorder, single episode, moderate|F32.1", rows[3]);
         }
 
         [Theory]

@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using ChartnotesManager;
 using ChartnotesManager.Views;
 using ChartNotesManager.Model;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Localization;
 using Xunit;
 
@@ -16,7 +18,7 @@ namespace ChartnotesManager.Tests
 {
     /// <summary>
     /// Each test runs in a fresh copy of the seed C:/LocalStorage, with the cached singletons
-    /// dropped and no window left open from an earlier test.
+    /// dropped, no header filter and no window left open from an earlier test.
     /// </summary>
     public abstract class AppTest : IDisposable
     {
@@ -37,6 +39,7 @@ namespace ChartnotesManager.Tests
                 type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
             Login.IsFreeVersion = true;
+            HomeView.VisibleCategories = null;
             Program.FileChosenToOpenApplication = null;
             GridLocalizer.Active = new CustomGridLocalizer();
         }
@@ -106,6 +109,14 @@ namespace ChartnotesManager.Tests
         public static IDictionary<string, object> Note(int index)
         {
             return HomeView.vm.ChartNotesCollection[index];
+        }
+
+        // Ticks a header in the Headers filter, as the user does.
+        public static void TickHeader(HomeView home, string description)
+        {
+            var headers = Get<CheckedComboBoxEdit>(home, "cmbBoxHeaders");
+            headers.Properties.Items.Cast<CheckedListBoxItem>().First(i => i.Description == description).CheckState = CheckState.Checked;
+            Call(home, "cmbBoxHeaders_EditValueChanged", headers, EventArgs.Empty);
         }
     }
 

@@ -427,9 +427,18 @@ namespace ChartNotesManager.DataLayer
             }
         }
 
+        /// <summary>
+        /// The problems are the options of the Diagnosis(primary) category, each written "Name (Code)",
+        /// numbered from 1 in their order.
+        /// </summary>
         public ObservableCollection<Diagnosis> GetAllProblems()
         {
-            return null;
+            var options = this.GetAllCategories().FirstOrDefault(x => x.CategoryName == "Diagnosis(primary)")?.CategoryOptions ?? new List<CategoryOptions>();
+            return new ObservableCollection<Diagnosis>(options.Select((option, index) =>
+            {
+                var parts = option.Options.Split('(', ')');
+                return new Diagnosis { SequenceNo = index + 1, ProblemName = parts[0].Trim(), DiagnosisCode = parts.Length > 1 ? parts[1] : string.Empty };
+            }));
         }
 
         public List<string> GetCategoryVersions()

@@ -147,9 +147,9 @@ namespace ChartnotesManager.Helper
                     IDictionary<string, object> currentNote = chartNotes[i];
                     var currentNoteDate = (Convert.ToDateTime(currentNote["DateOfService"])).ToShortDateString();
                     Category firstCptCategory = cptCategories.FirstOrDefault();
-                    // Throws if no displayed category name contains "cptcode(psychological)" or
-                    // the note lacks that key.
-                    if (String.IsNullOrEmpty(currentNote[firstCptCategory.CategoryName]?.ToString()))
+                    // With no displayed CPT category there is no CPT code to report missing.
+                    // Throws if the note lacks the category's key.
+                    if (firstCptCategory != null && String.IsNullOrEmpty(currentNote[firstCptCategory.CategoryName]?.ToString()))
                     {
                         concerns.Add(i + 1, new StringBuilder(String.Format("Concerns:\n   - There is no CPT code\n")));
                     }

@@ -111,19 +111,20 @@ namespace ChartnotesManager.Helper
             int singleUseCPTCodeUseCount = 0;
             Func<ExpandoObject, bool> Criteria = (x =>
             {
+                // Only a note that itself uses a single-use code is flagged, once the code has
+                // been used more than once.
+                IsSingleUseCPTCodeUsed = false;
                 foreach (var cptCodeCategory in CPT_Code_Categories)
                 {
 
                     var cptCode = ((IDictionary<String, Object>)x)[cptCodeCategory.CategoryName]?.ToString();
                     if (cptCode != null && SingleUseCPTCodes.Any(cptCode.Contains))
                     {
-                        // Once two matches have been seen the field stays true and is read again
-                        // on later calls.
                         IsSingleUseCPTCodeUsed = ++singleUseCPTCodeUseCount > 1;
                     }
 
                 }
-                return IsSingleUseCPTCodeUsed || singleUseCPTCodeUseCount > 1;
+                return IsSingleUseCPTCodeUsed;
 
             });
             ValidationCriteria.Criteria = Criteria;

@@ -49,8 +49,8 @@ namespace ChartNotesManager.Reports
         public void InitBands(XtraReport rep)
         {
             DetailBand det = new DetailBand();
-            // Each data row, with its chart, gets its own page. No break follows the last row, so
-            // no blank page is left at the end.
+            // Each data row, with its note table, gets its own page. No break follows the last
+            // row, so no blank page is left at the end.
             det.PageBreak = PageBreak.AfterBandExceptLastEntry;
             PageHeaderBand hdr = new PageHeaderBand();
             ReportFooterBand fht = new ReportFooterBand();
@@ -197,8 +197,8 @@ namespace ChartNotesManager.Reports
             {
                 var columnName = dataSet.Tables[0].Columns[i].Caption;
                 // Only columns whose caption is a provider field, a category caption or one of the
-                // sign columns get a footer row. Every other column appears only in the chart, if
-                // it is numeric.
+                // sign columns get a row in the note table. Every other column appears only in the
+                // chart, if it is numeric.
                 if (ChartnotesManager.HomeView.vm.providerFields.Contains(columnName) || categories.Any(x => x.CategoryCaption == columnName) || columnName == "Provisional Sign" || columnName == "Final Sign" || columnName == "Addendum Sign Date" || columnName == "Addendum Sign")
                 {
                     XRTableRow trData = new XRTableRow();
@@ -249,15 +249,15 @@ namespace ChartNotesManager.Reports
             XRPageInfo pageInfo = new XRPageInfo();
             pageInfo.TextFormatString = "Page {0} of {1}";
             pageInfo.Font = boldFont;
-            // The page counter is placed 100 units in from the right end of the footer table's
+            // The page counter is placed 100 units in from the right end of the note table's
             // width, on the header's first line.
             Point locationPoint = new Point(DemographicDataXRTable.Width - 100, 0);
             pageInfo.LocationF = locationPoint;
-            // The header prints on every page. The demographics table goes in the report footer,
-            // so it prints once after the last detail row.
+            // The header prints on every page. The note table goes in the detail band, so each
+            // note prints its own values.
             rep.Bands[BandKind.PageHeader].Controls.Add(xrTable);
             rep.Bands[BandKind.PageHeader].Controls.Add(pageInfo);
-            rep.Bands[BandKind.ReportFooter].Controls.Add(DemographicDataXRTable);
+            rep.Bands[BandKind.Detail].Controls.Add(DemographicDataXRTable);
         }
 
         /// <summary>
@@ -266,7 +266,7 @@ namespace ChartNotesManager.Reports
         /// </summary>
         private List<XRTableRow> GetProviderInfoRows(XtraReport rep)
         {
-            // Uses the same label/value split as the footer table: 3/4 and 5/4 of half the page
+            // Uses the same label/value split as the note table: 3/4 and 5/4 of half the page
             // width.
             int pageWidht = rep.PageWidth - rep.Margins.Left;
             int colWidth = rep.PageWidth / 2;
@@ -363,12 +363,10 @@ namespace ChartNotesManager.Reports
                     xrChart1.Series.Add(ser);
                 }
             }
-            // This fixed size is about what fits within the page width and above the detail band's
-            // page break.
+            // This fixed size fits within the page width and the report footer's height of 380.
             xrChart1.Size = new Size(650, 360);
-            // The chart sits in the detail band, so it repeats once per data row, each time on its
-            // own page.
-            rep.Bands[BandKind.Detail].Controls.Add(xrChart1);
+            // The chart sits in the report footer, so it prints once, after the last note.
+            rep.Bands[BandKind.ReportFooter].Controls.Add(xrChart1);
         }
     }
 }

@@ -90,6 +90,12 @@ namespace DevExpress.XtraGrid
             set
             {
                 MakeColumns();
+                // A plain list does not tell its binding of removed rows, so the binding is brought up to date first;
+                // otherwise a shorter list is bound at the old position, past its end.
+                if (value is IList && BindingContext != null)
+                {
+                    ((CurrencyManager)BindingContext[value]).Refresh();
+                }
                 base.DataSource = value;
             }
         }
