@@ -100,6 +100,7 @@ namespace ChartnotesManager.Tests
         public void SaveAsThenLoadRestoresTheNotesAndThePatient()
         {
             var home = LogInWithJane();
+            Note(0)["SessionNote"] = "10.5";
             HomeView.ReminderConfiguration = new List<Reminder> { new Reminder { CategoryName = "SessionNote", SourceNoteIndex = 0, TargetNoteIndex = 2 } };
             AnswerFileDialog("Save Chart Notes As...");
             Call(home, "barButtonItemSaveAs_ItemClick", null, null);
@@ -129,6 +130,7 @@ namespace ChartnotesManager.Tests
             Assert.Equal("Mon, Mar/4/2024", Note(0)["DateOfService"]);
             Assert.Equal("09:30 AM", Note(0)["AppointmentStartTime"]);
             Assert.Equal("Generalized anxiety disorder (F41.1)", Note(0)["Diagnosis(primary)"]);
+            Assert.Equal("10.5", Note(0)["SessionNote"]);
             Assert.Equal("Jane", Get<TextEdit>(home, "textEditFirstName").Text);
             Assert.Equal("P100", HomeView.vm.PatientInfo.PatientID);
             Assert.Equal(1, Get<ComboBoxEdit>(home, "comboBoxEditGender").SelectedIndex);
@@ -275,6 +277,7 @@ namespace ChartnotesManager.Tests
             using (var zip = ZipFile.Read(files.Single(f => !f.Contains(" old "))))
             {
                 var entry = zip["ChartNotes/LastSession.xml"];
+                Assert.Equal(EncryptionAlgorithm.WinZipAes256, entry.Encryption);
                 Assert.Throws<BadPasswordException>(() => entry.ExtractWithPassword(new MemoryStream(), "wrong"));
                 var content = new MemoryStream();
                 entry.ExtractWithPassword(content, DefaultPassword);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ChartnotesManager.Helper;
 using ChartnotesManager.Model;
+using ChartNotesManager.Enums;
 using ChartNotesManager.Helper;
 using ChartNotesManager.Model;
 using DevExpress.XtraBars;
@@ -70,6 +71,7 @@ namespace ChartnotesManager.Tests
             Get<BarToggleSwitchItem>(home, "barToggleHidePII").Checked = showPii;
             var note = Fill(0, new DateTime(2026, 12, 1), "0900a", "0945a", "90834");
             note["FinalSign"] = "True";
+            note["SessionNote"] = "ThePatient slept well.";
             Fill(1, null, "1000a", null, "90832");
             Fill(2, new DateTime(2026, 12, 8), "1100a", "1130a", "90837");
 
@@ -82,6 +84,7 @@ namespace ChartnotesManager.Tests
             Assert.Contains(name, text);
             Assert.Contains(record, text);
             Assert.Contains("Birth Gender:\t" + (showPii ? "Female" : "******"), text);
+            Assert.Contains("Session Note:\tThe " + (showPii ? "Ann" : "Name") + " slept well.", text);
             Assert.Contains("Date of Service:\tTue, Dec/1/2026", text);
             Assert.Contains("Appointment Start Time:\t09:00 AM", text);
             Assert.Contains("CPT Code (Psychological):\t90834", text);
@@ -175,6 +178,7 @@ namespace ChartnotesManager.Tests
         [InlineData(null, "90834", "90832", "Cannot have the same CPT used more than once", false)]
         [InlineData(null, "90839", "90834", "90839 may have a 90840 only as the second cpt code", true)]
         [InlineData(null, "90839", "90840", "90839 may have a 90840 only as the second cpt code", false)]
+        [InlineData(null, "90834", "90837", "There should be an Extended Session Reason", true)]
         public void CodeRulesFlagTheSecondNote(string firstCode, string secondCode, string secondNoteSecondCode, string message, bool fires)
         {
             AddSecondCptCategory();
@@ -197,6 +201,35 @@ namespace ChartnotesManager.Tests
             var flagged = Rate().Select(x => x.ValidationMessage.Contains("Can use 90791 only once"));
 
             Assert.Equal(new[] { false, true, false }, flagged);
+        }
+
+        [Fact]
+        public void CompleteNotesSharingAStartTimeAreFlagged()
+        {
+            Fill(0, new DateTime(2026, 12, 1), "0900a", "0945a", "90834")["FinalSign"] = "True";
+            Fill(1, new DateTime(2026, 12, 8), "0900a", "0945a", "90834")["FinalSign"] = "True";
+
+            Assert.All(Rate(), x => Assert.Contains("Multiple Chart notes have same start time", x.ValidationMessage));
+        }
+
+        [Fact]
+        public void ACategoryWithoutANameLeavesTheExtendedSessionRule()
+        {
+            HomeView.vm.Categories.Insert(1, new Category { CategoryCaption = "Unnamed", ExceptionallyHighStandard = true });
+            Fill(0, new DateTime(2026, 12, 1), "0900a", "1000a", "90837");
+
+            Assert.Contains("There should be an Extended Session Reason", Rate()[0].ValidationMessage);
+        }
+
+        [Fact]
+        public void SignedDateNamedWithASpaceScoresItsSignature()
+        {
+            HomeView.vm.Categories.Add(new Category { CategoryName = "Supervisor Sign Date", CategoryCaption = "Supervisor Sign Date", CategoryType = CategoryType.SignedDate, LegallyRequired = true, ExceptionallyHighStandard = true });
+            HomeView.vm.AddProperties(HomeView.vm.Categories);
+            Note(0)["Supervisor Sign Date"] = "Tue, Dec/1/2026";
+            Note(0)["Supervisor Sign"] = "True";
+
+            Assert.Equal("3 out of 13", Rate()[0].LegallyRequiredCount);
         }
 
         [Fact]

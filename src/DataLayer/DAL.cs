@@ -171,12 +171,11 @@ namespace ChartNotesManager.DataLayer
                 foreach (DataColumn col in dt.Columns)
                 {
                     // Columns whose name contains "time" are shown as clock time only, for example
-                    // "02:30 PM"; other parsable values are shown as a date, for example "Mon,
-                    // Mar/4/2024".
+                    // "02:30 PM"; values of date columns (Date and SignedDate categories and the
+                    // sign dates) are shown as a date, for example "Mon, Mar/4/2024".
                     if (col.ToString().ToLower().Contains("time"))
                     {
-                        // Any cell text that parses as a date is reformatted, including text in
-                        // columns that are not dates.
+                        // Any cell text that parses as a date is reformatted to its time.
                         if (DateTime.TryParse(row[col.ColumnName].ToString(), out DateTime dateTime))
                         {
                             expando.Add(col.ToString(), dateTime.ToString("hh:mm tt"));
@@ -190,7 +189,7 @@ namespace ChartNotesManager.DataLayer
                     }
                     else
                     {
-                        if (DateTime.TryParse(row[col.ColumnName].ToString(), out DateTime dateTime))
+                        if ((HomeView.vm.Categories.Any(x => x.CategoryName == col.ColumnName && (x.CategoryType == CategoryType.Date || x.CategoryType == CategoryType.SignedDate)) || col.ColumnName.EndsWith("SignDate")) && DateTime.TryParse(row[col.ColumnName].ToString(), out DateTime dateTime))
                         {
                             expando.Add(col.ToString(), dateTime.ToString("ddd, MMM/d/yyyy"));
                         }

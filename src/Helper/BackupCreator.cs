@@ -70,6 +70,7 @@ namespace ChartnotesManager.Helper
                 // The zip password is the decrypted provider password, so the same password opens
                 // the backup.
                 zip.Password = EncryptDecryptHelper.Decrypt(ProviderInfo.Instance.Password);
+                zip.Encryption = EncryptionAlgorithm.WinZipAes256;
                 zip.AddDirectory(destinationDirectory);
                 zip.Save(generateFileName);
             }

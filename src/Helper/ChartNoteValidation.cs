@@ -92,8 +92,7 @@ namespace ChartnotesManager.Helper
                 }
                 var noteWizStartTime = multipleNoteWithSameStartTime.FirstOrDefault(x => x.Key?.ToString() == note["AppointmentStartTime"]?.ToString());
                 var noteWizEndTime = multipleNoteWithSameEndTime.FirstOrDefault(x => x.Key?.ToString() == note["AppointmentEndTime"]?.ToString());
-                // Two notes sharing a start time are flagged, but an end time needs four or more;
-                // neither adds isBold, so they show only if another check of this note set it.
+                // Two notes sharing a start time are flagged, but an end time needs four or more.
                 if (noteWizStartTime != null && noteWizStartTime.Count() >= 2 && noteWizStartTime.Key != null)
                 {
                     string time = String.Empty;
@@ -109,6 +108,7 @@ namespace ChartnotesManager.Helper
                     }
 
                     validationText.AppendLine(String.Format("   - {0} \n   Dates: [{1}] \n   Time: [{2}]", "\nMultiple Chart notes have same start time", String.Join("; ", noteWizStartTime.Select(x => Convert.ToDateTime(((IDictionary<string, object>)x)["DateOfService"]).ToShortDateString())), time));
+                    isBold = true;
                 }
                 if (noteWizEndTime != null && noteWizEndTime.Count() >= 4 && noteWizEndTime.Key != null)
                 {
@@ -123,6 +123,7 @@ namespace ChartnotesManager.Helper
                         time = noteWizEndTime.Key.ToString();
                     }
                     validationText.AppendLine(String.Format("   - {0} \n   Dates: [{1}] \n   Time: [{2}]", "\nMore than 3 Chart notes have same end time", String.Join("; ", noteWizEndTime.Select(x => Convert.ToDateTime(((IDictionary<string, object>)x)["DateOfService"]).ToShortDateString())), time));
+                    isBold = true;
                 }
                 note["ValidationMessage"] += ((bool)isBold ? String.Format("\n{0}", validationText.ToString()) : String.Empty);
                 validationText.Clear();

@@ -266,8 +266,9 @@ namespace ChartNotesManager.Helper
                 if (((IDictionary<string, object>)expando)[cat.CategoryName] != null && !string.IsNullOrEmpty(((IDictionary<string, object>)expando)[cat.CategoryName].ToString()))
                     count++;
                 // A SignedDate category scores a second point when its sign flag is true. The flag
-                // key is the name with "Date" removed, e.g. "FinalSignedDate" gives "FinalSigned".
-                if (cat.CategoryType == CategoryType.SignedDate && ((IDictionary<string, object>)expando)[cat.CategoryName.Replace("Date", string.Empty)] != null && ((IDictionary<string, object>)expando)[cat.CategoryName.Replace("Date", string.Empty)].ToBool())
+                // key is the name with "Date" removed and trailing spaces trimmed, e.g.
+                // "FinalSignedDate" gives "FinalSigned".
+                if (cat.CategoryType == CategoryType.SignedDate && ((IDictionary<string, object>)expando)[cat.CategoryName.Replace("Date", string.Empty).TrimEnd(' ')] != null && ((IDictionary<string, object>)expando)[cat.CategoryName.Replace("Date", string.Empty).TrimEnd(' ')].ToBool())
                     count++;
             });
             return count;
@@ -347,10 +348,10 @@ namespace ChartNotesManager.Helper
             // the bare token before replacement.
             text = text.Replace("[", string.Empty).Replace("]", string.Empty);
             text = text.Replace("{", string.Empty).Replace("}", string.Empty);
-            // When PII is hidden, both name tokens become "Name".
+            // When PII is hidden, every name token becomes "Name".
             text = text.Replace("FirstName", HomeView.IsPIIDisplayed ? patientInfo.FirstName : "Name");
             text = text.Replace("LastName", HomeView.IsPIIDisplayed ? patientInfo.LastName : "Name");
-            text = text.Replace("ThePatient", "The " + patientInfo.FirstName);
+            text = text.Replace("ThePatient", "The " + (HomeView.IsPIIDisplayed ? patientInfo.FirstName : "Name"));
             string mnr = string.Empty;
             string his = string.Empty;
             string him = string.Empty;

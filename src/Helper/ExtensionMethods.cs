@@ -66,9 +66,10 @@ namespace ChartNotesManager.Helper
 		public static T Clone<T>(this T original)
 		{
 			// The runtime type needs a public parameterless constructor. Properties are assigned
-			// as they are, so reference-typed values end up shared with the original.
+			// as they are, so reference-typed values end up shared with the original; indexers
+			// and properties that cannot be both read and written are skipped.
 			var cloned = (T)Activator.CreateInstance(original.GetType());
-			foreach (var property in original.GetType().GetProperties())
+			foreach (var property in original.GetType().GetProperties().Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0))
 				property.SetValue(cloned, property.GetValue(original));
 
 			return cloned;
@@ -87,12 +88,12 @@ namespace ChartNotesManager.Helper
 		}
 
 		public static DateTime? ToDateTime(this object obj) =>
-			DateTime.ParseExact(obj.ToString(), "yyyyMMdd", CultureInfo.InvariantCulture);
+			DateTime.TryParseExact(obj?.ToString(), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var result) ? result : (DateTime?)null;
 
 		public static int ToInt(this object obj)
 		{
-			// Text that is not a whole number gives 0.
-			if (int.TryParse(obj.ToString(), out var result))
+			// Null, or text that is not a whole number, gives 0.
+			if (int.TryParse(obj?.ToString(), out var result))
 				return result;
 			return 0;
 		}

@@ -44,7 +44,7 @@ namespace ChartnotesManager.Helper
                                 || x.CategoryName.ToLower().Contains("session") && x.CategoryName.ToLower().Contains("note")).ToList();
             // Reads the unfiltered category list, so this may pick a category with an empty
             // caption that the lists above exclude.
-            ExtendedSessionReasonCategory = HomeView.vm.Categories.FirstOrDefault(x => x.IsDisplayed && x.CategoryName.ToLower().Contains("extended") && x.CategoryName.ToLower().Contains("reason"));
+            ExtendedSessionReasonCategory = HomeView.vm.Categories.FirstOrDefault(x => x.IsDisplayed && !string.IsNullOrEmpty(x.CategoryName) && x.CategoryName.ToLower().Contains("extended") && x.CategoryName.ToLower().Contains("reason"));
             SetValidationCriterias();
         }
 
@@ -75,8 +75,8 @@ namespace ChartnotesManager.Helper
             ValidationCriteria ValidationCriteria = new ValidationCriteria();
             Func<ExpandoObject, bool> Criteria = (x =>
             {
-                // Returns on the first CPT category whose value is non-null, so only that code
-                // decides the result; later CPT columns are not looked at.
+                // Returns on the first CPT category that holds an extended-session code, so a
+                // 90837 in any CPT column needs the reason.
                 foreach (var cptCodeCategory in CPT_Code_Categories)
                 {
                     if (ExtendedSessionReasonCategory != null)
@@ -85,11 +85,11 @@ namespace ChartnotesManager.Helper
                         // this category name.
                         var cptCode = ((IDictionary<String, Object>)x)[cptCodeCategory.CategoryName]?.ToString();
                         var extendedSessionReasonCosding = ((IDictionary<String, Object>)x)[ExtendedSessionReasonCategory.CategoryName]?.ToString();
-                        if (cptCode != null)
+                        if (cptCode != null && ExtendedSessionsCPTCodes.Any(cptCode.Contains))
                         {
                             // Contains matches substrings, so a value such as "90837-HJ" still
                             // counts as 90837.
-                            return ExtendedSessionsCPTCodes.Any(cptCode.Contains) && string.IsNullOrEmpty(extendedSessionReasonCosding);
+                            return string.IsNullOrEmpty(extendedSessionReasonCosding);
                         }
 
                     }
