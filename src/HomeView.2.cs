@@ -130,6 +130,8 @@ namespace ChartnotesManager
                         break;
                     case DialogResult.Yes:
                         SaveChartNotes();
+                        // A cancelled or failed save leaves the notes unsaved, and they stay.
+                        if (vm.IsDirty) return;
                         CreateNewSession();
                         break;
                     case DialogResult.No:
@@ -168,10 +170,11 @@ namespace ChartnotesManager
                         break;
                     case DialogResult.Yes:
                         SaveChartNotes();
-                        LoadSession();
+                        // A cancelled or failed save, or no file loaded, leaves the notes unsaved.
+                        if (vm.IsDirty || !LoadSession()) return;
                         break;
                     case DialogResult.No:
-                        LoadSession();
+                        if (!LoadSession()) return;
                         break;
                     default:
                         return;
@@ -401,6 +404,7 @@ namespace ChartnotesManager
                     $"{patientInfo.FirstName}-{patientInfo.LastName}-{string.Format("{0}{1}{2}", dob.Month.ToString().PadLeft(2, '0'), dob.Day.ToString().PadLeft(2, '0'), dob.Year)}-{diagnosis}-{dostlastChartNote}";
 
                 var lastSessionChartNoteName = Path.GetFileNameWithoutExtension(ProviderInfo.Instance.LastSessionChartNoteName);
+                string oldFileToDelete = null;
 
                 // The replace prompt appears only for a chart note whose built name differs from
                 // the last session file, and when the header is not the new-note caption. The
@@ -411,15 +415,9 @@ namespace ChartnotesManager
                         ChartnotesManager.Properties.Resources.DeleteExistingNotesFileConfirmationMessage, 
                         MessageBoxButtons.YesNoCancel, "Replace", "Keep Both", "Cancel", ChartNotesManager.Enums.Screens.HelpPopUp, false, true, "Help").ShowDialog();
 
+                    // Replace deletes the old file only once the new one is written.
                     if (result == DialogResult.Yes)
-                    {
-                        var deletedMessageBox = new CustomMessageBox("Old File Deleted...",
-                            $"Deleted old file located at below location:\n{ProviderInfo.Instance.LastSessionChartNoteName}",
-                            MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default);
-
-                        File.Delete(ProviderInfo.Instance.LastSessionChartNoteName);
-                        deletedMessageBox.ShowDialog();
-                    }
+                        oldFileToDelete = ProviderInfo.Instance.LastSessionChartNoteName;
                     else if (result == DialogResult.Abort) return;
                 }
 
@@ -441,6 +439,16 @@ namespace ChartnotesManager
                     iDAL.SaveSession(fullPath, isTemplate);
                     UpdateFileNameInHeader(fullPath);
                     vm.IsDirty = false;
+                    // Saved over the old file itself, there is nothing left to delete.
+                    if (oldFileToDelete != null && Path.GetFullPath(oldFileToDelete) != Path.GetFullPath(fullPath))
+                    {
+                        var deletedMessageBox = new CustomMessageBox("Old File Deleted...",
+                            $"Deleted old file located at below location:\n{oldFileToDelete}",
+                            MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default);
+
+                        File.Delete(oldFileToDelete);
+                        deletedMessageBox.ShowDialog();
+                    }
                 }
                 
             }
@@ -471,7 +479,11 @@ namespace ChartnotesManager
         }
 
 
-        private void LoadSession(bool isTemplate = false)
+        /// <summary>
+        /// True when a file was chosen and loaded; false when the dialog was cancelled or the
+        /// load failed.
+        /// </summary>
+        private bool LoadSession(bool isTemplate = false)
         {
             isTemplateSession = isTemplate;
             var listOfexpandoObjPropForDataSource = new Dictionary<string, string>();
@@ -498,6 +510,7 @@ namespace ChartnotesManager
                 {
                     string fullPath = openFileDialog.FileName;
                     iDAL.LoadSession(fullPath);
+                    return true;
                 }
             }
             catch (Exception ex)
@@ -508,7 +521,7 @@ namespace ChartnotesManager
                 CustomMessageBox confirmationDialog = new CustomMessageBox("Error...", $"{errorMessage}", MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default, true);
                 confirmationDialog.ShowDialog();
             }
-
+            return false;
         }
 
 

@@ -142,8 +142,8 @@ namespace ChartnotesManager
                 chartNote.ValidationMessage = ((IDictionary<string, object>)item)["ValidationMessage"]?.ToString();
                 int totalMaxQuality = maxQuality.GetTotalMaxQuality();
 
-                // A zero maximum would divide by zero, so the note gets "NA" in its own
-                // ChartNoteQuality field, and TotalQualityScore stays unset on the report row.
+                // A zero maximum would divide by zero, so the report row's TotalQualityScore is
+                // "NA".
                 if (totalMaxQuality > 0)
                 {
                     // Integer division truncates the percentage: raw counts summing to 7 against a
@@ -154,7 +154,7 @@ namespace ChartnotesManager
                     chartNote.TotalQualityScore = total;
                 }
                 else
-                    ((IDictionary<string, object>)item)["ChartNoteQuality"] = "NA";
+                    chartNote.TotalQualityScore = "NA";
 
                 ChartNotesQuality.Add(chartNote);
             }

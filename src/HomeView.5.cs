@@ -248,6 +248,8 @@ namespace ChartnotesManager
             {
                 DeleteNotes(selectedNotes);
             }
+            message.Dispose();
+            confusedMessage.Dispose();
         }
 
         /// <summary>
@@ -309,12 +311,12 @@ namespace ChartnotesManager
                 var endTimeCellValue = vg.GetCellValue(durationRowProperties, e.RecordIndex);
 
                 // Recomputes the end time only after a manual duration edit. Example: start 0930a
-                // with duration 45 gives end time 1015a, built as a two-digit hour, two-digit
-                // minute and the first letter of the AM/PM marker in lower case.
+                // with duration 45 gives end time 1015a, built as a two-digit 12-hour hour,
+                // two-digit minute and the first letter of the AM/PM marker in lower case.
                 if (!string.IsNullOrEmpty(currentValue) && TimeHelper.IsTimeValid(currentValue, out string validTime) && durationCategoryName != null && endTimeCellValue != null && DateTime.TryParse(validTime, out DateTime startTime) && double.TryParse(endTimeCellValue.ToString(), out double durationInMinutes) && durationManuallyEdited)
                 {
                     DateTime endTime = startTime.AddMinutes(durationInMinutes);
-                    var endTimeText = $"{endTime.Hour.ToString().PadLeft(2, '0')}{endTime.Minute.ToString().PadLeft(2, '0')}{ endTime.ToString("tt", CultureInfo.InvariantCulture)[0].ToString().ToLower()}";
+                    var endTimeText = $"{endTime.ToString("hh", CultureInfo.InvariantCulture)}{endTime.Minute.ToString().PadLeft(2, '0')}{ endTime.ToString("tt", CultureInfo.InvariantCulture)[0].ToString().ToLower()}";
                     // A repaint that gives the stored value writes nothing, so the session stays
                     // unchanged.
                     var note = (IDictionary<string, object>)vm.ChartNotesCollection[e.RecordIndex];

@@ -289,6 +289,11 @@ namespace ChartnotesManager.Tests
             HomeView.vm.IsDirty = false;
             Grid.Refresh();
             Assert.False(HomeView.vm.IsDirty);
+
+            // An end in the afternoon is written on the 12-hour clock.
+            Type("Duration", "285");
+            Grid.Refresh();
+            Assert.Equal("0215p", Note(0)["AppointmentEndTime"]);
         }
 
         [Fact]

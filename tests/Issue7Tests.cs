@@ -177,10 +177,11 @@ namespace ChartnotesManager.Tests
         }
 
         [Theory]
-        [InlineData("Replace", false, true)]
-        [InlineData("Keep Both", true, true)]
-        [InlineData("Cancel", true, false)]
-        public void ReplaceOldFilePromptDeletesKeepsOrStops(string button, bool oldFileKept, bool saveDialogShown)
+        [InlineData("Replace", true, false, true)]
+        [InlineData("Replace", false, true, true)]
+        [InlineData("Keep Both", false, true, true)]
+        [InlineData("Cancel", false, true, false)]
+        public void ReplaceOldFilePromptDeletesKeepsOrStops(string button, bool save, bool oldFileKept, bool saveDialogShown)
         {
             var home = LogInWithJane();
             AnswerFileDialog("Save Chart Notes As...");
@@ -190,6 +191,10 @@ namespace ChartnotesManager.Tests
             // A new date of service gives another name, so saving asks about the old file.
             Note(0)["DateOfService"] = new DateTime(2024, 3, 11);
             AnswerPrompt("Replace old file?", button);
+            if (save)
+            {
+                AnswerFileDialog("Save Chart Notes As...");
+            }
             Call(home, "barButtonItemSaveAs_ItemClick", null, null);
 
             Assert.True(Dialogs.Any("Replace old file?"));
@@ -212,16 +217,21 @@ namespace ChartnotesManager.Tests
         }
 
         [Theory]
-        [InlineData("Yes", true)]
-        [InlineData("No", true)]
-        [InlineData("Cancel", false)]
-        public void NewAsksToSaveUnsavedWorkThenStartsOneNewNoteWithTheDefaultCategories(string button, bool started)
+        [InlineData("Yes", true, true)]
+        [InlineData("Yes", false, false)]
+        [InlineData("No", false, true)]
+        [InlineData("Cancel", false, false)]
+        public void NewAsksToSaveUnsavedWorkThenStartsOneNewNoteWithTheDefaultCategories(string button, bool save, bool started)
         {
             var home = LogIn();
             LoadOldVersion(home);
             Call(home, "UpdateFileNameInHeader", "C:/LocalStorage/ChartNotes/Old.xml");
             HomeView.vm.ChartNotesCollection.Add(ChartNotesManager.Helper.ExpandoObjectManager.CreateDefaultChartNote());
             AnswerPrompt("Do you want to Save your changes?", button);
+            if (save)
+            {
+                AnswerFileDialog("Save Chart Notes As...");
+            }
             Call(home, "barButtonItemNew_ItemClick", null, null);
 
             Assert.True(Dialogs.Any("Do you want to Save your changes?"));
@@ -229,6 +239,24 @@ namespace ChartnotesManager.Tests
             Assert.Equal(started ? 1 : 2, HomeView.vm.ChartNotesCollection.Count);
             Assert.Equal(started, Header(home) == "Chart Note: New Note");
             Assert.Equal(!started, RowCaptions(home).Contains("Old Session Note"));
+            Assert.Equal(!started, HomeView.vm.IsDirty);
+        }
+
+        // The save dialog (Yes) or the open dialog (No) is cancelled, so nothing is loaded.
+        [Theory]
+        [InlineData("Yes", "Save Chart Notes As...")]
+        [InlineData("No", "Load Chart Note...")]
+        public void LoadWhoseSaveOrOpenIsCancelledKeepsTheUnsavedNotes(string button, string cancelled)
+        {
+            var home = LogIn();
+            Note(0)["SessionNote"] = "Talked";
+            AnswerPrompt("Do you want to Save your changes?", button);
+            Call(home, "barButtonItemLoad_ItemClick", null, null);
+
+            Assert.True(Dialogs.Any(cancelled));
+            Assert.Equal(button == "No", Dialogs.Any("Load Chart Note..."));
+            Assert.Equal("Talked", Note(0)["SessionNote"]);
+            Assert.True(HomeView.vm.IsDirty);
         }
 
         [Fact]

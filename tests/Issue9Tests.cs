@@ -197,13 +197,7 @@ namespace ChartnotesManager.Tests
             var categories = OpenManageCategory();
             categories.Location = Point.Empty;
             Application.DoEvents();
-            var grid = Get<GridControl>(categories, "gridControl1");
-            Rectangle from = grid.GetRowDisplayRectangle(1, false), to = grid.GetRowDisplayRectangle(4, false);
-            Cursor.Position = grid.PointToScreen(new Point(20, to.Bottom - 3));
-            foreach (var (step, y) in new[] { ("OnMouseDown", from.Top + 5), ("OnMouseMove", to.Bottom - 3), ("OnMouseUp", to.Bottom - 3) })
-            {
-                Call(grid, step, new MouseEventArgs(MouseButtons.Left, 1, 20, y, 0));
-            }
+            Drag(categories, 1, 4, false);
 
             Assert.Equal(new[] { "SessionInformation", "AppointmentStartTime", "AppointmentEndTime", "Duration", "DateOfService", "CPTCode(Psychological)" },
                 categories.Categories.Take(6).Select(x => x.CategoryName));
@@ -212,6 +206,52 @@ namespace ChartnotesManager.Tests
             Select(Get<GridView>(categories, "gridView1"), 1, 2);
             Click(categories, "deleteToolStripMenuItem_Click");
             Assert.Equal(new[] { "SessionInformation", "Duration" }, categories.Categories.Take(2).Select(x => x.CategoryName));
+        }
+
+        /// <summary>Drags the row <paramref name="from"/> (with the rows selected with it) to before or after the row <paramref name="to"/>.</summary>
+        private static void Drag(ManageCategory categories, int from, int to, bool before)
+        {
+            var grid = Get<GridControl>(categories, "gridControl1");
+            Rectangle start = grid.GetRowDisplayRectangle(from, false), end = grid.GetRowDisplayRectangle(to, false);
+            int y = before ? end.Top + 3 : end.Bottom - 3;
+            Cursor.Position = grid.PointToScreen(new Point(20, y));
+            foreach (var (step, at) in new[] { ("OnMouseDown", start.Top + 5), ("OnMouseMove", y), ("OnMouseUp", y) })
+            {
+                Call(grid, step, new MouseEventArgs(MouseButtons.Left, 1, 20, at, 0));
+            }
+        }
+
+        [Theory]
+        [InlineData(3, 1, false, "SessionInformation,DateOfService,AppointmentEndTime,Duration,AppointmentStartTime,CPTCode(Psychological)")]
+        [InlineData(1, 5, true, "SessionInformation,AppointmentEndTime,Duration,DateOfService,AppointmentStartTime,CPTCode(Psychological)")]
+        public void DraggingTwoSelectedRowsKeepsTheirOrder(int first, int target, bool before, string order)
+        {
+            var categories = OpenManageCategory();
+            categories.Location = Point.Empty;
+            Application.DoEvents();
+            Select(Get<GridView>(categories, "gridView1"), first, first + 1);
+            Drag(categories, first, target, before);
+
+            Assert.Equal(order, string.Join(",", categories.Categories.Take(6).Select(x => x.CategoryName)));
+        }
+
+        [Fact]
+        public void RenameWarningAnsweredNoKeepsTheVariableAndAsksAgain()
+        {
+            var categories = OpenManageCategory();
+            var grid = Get<GridControl>(categories, "gridControl1");
+            var name = Get<GridView>(categories, "gridView1").Columns["CategoryName"];
+            Dialogs.Answer = (form, text) => text.Contains("change the category variable?") ? DialogResult.No : Dialogs.DefaultAnswer(form);
+            for (int time = 1; time <= 2; time++)
+            {
+                grid.CurrentCell = grid[grid.Columns.Cast<DataGridViewColumn>().First(c => c.Tag == name).Index, 1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "VisitDate";
+                grid.EndEdit();
+
+                Assert.Equal(time, Dialogs.Seen.Count(x => x.Contains("change the category variable?")));
+                Assert.Equal("DateOfService", categories.Categories[1].CategoryName);
+            }
         }
 
         [Theory]

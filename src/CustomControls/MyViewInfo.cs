@@ -43,13 +43,13 @@ namespace ChartnotesManager.CustomControls
         protected override int CalcRowAutoHeight(DevExpress.XtraVerticalGrid.Rows.BaseRow row)
         {
             // Only the first child row's editor type decides the height of the whole row.
-            if (row.ChildRows!=null && row.ChildRows.Count>0 && row.ChildRows.First().Properties.RowEdit.GetType() == typeof(RepositoryItemCustomCheckedComboEdit))
+            if (row.ChildRows!=null && row.ChildRows.Count>0 && row.ChildRows.First().Properties.RowEdit?.GetType() == typeof(RepositoryItemCustomCheckedComboEdit))
             {
                 // 30 pixels per unit of HomeView.MultiSelectHeight, e.g. 2.5 gives 75.
                 return
                  (30 * HomeView.MultiSelectHeight).ToInt();
             }
-            else if (row.ChildRows != null && row.ChildRows.Count > 0 && row.ChildRows.First().Properties.RowEdit.GetType() == typeof(RepositoryItemSearchLookUpEdit))
+            else if (row.ChildRows != null && row.ChildRows.Count > 0 && row.ChildRows.First().Properties.RowEdit?.GetType() == typeof(RepositoryItemSearchLookUpEdit))
             {
                 return
                  (30 * HomeView.SingleSelectHeight).ToInt();

@@ -46,8 +46,8 @@ namespace ChartnotesManager.Helper
         }
 
         /// <summary>
-        /// Hours 1 to 12 take the a/p marker as usual. The 24-hour hours the grid writes back
-        /// after a duration edit ("1415p", "0010a") are read as well.
+        /// Hours 1 to 12 take the a/p marker as usual. 24-hour hours with a marker ("1415p",
+        /// "0010a"), as notes saved earlier may hold, are read as well.
         /// </summary>
         private static bool TryReadTime(string text, out TimeSpan time)
         {

@@ -288,7 +288,7 @@ public class ManageCategory : XtraForm
 					Category category = movedCategories[i];
 					Category item2 = (Category)category.Clone();
 					categoryList.Remove(category);
-					categoryList.Insert(newRowIndex, item2);
+					categoryList.Insert((dataSourceRowIndex > data[data.Length - 1]) ? (newRowIndex - (movedCategories.Count - 1 - i)) : newRowIndex, item2);
 				}
 				break;
 			case InsertType.After:
@@ -298,7 +298,7 @@ public class ManageCategory : XtraForm
 					Category category2 = movedCategories[j];
 					Category item3 = (Category)category2.Clone();
 					categoryList.Remove(category2);
-					categoryList.Insert(newRowIndex, item3);
+					categoryList.Insert((dataSourceRowIndex < data[0]) ? (newRowIndex + j) : newRowIndex, item3);
 				}
 				break;
 			default:
@@ -351,12 +351,12 @@ public class ManageCategory : XtraForm
 			{
 				CustomMessageBox customMessageBox = new CustomMessageBox(Resources.SeriousWarning, Resources.CategoryNameChangeWarning + "\n" + Resources.AreYouSureToChangeCatVariable, MessageBoxButtons.YesNo, Screens.Default);
 				DialogResult dialogResult = ((Form)customMessageBox).ShowDialog();
-				CategoryNameChangeWarningShown = true;
 				if (dialogResult == DialogResult.No)
 				{
 					((ColumnView)gridView1).SetRowCellValue(e.RowHandle, e.Column, rowCellValue);
 					return;
 				}
+				CategoryNameChangeWarningShown = true;
 				if (rowCellValue != e.Value)
 				{
 					SetSaveButtonEnabledState(CanSave());
