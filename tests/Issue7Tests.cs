@@ -314,6 +314,19 @@ namespace ChartnotesManager.Tests
         }
 
         [Fact]
+        public void AutoBackupTickWithEveryNoteDeletedStillBacksUp()
+        {
+            var home = LogIn();
+            string folder = BackupFolder();
+            Get<ComboBoxEdit>(home, "comboBoxEditBackUpInterval").SelectedIndex = 1;
+            HomeView.vm.ChartNotesCollection.Clear();
+
+            Call(home, "AutoBackupTimer_Tick", null, EventArgs.Empty);
+
+            Assert.Single(Directory.GetFiles(folder));
+        }
+
+        [Fact]
         public void ClosingWithUnsavedWorkAndYesKeepsTheWindowOpenForTheSave()
         {
             var home = LogIn();
