@@ -451,10 +451,8 @@ namespace ChartnotesManager
 
             // A session with no existing file on disk is written to the fixed LastSession path
             // instead; with every note deleted there is no session to write.
-            if (vm.ChartNotesCollection.Count > 0 && File.Exists(LoadedChartNote))
-                iDAL.SaveSession(LoadedChartNote, false);
-            else if (vm.ChartNotesCollection.Count > 0)
-                iDAL.SaveSession("C:/LocalStorage/ChartNotes/LastSession.xml", false);
+            if (vm.ChartNotesCollection.Count > 0)
+                iDAL.SaveSession(File.Exists(LoadedChartNote) ? LoadedChartNote : "C:/LocalStorage/ChartNotes/LastSession.xml", false);
 
             // The application backup runs on every tick after the session is saved.
             BackupCreator.CreateApplicationBackUp();
