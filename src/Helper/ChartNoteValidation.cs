@@ -32,7 +32,7 @@ namespace ChartnotesManager.Helper
         {
             StringBuilder validationText = new StringBuilder();
             validationText.AppendLine("Potential CPT Code Violations");
-            bool isBold = false;
+            bool hasViolation = false;
             foreach (ExpandoObject note in chartNotes)
             {
                 foreach (var validationCriteria in ListValidationCriterias)
@@ -40,16 +40,16 @@ namespace ChartnotesManager.Helper
                     if (validationCriteria.Criteria.Invoke(note))
                     {
                         validationText.AppendLine(String.Format("   - {0}", validationCriteria.Message));
-                        if (!isBold && !String.IsNullOrEmpty(validationCriteria.Message))
+                        if (!hasViolation && !String.IsNullOrEmpty(validationCriteria.Message))
                         {
-                            isBold = true;
+                            hasViolation = true;
                         }
                     }
                 }
-                ((IDictionary<string, object>)note)["ValidationMessage"] = isBold ? validationText.ToString() : String.Empty;
+                ((IDictionary<string, object>)note)["ValidationMessage"] = hasViolation ? validationText.ToString() : String.Empty;
                 validationText.Clear();
                 validationText.AppendLine("Potential CPT Code Violations");
-                isBold = false;
+                hasViolation = false;
             }
         }
         /// <summary>
@@ -60,7 +60,7 @@ namespace ChartnotesManager.Helper
         {
             StringBuilder validationText = new StringBuilder();
             validationText.AppendLine("General Violations");
-            bool isBold = false;
+            bool hasViolation = false;
             // Only notes with both a service date and the time take part in the duplicate-time
             // groups.
             IEnumerable<ExpandoObject> specficDateNotes = chartNotes.Where(x => ((IDictionary<string, object>)x)["DateOfService"] != null && ((IDictionary<string, object>)x)["AppointmentStartTime"] != null);
@@ -72,23 +72,23 @@ namespace ChartnotesManager.Helper
                 if (note["DateOfService"] == null)
                 {
                     validationText.AppendLine(String.Format("   - {0}", "Date of service missing"));
-                    isBold = true;
+                    hasViolation = true;
 
                 }
                 if (note["AppointmentStartTime"] == null)
                 {
                     validationText.AppendLine(String.Format("   - {0}", "Appointment start time missing"));
-                    isBold = true;
+                    hasViolation = true;
                 }
                 if (note["AppointmentEndTime"] == null)
                 {
                     validationText.AppendLine(String.Format("   - {0}", "Appointment stop time missing"));
-                    isBold = true;
+                    hasViolation = true;
                 }
                 if (note["FinalSign"]?.ToString() == "False")
                 {
                     validationText.AppendLine(String.Format("   - {0}", "Failure to provide final signature"));
-                    isBold = true;
+                    hasViolation = true;
                 }
                 var noteWizStartTime = multipleNoteWithSameStartTime.FirstOrDefault(x => x.Key?.ToString() == note["AppointmentStartTime"]?.ToString());
                 var noteWizEndTime = multipleNoteWithSameEndTime.FirstOrDefault(x => x.Key?.ToString() == note["AppointmentEndTime"]?.ToString());
@@ -108,7 +108,7 @@ namespace ChartnotesManager.Helper
                     }
 
                     validationText.AppendLine(String.Format("   - {0} \n   Dates: [{1}] \n   Time: [{2}]", "\nMultiple Chart notes have same start time", String.Join("; ", noteWizStartTime.Select(x => Convert.ToDateTime(((IDictionary<string, object>)x)["DateOfService"]).ToShortDateString())), time));
-                    isBold = true;
+                    hasViolation = true;
                 }
                 if (noteWizEndTime != null && noteWizEndTime.Count() >= 4 && noteWizEndTime.Key != null)
                 {
@@ -123,12 +123,12 @@ namespace ChartnotesManager.Helper
                         time = noteWizEndTime.Key.ToString();
                     }
                     validationText.AppendLine(String.Format("   - {0} \n   Dates: [{1}] \n   Time: [{2}]", "\nMore than 3 Chart notes have same end time", String.Join("; ", noteWizEndTime.Select(x => Convert.ToDateTime(((IDictionary<string, object>)x)["DateOfService"]).ToShortDateString())), time));
-                    isBold = true;
+                    hasViolation = true;
                 }
-                note["ValidationMessage"] += ((bool)isBold ? String.Format("\n{0}", validationText.ToString()) : String.Empty);
+                note["ValidationMessage"] += (hasViolation ? String.Format("\n{0}", validationText.ToString()) : String.Empty);
                 validationText.Clear();
                 validationText.AppendLine("General Violations");
-                isBold = false;
+                hasViolation = false;
             }
         }
         /// <summary>
