@@ -192,12 +192,12 @@ namespace ChartNotesManager.Helper
 
         private static void DateEditEdit_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)
         {
-            string tempValue = e.DisplayText;
-            if (!string.IsNullOrEmpty(tempValue) && tempValue!="MMddyyyy")
+            string displayText = e.DisplayText;
+            if (!string.IsNullOrEmpty(displayText) && displayText!="MMddyyyy")
             {
                 // Unlike the sign-date handler, this uses Convert.ToDateTime with no TryParse
                 // guard, so the display text must always be a parseable date or the placeholder.
-                e.DisplayText = Convert.ToDateTime(tempValue).ToString("ddd, MMM/d/yyyy");
+                e.DisplayText = Convert.ToDateTime(displayText).ToString("ddd, MMM/d/yyyy");
                 
             }
         }
@@ -334,16 +334,16 @@ namespace ChartNotesManager.Helper
 
         private static void SignDateRowEdit_CustomDisplayText(object sender, CustomDisplayTextEventArgs e)
         {
-            string tempValue = e.DisplayText;
+            string displayText = e.DisplayText;
             DateTime parsedValue;
             // A parseable value is shown as, for example, "Mon, Jan/6/2025". Any other text except
             // the placeholder itself is replaced by the "MMddyyyy" placeholder instead of being
             // shown raw.
-            if (!string.IsNullOrEmpty(tempValue) && tempValue != "MMddyyyy" && DateTime.TryParse(tempValue,out parsedValue))
+            if (!string.IsNullOrEmpty(displayText) && displayText != "MMddyyyy" && DateTime.TryParse(displayText,out parsedValue))
             {
-                e.DisplayText = Convert.ToDateTime(tempValue).ToString("ddd, MMM/d/yyyy");
+                e.DisplayText = Convert.ToDateTime(displayText).ToString("ddd, MMM/d/yyyy");
             }
-            else if(tempValue != "MMddyyyy" && !DateTime.TryParse(tempValue,out parsedValue))
+            else if(displayText != "MMddyyyy" && !DateTime.TryParse(displayText,out parsedValue))
             {
                 e.DisplayText = "MMddyyyy";
             }
