@@ -289,7 +289,6 @@ namespace ChartNotesManager.Helper
         }
         public static void ChartNotesViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            var propertyChangedArgs = e;
             // The first Date category is treated as the date of service.
             string cptCodeDate = HomeView.vm.Categories.Where(x => x.CategoryType == CategoryType.Date).FirstOrDefault()?.CategoryName;
             string cptCode = HomeView.vm.Categories.Where(x => x.CategoryType == CategoryType.SingleSelect && x.CategoryName.ToLower().Contains("cptcode(psychological)")).FirstOrDefault()?.CategoryName;
@@ -297,13 +296,13 @@ namespace ChartNotesManager.Helper
             // the CPT field itself changed.
             if (!UserChoices.Instance.StopShowingCPTCode90837PrerequisitePopUp)
             {
-                dynamic expando = (dynamic)sender;
+                dynamic expando = sender;
                 if (cptCode != null && (expando as IDictionary<string, object>).ContainsKey(cptCode))
                 {
                     var cptValue = ((IDictionary<string, object>)expando)[cptCode];
                     if (cptValue != null)
                     {
-                        if (propertyChangedArgs?.PropertyName == cptCode && cptValue.ToString().Contains("90837"))
+                        if (e?.PropertyName == cptCode && cptValue.ToString().Contains("90837"))
                         {
                             CustomMessageBox customMessageBox = new CustomMessageBox(Resources.InformationTitle, "There should be an Extended Session Reason for a 90837 CPT code.", MessageBoxButtons.OK, Screens.ExtendedSessionReason, true, false, null);
                             customMessageBox.ShowDialog();
@@ -313,11 +312,11 @@ namespace ChartNotesManager.Helper
             }
             if (cptCodeDate != null && (sender as IDictionary<string, object>).ContainsKey(cptCodeDate))
             {
-                dynamic expando = (dynamic)sender; 
+                dynamic expando = sender; 
                 var dateValue = ((IDictionary<string, object>)expando)[cptCodeDate];
                 if (dateValue != null)
                 {
-                    if (propertyChangedArgs?.PropertyName == cptCodeDate)
+                    if (e?.PropertyName == cptCodeDate)
                     {
                         // This asks on every change of the service date to a non-null value.
                         // Answering Yes overwrites all SignedDate fields with the new date.
@@ -352,7 +351,7 @@ namespace ChartNotesManager.Helper
             text = text.Replace("FirstName", HomeView.IsPIIDisplayed ? patientInfo.FirstName : "Name");
             text = text.Replace("LastName", HomeView.IsPIIDisplayed ? patientInfo.LastName : "Name");
             text = text.Replace("ThePatient", "The " + (HomeView.IsPIIDisplayed ? patientInfo.FirstName : "Name"));
-            string mnr = string.Empty;
+            string title = string.Empty;
             string his = string.Empty;
             string him = string.Empty;
             string himself = string.Empty;
@@ -362,14 +361,14 @@ namespace ChartNotesManager.Helper
             switch (patientInfo.Gender)
             {
                 case 0:
-                    mnr = "Mr.";
+                    title = "Mr.";
                     his = "His";
                     him = "Him";
                     himself = "Himself";
                     heShe = "He";
                     break;
                 case 1:
-                    mnr = "Ms.";
+                    title = "Ms.";
                     his = "Her";
                     him = "Her";
                     himself = "Herself";
@@ -380,7 +379,7 @@ namespace ChartNotesManager.Helper
             {
                 // Replace is case-sensitive, so only the capitalised and all-lowercase forms are
                 // handled.
-                text = text.Replace("Mr./Ms.", mnr);
+                text = text.Replace("Mr./Ms.", title);
                 text = text.Replace("His-Her", his).Replace("his-her", his.ToLower());
                 text = text.Replace("Him-Her", him).Replace("him-her", him.ToLower());
                 text = text.Replace("Himself-Herself", himself).Replace("himself-herself", himself.ToLower());
