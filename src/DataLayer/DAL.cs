@@ -58,8 +58,7 @@ namespace ChartNotesManager.DataLayer
                 var serializer = new XmlSerializer(typeof(UserChoices));
                 using (var reader = new StreamReader(filePath))
                 {
-                    UserChoices userTypes = serializer.Deserialize(reader) as UserChoices;
-                    return userTypes;
+                    return serializer.Deserialize(reader) as UserChoices;
                 }
             }
 
@@ -75,7 +74,7 @@ namespace ChartNotesManager.DataLayer
         {
             // This is the view model's own PatientInfo instance, so the assignments below update
             // it in place instead of replacing it.
-            PatientInfo dummyPatientInfo = HomeView.vm.PatientInfo;
+            PatientInfo currentPatientInfo = HomeView.vm.PatientInfo;
             DataSet ds = new DataSet();
             ds.ReadXml(new StringReader(File.ReadAllText(fileName)));
             // A file with no ChartNotes table leaves dt null, and the row loop below then fails.
@@ -86,11 +85,11 @@ namespace ChartNotesManager.DataLayer
                 // Only the first row is read; a template saved with isTemplate true has no such
                 // table, so it keeps the categories that are currently loaded.
                 CategoryFileName = ds.Tables["ChartnoteCategoryInfo"].Rows[0].Field<string>("FileName");
-                ObservableCollection<Category> CP = new ObservableCollection<Category>();
+                ObservableCollection<Category> versionCategories = new ObservableCollection<Category>();
                 if (File.Exists(CategoryFileName))
                 {
-                    FillCategoriessFromXML(ref CP, CategoryFileName);
-                    HomeView.vm.Categories = CP;
+                    FillCategoriessFromXML(ref versionCategories, CategoryFileName);
+                    HomeView.vm.Categories = versionCategories;
                     MasterDataManager.RefreshRows?.Invoke(false);
                 }
                 else
@@ -106,7 +105,7 @@ namespace ChartNotesManager.DataLayer
             if (ds.Tables.Contains("PatientInfo"))
             {
                 var dtPatientInfo = ds.Tables["PatientInfo"];
-                var patientInfoRow = dtPatientInfo.AsEnumerable().Select(row =>
+                var loadedPatientInfo = dtPatientInfo.AsEnumerable().Select(row =>
                 {
                     var result =
                         new PatientInfo
@@ -126,14 +125,14 @@ namespace ChartNotesManager.DataLayer
                     return result;
                 }).FirstOrDefault();
 
-                if (patientInfoRow != null)
+                if (loadedPatientInfo != null)
                 {
-                    dummyPatientInfo.PatientID = patientInfoRow.PatientID;
-                    dummyPatientInfo.FirstName = patientInfoRow.FirstName;
-                    dummyPatientInfo.LastName = patientInfoRow.LastName;
-                    dummyPatientInfo.Gender = patientInfoRow.Gender;
+                    currentPatientInfo.PatientID = loadedPatientInfo.PatientID;
+                    currentPatientInfo.FirstName = loadedPatientInfo.FirstName;
+                    currentPatientInfo.LastName = loadedPatientInfo.LastName;
+                    currentPatientInfo.Gender = loadedPatientInfo.Gender;
                     // DateTime.MinValue is treated the same as no birth date.
-                    dummyPatientInfo.DOB = (patientInfoRow.DOB != null) && (patientInfoRow.DOB != DateTime.MinValue) ? patientInfoRow.DOB : null;
+                    currentPatientInfo.DOB = (loadedPatientInfo.DOB != null) && (loadedPatientInfo.DOB != DateTime.MinValue) ? loadedPatientInfo.DOB : null;
 
                     HomeView.PopulatePatientInfo?.Invoke();
                 }
@@ -142,11 +141,11 @@ namespace ChartNotesManager.DataLayer
             {
                 // Sessions without patient data clear the current patient so details from an
                 // earlier load do not carry over.
-                dummyPatientInfo.PatientID = string.Empty;
-                dummyPatientInfo.FirstName = string.Empty;
-                dummyPatientInfo.LastName = string.Empty;
-                dummyPatientInfo.Gender = -1;
-                dummyPatientInfo.DOB = null;
+                currentPatientInfo.PatientID = string.Empty;
+                currentPatientInfo.FirstName = string.Empty;
+                currentPatientInfo.LastName = string.Empty;
+                currentPatientInfo.Gender = -1;
+                currentPatientInfo.DOB = null;
                 HomeView.PopulatePatientInfo?.Invoke();
             }
 
@@ -396,8 +395,7 @@ namespace ChartNotesManager.DataLayer
                 var serializer = new XmlSerializer(typeof(ProviderInfo));
                 using (var reader = new StreamReader(filePath))
                 {
-                    ProviderInfo providerInfo = serializer.Deserialize(reader) as ProviderInfo;
-                    return providerInfo;
+                    return serializer.Deserialize(reader) as ProviderInfo;
                 }
             }
 
