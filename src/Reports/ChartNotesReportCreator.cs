@@ -199,7 +199,7 @@ namespace ChartNotesManager.Reports
                 // Only columns whose caption is a provider field, a category caption or one of the
                 // sign columns get a row in the note table. Every other column appears only in the
                 // chart, if it is numeric.
-                if (ChartnotesManager.HomeView.vm.providerFields.Contains(columnName) || categories.Any(x => x.CategoryCaption == columnName) || columnName == "Provisional Sign" || columnName == "Final Sign" || columnName == "Addendum Sign Date" || columnName == "Addendum Sign")
+                if (HomeView.vm.providerFields.Contains(columnName) || categories.Any(x => x.CategoryCaption == columnName) || columnName == "Provisional Sign" || columnName == "Final Sign" || columnName == "Addendum Sign Date" || columnName == "Addendum Sign")
                 {
                     XRTableRow trData = new XRTableRow();
                     trData.Width = DemographicDataXRTable.Width;
@@ -228,19 +228,19 @@ namespace ChartNotesManager.Reports
                         titleCell2.Text = columnName + ":";
                     }
                     titleCell2.Font = boldFont;
-                    XRTableCell nameResultCell2 = new XRTableCell();
+                    XRTableCell valueCell = new XRTableCell();
                     // Note text can span several lines, so the cell grows to fit it instead of
                     // clipping.
-                    nameResultCell2.Multiline = true;
-                    nameResultCell2.Width = (colWidth * 5) / 4;
+                    valueCell.Multiline = true;
+                    valueCell.Width = (colWidth * 5) / 4;
                     // With a null data source the binding uses the report's own DataSource and
                     // DataMember. The caption is used as the member name, so it must match the
                     // column name.
-                    nameResultCell2.DataBindings.Add("Text", null, columnName);
+                    valueCell.DataBindings.Add("Text", null, columnName);
                     titleCell2.Borders = DevExpress.XtraPrinting.BorderSide.All;
-                    nameResultCell2.Borders = DevExpress.XtraPrinting.BorderSide.All;
+                    valueCell.Borders = DevExpress.XtraPrinting.BorderSide.All;
                     trData.Cells.Add(titleCell2);
-                    trData.Cells.Add(nameResultCell2);
+                    trData.Cells.Add(valueCell);
                     DemographicDataXRTable.Rows.Add(trData);
                 }
             }
@@ -251,8 +251,7 @@ namespace ChartNotesManager.Reports
             pageInfo.Font = boldFont;
             // The page counter is placed 100 units in from the right end of the note table's
             // width, on the header's first line.
-            Point locationPoint = new Point(DemographicDataXRTable.Width - 100, 0);
-            pageInfo.LocationF = locationPoint;
+            pageInfo.LocationF = new Point(DemographicDataXRTable.Width - 100, 0);
             // The header prints on every page. The note table goes in the detail band, so each
             // note prints its own values.
             rep.Bands[BandKind.PageHeader].Controls.Add(xrTable);
