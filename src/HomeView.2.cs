@@ -64,7 +64,7 @@ namespace ChartnotesManager
             userChoices.StopShowingReminderCreationInfoPopUp = false;
             userChoices.StopShowingHelpOpenConfirmationPopUp = false;
 
-            CustomMessageBox messageBox = new CustomMessageBox(ChartnotesManager.Properties.Resources.InformationTitle, ChartnotesManager.Properties.Resources.ResetConfirmation, MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default);
+            CustomMessageBox messageBox = new CustomMessageBox(Resources.InformationTitle, Resources.ResetConfirmation, MessageBoxButtons.OK, Screens.Default);
             messageBox.ShowDialog();
         }
 
@@ -83,8 +83,8 @@ namespace ChartnotesManager
                 return;
             }
 
-            CustomMessageBox confirmationDialog = new CustomMessageBox(ChartnotesManager.Properties.Resources.SeriousWarning, "Do you want to save your work?",
-                MessageBoxButtons.YesNo, ChartNotesManager.Enums.Screens.Default);
+            CustomMessageBox confirmationDialog = new CustomMessageBox(Resources.SeriousWarning, "Do you want to save your work?",
+                MessageBoxButtons.YesNo, Screens.Default);
 
             // The && short-circuits, so the save prompt is shown only when there are unsaved
             // changes.
@@ -115,8 +115,8 @@ namespace ChartnotesManager
         {
             if (vm.IsDirty)
             {
-                CustomMessageBox confirmationDialog = new CustomMessageBox(ChartnotesManager.Properties.Resources.ConfirmationTitle, "Do you want to Save your changes?",
-                    MessageBoxButtons.YesNoCancel, ChartNotesManager.Enums.Screens.Default);
+                CustomMessageBox confirmationDialog = new CustomMessageBox(Resources.ConfirmationTitle, "Do you want to Save your changes?",
+                    MessageBoxButtons.YesNoCancel, Screens.Default);
 
                 // Only Yes and No start a new session. Cancel (the default case) returns at once,
                 // leaving the current notes in place and still unsaved.
@@ -155,8 +155,8 @@ namespace ChartnotesManager
         {
             if (vm.IsDirty)
             {
-                CustomMessageBox confirmationDialog = new CustomMessageBox(ChartnotesManager.Properties.Resources.ConfirmationTitle, "Do you want to Save your changes?",
-                    MessageBoxButtons.YesNoCancel, ChartNotesManager.Enums.Screens.Default);
+                CustomMessageBox confirmationDialog = new CustomMessageBox(Resources.ConfirmationTitle, "Do you want to Save your changes?",
+                    MessageBoxButtons.YesNoCancel, Screens.Default);
 
                 // Only Yes and No open the file dialog. Cancel (the default case) returns at once,
                 // leaving the current session loaded and still unsaved.
@@ -218,7 +218,7 @@ namespace ChartnotesManager
             // In the free version the warning is shown, but the manager still opens afterwards.
             if (Login.IsFreeVersion)
             {
-                CustomMessageBox cm = new CustomMessageBox(ChartnotesManager.Properties.Resources.InformationTitle, "Editing of categories and their options is not allowed in Trial version. Editing will be disabled in upcoming screens.", MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default, false, true);
+                CustomMessageBox cm = new CustomMessageBox(Resources.InformationTitle, "Editing of categories and their options is not allowed in Trial version. Editing will be disabled in upcoming screens.", MessageBoxButtons.OK, Screens.Default, false, true);
                 cm.ShowDialog();
             }
             MasterDataManager masterDataManager = new MasterDataManager();
@@ -235,8 +235,8 @@ namespace ChartnotesManager
                 return;
             }
 
-            CustomMessageBox confirmationDialog = new CustomMessageBox(ChartnotesManager.Properties.Resources.SeriousWarning,
-                "Do you want to save your work?", MessageBoxButtons.YesNo, ChartNotesManager.Enums.Screens.Default);
+            CustomMessageBox confirmationDialog = new CustomMessageBox(Resources.SeriousWarning,
+                "Do you want to save your work?", MessageBoxButtons.YesNo, Screens.Default);
 
             // Saving leaves the application open. Without changes, or on No, it closes.
             if (vm.IsDirty && confirmationDialog.ShowDialog() == DialogResult.Yes)
@@ -265,9 +265,9 @@ namespace ChartnotesManager
 
             if (!vm.userChoices.StopShowingCopyInformation)
             {
-                CustomMessageBox confirmationDialogToCopyChartNotes = new CustomMessageBox(ChartnotesManager.Properties.Resources.ConfirmationTitle,
-                    string.Format(ChartnotesManager.Properties.Resources.CopyChartNotesConfirmationMessage, copies),
-                    MessageBoxButtons.OKCancel, ChartNotesManager.Enums.Screens.CreateCopyOfCharNotes, true);
+                CustomMessageBox confirmationDialogToCopyChartNotes = new CustomMessageBox(Resources.ConfirmationTitle,
+                    string.Format(Resources.CopyChartNotesConfirmationMessage, copies),
+                    MessageBoxButtons.OKCancel, Screens.CreateCopyOfCharNotes, true);
 
                 if (confirmationDialogToCopyChartNotes.ShowDialog() == DialogResult.OK)
                 {
@@ -293,7 +293,7 @@ namespace ChartnotesManager
         {
             if (!vm.userChoices.StopShowingInsertInformation)
             {
-                CustomMessageBox customMessageBox = new CustomMessageBox(ChartnotesManager.Properties.Resources.ConfirmationTitle, string.Format(ChartnotesManager.Properties.Resources.InsertChartNotesConfirmationMessage), MessageBoxButtons.OKCancel, ChartNotesManager.Enums.Screens.InsertCharNote, true);
+                CustomMessageBox customMessageBox = new CustomMessageBox(Resources.ConfirmationTitle, string.Format(Resources.InsertChartNotesConfirmationMessage), MessageBoxButtons.OKCancel, Screens.InsertCharNote, true);
                 if (customMessageBox.ShowDialog() == DialogResult.OK)
                 {
                     InsertChartNotes();
@@ -412,8 +412,8 @@ namespace ChartnotesManager
                 if (!isTemplate && (fileName != lastSessionChartNoteName) && barHeaderChartNotePath.Caption != "Chart Note: New Note")
                 {
                     var result = new CustomMessageBox(false, "Replace old file?",
-                        ChartnotesManager.Properties.Resources.DeleteExistingNotesFileConfirmationMessage, 
-                        MessageBoxButtons.YesNoCancel, "Replace", "Keep Both", "Cancel", ChartNotesManager.Enums.Screens.HelpPopUp, false, true, "Help").ShowDialog();
+                        Resources.DeleteExistingNotesFileConfirmationMessage, 
+                        MessageBoxButtons.YesNoCancel, "Replace", "Keep Both", "Cancel", Screens.HelpPopUp, false, true, "Help").ShowDialog();
 
                     // Replace deletes the old file only once the new one is written.
                     if (result == DialogResult.Yes)
@@ -444,7 +444,7 @@ namespace ChartnotesManager
                     {
                         var deletedMessageBox = new CustomMessageBox("Old File Deleted...",
                             $"Deleted old file located at below location:\n{oldFileToDelete}",
-                            MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default);
+                            MessageBoxButtons.OK, Screens.Default);
 
                         File.Delete(oldFileToDelete);
                         deletedMessageBox.ShowDialog();
@@ -454,7 +454,7 @@ namespace ChartnotesManager
             }
             catch (Exception e)
             {
-                CustomMessageBox confirmationDialog = new CustomMessageBox("Error...", $"{e.Message}", MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default, true);
+                CustomMessageBox confirmationDialog = new CustomMessageBox("Error...", $"{e.Message}", MessageBoxButtons.OK, Screens.Default, true);
                 confirmationDialog.ShowDialog();
 
             }
@@ -518,7 +518,7 @@ namespace ChartnotesManager
                 // Serialization errors name the runtime type, and the replacement shows users
                 // "Chartnote" instead.
                 var errorMessage = ex.Message.Replace("ExpandoObject", "Chartnote");
-                CustomMessageBox confirmationDialog = new CustomMessageBox("Error...", $"{errorMessage}", MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default, true);
+                CustomMessageBox confirmationDialog = new CustomMessageBox("Error...", $"{errorMessage}", MessageBoxButtons.OK, Screens.Default, true);
                 confirmationDialog.ShowDialog();
             }
             return false;
@@ -678,7 +678,7 @@ namespace ChartnotesManager
             }
             catch (Exception ex)
             {
-                CustomMessageBox errorMessageBox = new CustomMessageBox("Error!!!", $"Some error occurred.\n{ex.Message}", MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default);
+                CustomMessageBox errorMessageBox = new CustomMessageBox("Error!!!", $"Some error occurred.\n{ex.Message}", MessageBoxButtons.OK, Screens.Default);
                 errorMessageBox.ShowDialog();
             }
         }

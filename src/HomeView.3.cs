@@ -270,7 +270,7 @@ namespace ChartnotesManager
 
         private void barButtonItemChangePassword_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ChangePasswordView changePass = new ChangePasswordView(ChartnotesManager.Helper.EncryptDecryptHelper.Decrypt(ProviderInfo.Instance.Password));
+            ChangePasswordView changePass = new ChangePasswordView(EncryptDecryptHelper.Decrypt(ProviderInfo.Instance.Password));
             if (changePass.ShowDialog() == DialogResult.OK)
                 SaveProviderInfo();
         }
@@ -468,7 +468,7 @@ namespace ChartnotesManager
                 string folderPath = Path.GetDirectoryName(chartNotePath);
                 // The folder path is quoted so paths containing spaces reach explorer as one
                 // argument.
-                var pi = new System.Diagnostics.ProcessStartInfo() { Arguments = "\"" + folderPath + "\"", FileName = "explorer.exe" };
+                var pi = new ProcessStartInfo() { Arguments = "\"" + folderPath + "\"", FileName = "explorer.exe" };
                 Process.Start(pi);
             }
         }

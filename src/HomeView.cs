@@ -234,12 +234,12 @@ Screens.Default, false, true);
         {
             // Only header categories are offered, and the data source is a deferred query that
             // re-evaluates vm.Categories each time it is enumerated.
-            IEnumerable<ChartNotesManager.Model.Category> dataSource = vm.Categories.Where(x => x.CategoryType == ChartNotesManager.Enums.CategoryType.Header);
+            IEnumerable<Category> dataSource = vm.Categories.Where(x => x.CategoryType == CategoryType.Header);
             cmbBoxHeaders.Properties.DataSource = dataSource;
         }
         private void FillGenderDropDown()
         {
-            foreach (var gender in EnumHelper<ChartnotesManager.Enums.Genders>.GetDisplayValues(ChartnotesManager.Enums.Genders.Male))
+            foreach (var gender in EnumHelper<Genders>.GetDisplayValues(Genders.Male))
             {
                 comboBoxEditGender.Properties.Items.Add(gender);
             }
@@ -248,7 +248,7 @@ Screens.Default, false, true);
         }
         private void FillQualityMeasureDropDown()
         {
-            IList<string> list = EnumHelper<Enums.QualityMeasures>.GetDisplayValues(Enums.QualityMeasures.Billing_Required);
+            IList<string> list = EnumHelper<QualityMeasures>.GetDisplayValues(QualityMeasures.Billing_Required);
             // Index 0 is the "--Select--" placeholder, meaning no quality measure filter is
             // applied.
             cmbBoxQualityMeasure.Properties.Items.Add("--Select--");
@@ -493,7 +493,7 @@ Screens.Default, false, true);
         {
             // Date and signed-date values are cleared so a copy never carries over the service or
             // signature date of its source.
-            foreach (var category in vm.Categories.Where(x => x.CategoryType == ChartNotesManager.Enums.CategoryType.Date || x.CategoryType == ChartNotesManager.Enums.CategoryType.SignedDate))
+            foreach (var category in vm.Categories.Where(x => x.CategoryType == CategoryType.Date || x.CategoryType == CategoryType.SignedDate))
             {
                 (chartNote as IDictionary<string, object>)[category.CategoryName] = null;
             }
