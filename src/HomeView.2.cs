@@ -388,12 +388,12 @@ namespace ChartnotesManager
 
                 var listOfChartNotes = vm.ChartNotesCollection.ToList();
                 // Last throws on an empty collection. The catch below reports that as an error.
-                var lastChartNote = ((IDictionary<string, object>)listOfChartNotes.Last())["DateOfService"];
-                var doslastChartNote = lastChartNote == null ? DateTime.MinValue : Convert.ToDateTime(lastChartNote);
+                var lastDateOfService = ((IDictionary<string, object>)listOfChartNotes.Last())["DateOfService"];
+                var lastServiceDate = lastDateOfService == null ? DateTime.MinValue : Convert.ToDateTime(lastDateOfService);
                 // The date segment is MMdd followed by the full year, so month 3 and day 5 give
                 // "0305" plus the year. With no date of service the segment is empty and the name
                 // ends in a hyphen.
-                var dostlastChartNote = lastChartNote == null ? string.Empty : string.Format("{0}{1}{2}", doslastChartNote.Month.ToString().PadLeft(2, '0'), doslastChartNote.Day.ToString().PadLeft(2, '0'), doslastChartNote.Year);
+                var lastServiceDateText = lastDateOfService == null ? string.Empty : string.Format("{0}{1}{2}", lastServiceDate.Month.ToString().PadLeft(2, '0'), lastServiceDate.Day.ToString().PadLeft(2, '0'), lastServiceDate.Year);
 
                 // Takes the text between the first pair of parentheses, so "Name (X1)" gives "X1".
                 // A value without parentheses throws at index 1, and the catch reports it. A null
@@ -401,7 +401,7 @@ namespace ChartnotesManager
                 // are joined with hyphens.
                 var diagnosis = string.Join("-", listOfChartNotes.Select(x => { return ((IDictionary<string, object>)x)["Diagnosis(primary)"]?.ToString().Split('(', ')')[1]; }).ToList().Distinct());
                 var fileName = isTemplate ? $"{"Template"}{string.Format("{0}{1}{2}", DateTime.Now.Month.ToString().PadLeft(2, '0'), DateTime.Now.Day.ToString().PadLeft(2, '0'), DateTime.Now.Year)}" : 
-                    $"{patientInfo.FirstName}-{patientInfo.LastName}-{string.Format("{0}{1}{2}", dob.Month.ToString().PadLeft(2, '0'), dob.Day.ToString().PadLeft(2, '0'), dob.Year)}-{diagnosis}-{dostlastChartNote}";
+                    $"{patientInfo.FirstName}-{patientInfo.LastName}-{string.Format("{0}{1}{2}", dob.Month.ToString().PadLeft(2, '0'), dob.Day.ToString().PadLeft(2, '0'), dob.Year)}-{diagnosis}-{lastServiceDateText}";
 
                 var lastSessionChartNoteName = Path.GetFileNameWithoutExtension(ProviderInfo.Instance.LastSessionChartNoteName);
                 string oldFileToDelete = null;

@@ -166,13 +166,13 @@ namespace ChartnotesManager
         /// Format the count string
         /// The Parameter with SignedDate  returns essential SignedDate Count in the Total Count(That's why it get multplied with 2)
         /// </summary>
-        private string GetFormatedString(int count, Func<Category, bool> predicate1, Func<Category, bool> predicate2)
+        private string GetFormatedString(int count, Func<Category, bool> otherCategoryPredicate, Func<Category, bool> signedDatePredicate)
         {
             // The denominator counts every category not marked DoNotCount, whether displayed or
             // not, while the numerator above uses only displayed ones. SignedDate categories are
             // counted twice: three matching plain categories plus one SignedDate give "x out of
             // 5".
-            return string.Format("{0} out of {1}", count, vm.Categories.Where(x => x.DoNotCount == false).Count(predicate1) + (vm.Categories.Where(x => x.DoNotCount == false).Count(predicate2) * 2));
+            return string.Format("{0} out of {1}", count, vm.Categories.Where(x => x.DoNotCount == false).Count(otherCategoryPredicate) + (vm.Categories.Where(x => x.DoNotCount == false).Count(signedDatePredicate) * 2));
         }
 
         private void barToggleHidePII_CheckedChanged(object sender, ItemClickEventArgs e)
@@ -352,8 +352,8 @@ namespace ChartnotesManager
                     {
                         // This throws if the row is not an ExtendedEditorRow, because the cast
                         // result is used without a null check.
-                        ExtendedEditorRow childRow = e.Row as ExtendedEditorRow;
-                        if (!childRow.IsChildRow)
+                        ExtendedEditorRow row = e.Row as ExtendedEditorRow;
+                        if (!row.IsChildRow)
                         {
                             Category cat = CategoryGroupHelper.GetHeaderCategoryByCategory(category);
                             if (cat != null)

@@ -366,9 +366,9 @@ Screens.Default, false, true);
         {
             // Copied notes are pasted after every checked note, each checked note receiving its
             // own set of clones.
-            var SelectedNote = vm.GetSelectedChartNotes();
+            var selectedNotes = vm.GetSelectedChartNotes();
 
-            if (SelectedNote == null || SelectedNote.Count == 0)
+            if (selectedNotes == null || selectedNotes.Count == 0)
             {
                 CustomMessageBox selectARecordMessage = new CustomMessageBox(Resources.InformationTitle, $"No Note is selected/checked.\nPlease select/check at least one note after which copied notes should be pasted.",
                     MessageBoxButtons.OK, Screens.Default, false);
@@ -377,7 +377,7 @@ Screens.Default, false, true);
             }
             if (vm.CopiedRecords != null && vm.CopiedRecords.Any())
             {
-                SelectedNote.ForEach(selectedRecord =>
+                selectedNotes.ForEach(selectedRecord =>
                 {
                     // The index is looked up per checked note at the time of pasting, so notes
                     // inserted for an earlier checked note shift the positions of later ones
