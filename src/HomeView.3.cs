@@ -258,7 +258,7 @@ namespace ChartnotesManager
             if (customChart.ShowDialog() == DialogResult.OK)
                 RefreshRows();
             else
-                comboBoxEditChartNoteQuality.SelectedIndex = 5;
+                comboBoxEditChartNoteQuality.SelectedIndex = (int)ChartNoteQuality.Highest;
         }
 
         private void btnEditCustom_Click(object sender, EventArgs e)
