@@ -234,12 +234,12 @@ Screens.Default, false, true);
         {
             // Only header categories are offered, and the data source is a deferred query that
             // re-evaluates vm.Categories each time it is enumerated.
-            IEnumerable<ChartNotesManager.Model.Category> dataSource = vm.Categories.Where(x => x.CategoryType == ChartNotesManager.Enums.CategoryType.Header);
+            IEnumerable<Category> dataSource = vm.Categories.Where(x => x.CategoryType == CategoryType.Header);
             cmbBoxHeaders.Properties.DataSource = dataSource;
         }
         private void FillGenderDropDown()
         {
-            foreach (var gender in EnumHelper<ChartnotesManager.Enums.Genders>.GetDisplayValues(ChartnotesManager.Enums.Genders.Male))
+            foreach (var gender in EnumHelper<Genders>.GetDisplayValues(Genders.Male))
             {
                 comboBoxEditGender.Properties.Items.Add(gender);
             }
@@ -248,7 +248,7 @@ Screens.Default, false, true);
         }
         private void FillQualityMeasureDropDown()
         {
-            IList<string> list = EnumHelper<Enums.QualityMeasures>.GetDisplayValues(Enums.QualityMeasures.Billing_Required);
+            IList<string> list = EnumHelper<QualityMeasures>.GetDisplayValues(QualityMeasures.Billing_Required);
             // Index 0 is the "--Select--" placeholder, meaning no quality measure filter is
             // applied.
             cmbBoxQualityMeasure.Properties.Items.Add("--Select--");
@@ -366,9 +366,9 @@ Screens.Default, false, true);
         {
             // Copied notes are pasted after every checked note, each checked note receiving its
             // own set of clones.
-            var SelectedNote = vm.GetSelectedChartNotes();
+            var selectedNotes = vm.GetSelectedChartNotes();
 
-            if (SelectedNote == null || SelectedNote.Count == 0)
+            if (selectedNotes == null || selectedNotes.Count == 0)
             {
                 CustomMessageBox selectARecordMessage = new CustomMessageBox(Resources.InformationTitle, $"No Note is selected/checked.\nPlease select/check at least one note after which copied notes should be pasted.",
                     MessageBoxButtons.OK, Screens.Default, false);
@@ -377,7 +377,7 @@ Screens.Default, false, true);
             }
             if (vm.CopiedRecords != null && vm.CopiedRecords.Any())
             {
-                SelectedNote.ForEach(selectedRecord =>
+                selectedNotes.ForEach(selectedRecord =>
                 {
                     // The index is looked up per checked note at the time of pasting, so notes
                     // inserted for an earlier checked note shift the positions of later ones
@@ -493,7 +493,7 @@ Screens.Default, false, true);
         {
             // Date and signed-date values are cleared so a copy never carries over the service or
             // signature date of its source.
-            foreach (var category in vm.Categories.Where(x => x.CategoryType == ChartNotesManager.Enums.CategoryType.Date || x.CategoryType == ChartNotesManager.Enums.CategoryType.SignedDate))
+            foreach (var category in vm.Categories.Where(x => x.CategoryType == CategoryType.Date || x.CategoryType == CategoryType.SignedDate))
             {
                 (chartNote as IDictionary<string, object>)[category.CategoryName] = null;
             }
