@@ -302,18 +302,18 @@ namespace ChartnotesManager
 
             if (e.Row.Properties.RowEdit != null && e.Row.Properties.RowEdit.Name.Contains("Duration_Editor"))
             {
-                string currentValue = null;
+                string startTimeValue = null;
                 if (appointmentStartTimeRowProperties != null)
                 {
-                    currentValue = vg.GetCellValue(appointmentStartTimeRowProperties, e.RecordIndex)?.ToString();
+                    startTimeValue = vg.GetCellValue(appointmentStartTimeRowProperties, e.RecordIndex)?.ToString();
                 }
 
-                var endTimeCellValue = vg.GetCellValue(durationRowProperties, e.RecordIndex);
+                var durationCellValue = vg.GetCellValue(durationRowProperties, e.RecordIndex);
 
                 // Recomputes the end time only after a manual duration edit. Example: start 0930a
                 // with duration 45 gives end time 1015a, built as a two-digit 12-hour hour,
                 // two-digit minute and the first letter of the AM/PM marker in lower case.
-                if (!string.IsNullOrEmpty(currentValue) && TimeHelper.IsTimeValid(currentValue, out string validTime) && durationCategoryName != null && endTimeCellValue != null && DateTime.TryParse(validTime, out DateTime startTime) && double.TryParse(endTimeCellValue.ToString(), out double durationInMinutes) && durationManuallyEdited)
+                if (!string.IsNullOrEmpty(startTimeValue) && TimeHelper.IsTimeValid(startTimeValue, out string validTime) && durationCategoryName != null && durationCellValue != null && DateTime.TryParse(validTime, out DateTime startTime) && double.TryParse(durationCellValue.ToString(), out double durationInMinutes) && durationManuallyEdited)
                 {
                     DateTime endTime = startTime.AddMinutes(durationInMinutes);
                     var endTimeText = $"{endTime.ToString("hh", CultureInfo.InvariantCulture)}{endTime.Minute.ToString().PadLeft(2, '0')}{ endTime.ToString("tt", CultureInfo.InvariantCulture)[0].ToString().ToLower()}";
