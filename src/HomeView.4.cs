@@ -100,9 +100,9 @@ namespace ChartnotesManager
         private void CheckIfHeaderBelongsToSelectedQuality()
         {
             if (selectedHeaders.Any( x=> !vm.Categories.Where(y => y.IsDisplayed).Any(y => y.CategoryName == x.CategoryName))) {
-                ChartNotesManager.Views.CustomMessageBox replacecategoryOKCancelConfirmation = new ChartNotesManager.Views.CustomMessageBox("Information",
+                ChartNotesManager.Views.CustomMessageBox headerNotInQualityMessage = new ChartNotesManager.Views.CustomMessageBox("Information",
                 "The Header category you selected is not part of Chart Note Quality selected.", MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default);
-                replacecategoryOKCancelConfirmation.ShowDialog();
+                headerNotInQualityMessage.ShowDialog();
             }
         }
 
