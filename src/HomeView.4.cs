@@ -17,6 +17,7 @@ using System.Timers;
 using System.Drawing;
 using DevExpress.XtraCharts;
 using ChartnotesManager.Properties;
+using ChartnotesManager.Enums;
 using ChartnotesManager.Helper;
 using ChartNotesManager.Model;
 
@@ -264,7 +265,7 @@ namespace ChartnotesManager
         {
             // Only the item at index 6 gets a light gray background. Handled stays false so the
             // default drawing still paints the item on top.
-            if(e.Index == 6)
+            if(e.Index == (int)ChartNoteQuality.Custom)
             {
                 e.Appearance.BackColor = Color.LightGray;
                 e.Appearance.DrawBackground(e.Cache, e.Bounds);
