@@ -17,6 +17,7 @@ using System.Timers;
 using System.Drawing;
 using DevExpress.XtraCharts;
 using ChartnotesManager.Properties;
+using ChartnotesManager.Enums;
 using ChartnotesManager.Helper;
 using ChartNotesManager.Model;
 
@@ -100,9 +101,9 @@ namespace ChartnotesManager
         private void CheckIfHeaderBelongsToSelectedQuality()
         {
             if (selectedHeaders.Any( x=> !vm.Categories.Where(y => y.IsDisplayed).Any(y => y.CategoryName == x.CategoryName))) {
-                ChartNotesManager.Views.CustomMessageBox replacecategoryOKCancelConfirmation = new ChartNotesManager.Views.CustomMessageBox("Information",
+                ChartNotesManager.Views.CustomMessageBox headerNotInQualityMessage = new ChartNotesManager.Views.CustomMessageBox("Information",
                 "The Header category you selected is not part of Chart Note Quality selected.", MessageBoxButtons.OK, ChartNotesManager.Enums.Screens.Default);
-                replacecategoryOKCancelConfirmation.ShowDialog();
+                headerNotInQualityMessage.ShowDialog();
             }
         }
 
@@ -264,7 +265,7 @@ namespace ChartnotesManager
         {
             // Only the item at index 6 gets a light gray background. Handled stays false so the
             // default drawing still paints the item on top.
-            if(e.Index == 6)
+            if(e.Index == (int)ChartNoteQuality.Custom)
             {
                 e.Appearance.BackColor = Color.LightGray;
                 e.Appearance.DrawBackground(e.Cache, e.Bounds);
