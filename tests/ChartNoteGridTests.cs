@@ -21,9 +21,9 @@ using Xunit;
 namespace ChartnotesManager.Tests
 {
     // The chart-note grid: which rows show, editing in place, note colours, patient details and PII.
-    public class Issue5Tests : AppTest, IDisposable
+    public class ChartNoteGridTests : AppTest, IDisposable
     {
-        public Issue5Tests()
+        public ChartNoteGridTests()
         {
             ResetGridState();
         }

@@ -14,12 +14,12 @@ using Xunit;
 
 namespace ChartnotesManager.Tests
 {
-    public class Issue8Tests : AppTest
+    public class ReportTests : AppTest
     {
         private const string Cpt = "CPTCode(Psychological)";
         private readonly HomeView home;
 
-        public Issue8Tests()
+        public ReportTests()
         {
             home = LogIn();
         }

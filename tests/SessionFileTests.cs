@@ -14,7 +14,7 @@ using Xunit;
 namespace ChartnotesManager.Tests
 {
     /// <summary>Files: Save As, Load, templates, New, category versions, auto backup, Exit.</summary>
-    public class Issue7Tests : AppTest
+    public class SessionFileTests : AppTest
     {
         private const string JaneFile = "C:/LocalStorage/ChartNotes/Jane-Doe-03151980-F41.1-03042024.xml";
 

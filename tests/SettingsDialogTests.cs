@@ -16,7 +16,7 @@ using Xunit;
 namespace ChartnotesManager.Tests
 {
     /// <summary>The home window's dialogs: categories, problems, reminders, custom quality, password, settings, help.</summary>
-    public class Issue9Tests : AppTest
+    public class SettingsDialogTests : AppTest
     {
         private static string CategoriesXml => File.ReadAllText("C:/LocalStorage/Categories.xml");
 

@@ -12,7 +12,7 @@ using Xunit;
 namespace ChartnotesManager.Tests
 {
     /// <summary>Working with notes: select, delete, copy from last, default note, copy and insert.</summary>
-    public class Issue6Tests : AppTest
+    public class WorkingWithNotesTests : AppTest
     {
         private HomeView home;
 
