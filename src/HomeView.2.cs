@@ -17,6 +17,7 @@ using DevExpress.XtraGrid.Columns;
 using System.Data.SqlClient;
 using DataTable = System.Data.DataTable;
 using ChartNotesManager.Enums;
+using ChartnotesManager.Enums;
 using System.Drawing.Imaging;
 using DevExpress.Utils;
 using ChartNotesManager.ViewModels;
@@ -466,7 +467,7 @@ namespace ChartnotesManager
             vm.Categories = null;
             vm.Categories = iDAL.GetAllCategories();
             ReminderConfiguration.Clear();
-            comboBoxEditChartNoteQuality.SelectedIndex = 5;
+            comboBoxEditChartNoteQuality.SelectedIndex = (int)ChartNoteQuality.Highest;
             vm.ChartNotesCollection.Clear();
             var expando = ExpandoObjectManager.CreateDefaultChartNote();
             ((INotifyPropertyChanged)expando).PropertyChanged += ExpandoObjectManager.ChartNotesViewModel_PropertyChanged;

@@ -263,7 +263,7 @@ namespace ChartnotesManager
 
         private void comboBoxEditChartNoteQuality_DrawItem(object sender, ListBoxDrawItemEventArgs e)
         {
-            // Only the item at index 6 gets a light gray background. Handled stays false so the
+            // Only the Custom item gets a light gray background. Handled stays false so the
             // default drawing still paints the item on top.
             if(e.Index == (int)ChartNoteQuality.Custom)
             {

@@ -172,7 +172,7 @@ namespace ChartnotesManager
 
                 // The hidden progress row is added just before the category row that contains both
                 // goal markers in its name.
-                if (cat.CategoryName.Contains(MeasurementsTowardsGoal1) && cat.CategoryName.Contains(MeasurementsTowardsGoal2))
+                if (cat.CategoryName.Contains(MeasurementKeyword) && cat.CategoryName.Contains(GoalKeyword))
                 {
                     ExtendedEditorRow progressMeasureROw = RowCreator.CreatePatientProgressReadOnlyEditor(ProgressMeasureProperty, ProgressMeasureProperty, $"{ProgressMeasureProperty}_{"Editor"}");
                     VGridChartNotes.Rows.Add(progressMeasureROw);

@@ -88,7 +88,7 @@ namespace ChartnotesManager
         /// longer options of their category are dropped and progress is recalculated. With
         /// displayErrors set, the validation text of each failing note is shown.
         /// </summary>
-        public void ValidateDataAndDisplayErrorTest(bool displayErrors)
+        public void ValidateDataAndDisplayErrors(bool displayErrors)
         {
             RefreshRows(false);
             ValidateRows();

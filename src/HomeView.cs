@@ -41,8 +41,8 @@ namespace ChartnotesManager
         private IDAL iDAL;
         string[] FixedRows = new string[] { "IsSelected", "chartnotequality", "dateofservice" };
         public static ChartNotesViewModel vm;
-        string MeasurementsTowardsGoal1 = "Measurement";
-        string MeasurementsTowardsGoal2 = "Goal";
+        string MeasurementKeyword = "Measurement";
+        string GoalKeyword = "Goal";
         public static Action PopulatePatientInfo;
         public static Action RefreshGrid;
         private static List<Category> SelectedQualityMeasureCategories;

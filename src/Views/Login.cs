@@ -179,7 +179,7 @@ namespace ChartnotesManager.Views
                     UserOptions userOption = (UserOptions)this.radioGroupUserOptions.SelectedIndex;
                     HomeView homeView = new HomeView();
                     HomeView.vm.IsDirty = false;
-                    DAL.ValidateAndUpdateHomeView = new Action<bool>(homeView.ValidateDataAndDisplayErrorTest);
+                    DAL.ValidateAndUpdateHomeView = new Action<bool>(homeView.ValidateDataAndDisplayErrors);
                     DAL.UpdateLoadedFileName = new Action<string>(homeView.UpdateFileNameInHeader);
                     if (!this.IsActivated)
                         homeView.HtmlText = homeView.Text + "<color=red><b> - Trial</b></color>";
