@@ -162,13 +162,13 @@ public class ManageCategory : XtraForm
 
 	private void InitializeBindings()
 	{
-		((BaseView)gridView1).GridControl.DataSource = Categories;
-		((RepositoryItemComboBox)(object)((ColumnView)gridView1).Columns["CategoryType"].ColumnEdit).Items.AddRange(Enum.GetNames(typeof(CategoryType)));
+		gridView1.GridControl.DataSource = Categories;
+		((RepositoryItemComboBox)gridView1.Columns["CategoryType"].ColumnEdit).Items.AddRange(Enum.GetNames(typeof(CategoryType)));
 	}
 
 	public void SetSaveButtonEnabledState(bool enabled)
 	{
-		((Control)btnSaveCategories).Enabled = enabled;
+		btnSaveCategories.Enabled = enabled;
 	}
 
 	private void btnSaveCategories_Click(object sender, EventArgs e)
@@ -178,7 +178,7 @@ public class ManageCategory : XtraForm
 			MasterDataManager.vm.Categories = Categories.ToObservableCollection(false);
 			HomeView.vm.Categories = MasterDataManager.vm.Categories;
 			SaveMasterData();
-			((XtraForm)this).DialogResult = DialogResult.OK;
+			DialogResult = DialogResult.OK;
 		}
 	}
 
@@ -212,14 +212,14 @@ public class ManageCategory : XtraForm
 			message.AppendLine(string.Join(", ", duplicateCaptions));
 		}
 		CustomMessageBox customMessageBox = new CustomMessageBox("Duplicate Entries!", message.ToString(), MessageBoxButtons.OK, Screens.Default);
-		((Control)customMessageBox).Height = ((Control)customMessageBox).Height + 75;
-		((Form)customMessageBox).ShowDialog();
+		customMessageBox.Height = customMessageBox.Height + 75;
+		customMessageBox.ShowDialog();
 		return true;
 	}
 
 	private void btnCancel_Click(object sender, EventArgs e)
 	{
-		((XtraForm)this).DialogResult = DialogResult.Cancel;
+		DialogResult = DialogResult.Cancel;
 	}
 
 	public void SaveMasterData()
@@ -229,8 +229,8 @@ public class ManageCategory : XtraForm
 
 	public void RefreshGrid()
 	{
-		((BaseView)gridView1).GridControl.DataSource = null;
-		((BaseView)gridView1).GridControl.DataSource = Categories;
+		gridView1.GridControl.DataSource = null;
+		gridView1.GridControl.DataSource = Categories;
 	}
 
 	public bool CanSave()
@@ -244,31 +244,31 @@ public class ManageCategory : XtraForm
 
 	private void Behavior_DragOver(object sender, DragOverEventArgs e)
 	{
-		if (((ColumnViewOptionsBehavior)gridView1.OptionsBehavior).Editable)
+		if (gridView1.OptionsBehavior.Editable)
 		{
 			DragOverGridEventArgs dragOverGridEventArgs = DragOverGridEventArgs.GetDragOverGridEventArgs(e);
-			((DragOverEventArgsBase)e).InsertType = dragOverGridEventArgs.InsertType;
+			e.InsertType = dragOverGridEventArgs.InsertType;
 			e.InsertIndicatorLocation = dragOverGridEventArgs.InsertIndicatorLocation;
-			((DXDragEventArgs)e).Action = dragOverGridEventArgs.Action;
+			e.Action = dragOverGridEventArgs.Action;
 			Cursor.Current = dragOverGridEventArgs.Cursor;
-			((DragGridEventArgs)dragOverGridEventArgs).Handled = true;
+			dragOverGridEventArgs.Handled = true;
 		}
 	}
 
 	private void Behavior_DragDrop(object sender, DragDropEventArgs e)
 	{
-		if (((ColumnViewOptionsBehavior)gridView1.OptionsBehavior).Editable)
+		if (gridView1.OptionsBehavior.Editable)
 		{
-			GridView gridView = ((DXDragEventArgs)e).Target as GridView;
-			GridView gridView2 = ((DXDragEventArgs)e).Source as GridView;
-			if (((DXDragEventArgs)e).Action == DragDropActions.None || gridView != gridView2)
+			GridView gridView = e.Target as GridView;
+			GridView gridView2 = e.Source as GridView;
+			if (e.Action == DragDropActions.None || gridView != gridView2)
 			{
 				return;
 			}
-			List<Category> categoryList = (((BaseView)gridView2).GridControl.DataSource as Category[]).ToList();
-			Point point = ((BaseView)gridView).GridControl.PointToClient(Cursor.Position);
+			List<Category> categoryList = (gridView2.GridControl.DataSource as Category[]).ToList();
+			Point point = gridView.GridControl.PointToClient(Cursor.Position);
 			GridHitInfo gridHitInfo = gridView.CalcHitInfo(point);
-			int[] data = ((DXDragEventArgs)e).GetData<int[]>();
+			int[] data = e.GetData<int[]>();
 			int rowHandle = gridHitInfo.RowHandle;
 			int dataSourceRowIndex = gridView.GetDataSourceRowIndex(rowHandle);
 			List<Category> movedCategories = new List<Category>();
@@ -279,7 +279,7 @@ public class ManageCategory : XtraForm
 				movedCategories.Add(item);
 			}
 			int newRowIndex;
-			switch (((DragOverEventArgsBase)e).InsertType)
+			switch (e.InsertType)
 			{
 			case InsertType.Before:
 				newRowIndex = ((dataSourceRowIndex > data[data.Length - 1]) ? (dataSourceRowIndex - 1) : dataSourceRowIndex);
@@ -315,17 +315,17 @@ public class ManageCategory : XtraForm
 
 	private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
 	{
-		if (!((ColumnViewOptionsBehavior)gridView1.OptionsBehavior).Editable)
+		if (!gridView1.OptionsBehavior.Editable)
 		{
 			CustomMessageBox customMessageBox = new CustomMessageBox("Error...", "Please enable editing", MessageBoxButtons.OK, Screens.Default);
-			((Form)customMessageBox).ShowDialog();
+			customMessageBox.ShowDialog();
 			return;
 		}
 		CustomMessageBox customMessageBox2 = new CustomMessageBox(Resources.ConfirmationTitle, Resources.CategoryDeleteWarning, MessageBoxButtons.OKCancel, Screens.Default);
-		if (((Form)customMessageBox2).ShowDialog() == DialogResult.OK)
+		if (customMessageBox2.ShowDialog() == DialogResult.OK)
 		{
 			int deletedItems = 0;
-			int[] selectedRows = ((ColumnView)gridView1).GetSelectedRows();
+			int[] selectedRows = gridView1.GetSelectedRows();
 			Categories.Where((Category x) => selectedRows.Contains(Array.IndexOf(Categories, x))).ToList().ForEach(delegate(Category cat)
 			{
 				Categories = (from val in Categories
@@ -343,17 +343,17 @@ public class ManageCategory : XtraForm
 
 	private void gridView1_CellValueChanging(object sender, CellValueChangedEventArgs e)
 	{
-		object rowCellValue = ((ColumnView)gridView1).GetRowCellValue(e.RowHandle, e.Column);
+		object rowCellValue = gridView1.GetRowCellValue(e.RowHandle, e.Column);
 		IEnumerable<Category> source = MasterDataManager.vm.Categories.Where((Category x) => !string.IsNullOrEmpty(x.CategoryName) || !string.IsNullOrEmpty(x.CategoryCaption) || x.CategoryType.HasValue);
 		if (e.Column.FieldName == "CategoryName" && !CategoryNameChangeWarningShown)
 		{
 			if (source.Any((Category x) => x.CategoryName == rowCellValue?.ToString()))
 			{
 				CustomMessageBox customMessageBox = new CustomMessageBox(Resources.SeriousWarning, Resources.CategoryNameChangeWarning + "\n" + Resources.AreYouSureToChangeCatVariable, MessageBoxButtons.YesNo, Screens.Default);
-				DialogResult dialogResult = ((Form)customMessageBox).ShowDialog();
+				DialogResult dialogResult = customMessageBox.ShowDialog();
 				if (dialogResult == DialogResult.No)
 				{
-					((ColumnView)gridView1).SetRowCellValue(e.RowHandle, e.Column, rowCellValue);
+					gridView1.SetRowCellValue(e.RowHandle, e.Column, rowCellValue);
 					return;
 				}
 				CategoryNameChangeWarningShown = true;
@@ -376,7 +376,7 @@ public class ManageCategory : XtraForm
 		{
 			SetSaveButtonEnabledState(enabled: false);
 			CustomMessageBox customMessageBox = new CustomMessageBox("Error!", "Category Variables can't be duplicate. Please fix before proceeding.", MessageBoxButtons.OK, Screens.Default);
-			((Form)customMessageBox).ShowDialog();
+			customMessageBox.ShowDialog();
 		}
 		else
 		{
@@ -387,10 +387,10 @@ public class ManageCategory : XtraForm
 	private void btnEnableEditing_Click(object sender, EventArgs e)
 	{
 		EnterPasswordView enterPasswordView = new EnterPasswordView("ADMIN_PASSWORD_PLACEHOLDER");
-		if (((Form)enterPasswordView).ShowDialog() == DialogResult.OK)
+		if (enterPasswordView.ShowDialog() == DialogResult.OK)
 		{
-			((ColumnViewOptionsBehavior)gridView1.OptionsBehavior).Editable = true;
-			((Control)btnEnableEditing).Enabled = false;
+			gridView1.OptionsBehavior.Editable = true;
+			btnEnableEditing.Enabled = false;
 		}
 	}
 
