@@ -259,46 +259,45 @@ public class ManageCategory : XtraForm
 	{
 		if (gridView1.OptionsBehavior.Editable)
 		{
-			GridView gridView = e.Target as GridView;
-			GridView gridView2 = e.Source as GridView;
-			if (e.Action == DragDropActions.None || gridView != gridView2)
+			GridView targetView = e.Target as GridView;
+			GridView sourceView = e.Source as GridView;
+			if (e.Action == DragDropActions.None || targetView != sourceView)
 			{
 				return;
 			}
-			List<Category> categoryList = (gridView2.GridControl.DataSource as Category[]).ToList();
-			Point point = gridView.GridControl.PointToClient(Cursor.Position);
-			GridHitInfo gridHitInfo = gridView.CalcHitInfo(point);
-			int[] data = e.GetData<int[]>();
+			List<Category> categoryList = (sourceView.GridControl.DataSource as Category[]).ToList();
+			Point point = targetView.GridControl.PointToClient(Cursor.Position);
+			GridHitInfo gridHitInfo = targetView.CalcHitInfo(point);
+			int[] draggedRowHandles = e.GetData<int[]>();
 			int rowHandle = gridHitInfo.RowHandle;
-			int dataSourceRowIndex = gridView.GetDataSourceRowIndex(rowHandle);
+			int targetRowIndex = targetView.GetDataSourceRowIndex(rowHandle);
 			List<Category> movedCategories = new List<Category>();
-			foreach (int sourceRowHandle in data)
+			foreach (int sourceRowHandle in draggedRowHandles)
 			{
-				int sourceRowIndex = gridView2.GetDataSourceRowIndex(sourceRowHandle);
-				Category item = categoryList[sourceRowIndex];
-				movedCategories.Add(item);
+				int sourceRowIndex = sourceView.GetDataSourceRowIndex(sourceRowHandle);
+				movedCategories.Add(categoryList[sourceRowIndex]);
 			}
 			int newRowIndex;
 			switch (e.InsertType)
 			{
 			case InsertType.Before:
-				newRowIndex = ((dataSourceRowIndex > data[data.Length - 1]) ? (dataSourceRowIndex - 1) : dataSourceRowIndex);
+				newRowIndex = ((targetRowIndex > draggedRowHandles[draggedRowHandles.Length - 1]) ? (targetRowIndex - 1) : targetRowIndex);
 				for (int i = movedCategories.Count - 1; i >= 0; i--)
 				{
 					Category category = movedCategories[i];
-					Category item2 = (Category)category.Clone();
+					Category categoryCopy = (Category)category.Clone();
 					categoryList.Remove(category);
-					categoryList.Insert((dataSourceRowIndex > data[data.Length - 1]) ? (newRowIndex - (movedCategories.Count - 1 - i)) : newRowIndex, item2);
+					categoryList.Insert((targetRowIndex > draggedRowHandles[draggedRowHandles.Length - 1]) ? (newRowIndex - (movedCategories.Count - 1 - i)) : newRowIndex, categoryCopy);
 				}
 				break;
 			case InsertType.After:
-				newRowIndex = ((dataSourceRowIndex < data[0]) ? (dataSourceRowIndex + 1) : dataSourceRowIndex);
+				newRowIndex = ((targetRowIndex < draggedRowHandles[0]) ? (targetRowIndex + 1) : targetRowIndex);
 				for (int j = 0; j < movedCategories.Count; j++)
 				{
-					Category category2 = movedCategories[j];
-					Category item3 = (Category)category2.Clone();
-					categoryList.Remove(category2);
-					categoryList.Insert((dataSourceRowIndex < data[0]) ? (newRowIndex + j) : newRowIndex, item3);
+					Category category = movedCategories[j];
+					Category categoryCopy = (Category)category.Clone();
+					categoryList.Remove(category);
+					categoryList.Insert((targetRowIndex < draggedRowHandles[0]) ? (newRowIndex + j) : newRowIndex, categoryCopy);
 				}
 				break;
 			default:
@@ -306,9 +305,8 @@ public class ManageCategory : XtraForm
 				break;
 			}
 			Categories = categoryList.ToArray();
-			int focusedRowHandle = gridView.GetRowHandle(newRowIndex);
-			gridView.FocusedRowHandle = focusedRowHandle;
-			gridView.SelectRow(gridView.FocusedRowHandle);
+			targetView.FocusedRowHandle = targetView.GetRowHandle(newRowIndex);
+			targetView.SelectRow(targetView.FocusedRowHandle);
 			SetSaveButtonEnabledState(enabled: true);
 		}
 	}
@@ -321,8 +319,8 @@ public class ManageCategory : XtraForm
 			customMessageBox.ShowDialog();
 			return;
 		}
-		CustomMessageBox customMessageBox2 = new CustomMessageBox(Resources.ConfirmationTitle, Resources.CategoryDeleteWarning, MessageBoxButtons.OKCancel, Screens.Default);
-		if (customMessageBox2.ShowDialog() == DialogResult.OK)
+		CustomMessageBox confirmation = new CustomMessageBox(Resources.ConfirmationTitle, Resources.CategoryDeleteWarning, MessageBoxButtons.OKCancel, Screens.Default);
+		if (confirmation.ShowDialog() == DialogResult.OK)
 		{
 			int deletedItems = 0;
 			int[] selectedRows = gridView1.GetSelectedRows();
@@ -344,14 +342,13 @@ public class ManageCategory : XtraForm
 	private void gridView1_CellValueChanging(object sender, CellValueChangedEventArgs e)
 	{
 		object rowCellValue = gridView1.GetRowCellValue(e.RowHandle, e.Column);
-		IEnumerable<Category> source = MasterDataManager.vm.Categories.Where((Category x) => !string.IsNullOrEmpty(x.CategoryName) || !string.IsNullOrEmpty(x.CategoryCaption) || x.CategoryType.HasValue);
+		IEnumerable<Category> nonEmptyCategories = MasterDataManager.vm.Categories.Where((Category x) => !string.IsNullOrEmpty(x.CategoryName) || !string.IsNullOrEmpty(x.CategoryCaption) || x.CategoryType.HasValue);
 		if (e.Column.FieldName == "CategoryName" && !CategoryNameChangeWarningShown)
 		{
-			if (source.Any((Category x) => x.CategoryName == rowCellValue?.ToString()))
+			if (nonEmptyCategories.Any((Category x) => x.CategoryName == rowCellValue?.ToString()))
 			{
 				CustomMessageBox customMessageBox = new CustomMessageBox(Resources.SeriousWarning, Resources.CategoryNameChangeWarning + "\n" + Resources.AreYouSureToChangeCatVariable, MessageBoxButtons.YesNo, Screens.Default);
-				DialogResult dialogResult = customMessageBox.ShowDialog();
-				if (dialogResult == DialogResult.No)
+				if (customMessageBox.ShowDialog() == DialogResult.No)
 				{
 					gridView1.SetRowCellValue(e.RowHandle, e.Column, rowCellValue);
 					return;
