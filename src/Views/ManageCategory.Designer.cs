@@ -162,13 +162,13 @@ public class ManageCategory : XtraForm
 
 	private void InitializeBindings()
 	{
-		((BaseView)gridView1).GridControl.DataSource = Categories;
-		((RepositoryItemComboBox)(object)((ColumnView)gridView1).Columns["CategoryType"].ColumnEdit).Items.AddRange(Enum.GetNames(typeof(CategoryType)));
+		gridView1.GridControl.DataSource = Categories;
+		((RepositoryItemComboBox)gridView1.Columns["CategoryType"].ColumnEdit).Items.AddRange(Enum.GetNames(typeof(CategoryType)));
 	}
 
 	public void SetSaveButtonEnabledState(bool enabled)
 	{
-		((Control)btnSaveCategories).Enabled = enabled;
+		btnSaveCategories.Enabled = enabled;
 	}
 
 	private void btnSaveCategories_Click(object sender, EventArgs e)
@@ -178,7 +178,7 @@ public class ManageCategory : XtraForm
 			MasterDataManager.vm.Categories = Categories.ToObservableCollection(false);
 			HomeView.vm.Categories = MasterDataManager.vm.Categories;
 			SaveMasterData();
-			((XtraForm)this).DialogResult = DialogResult.OK;
+			DialogResult = DialogResult.OK;
 		}
 	}
 
@@ -212,14 +212,14 @@ public class ManageCategory : XtraForm
 			message.AppendLine(string.Join(", ", duplicateCaptions));
 		}
 		CustomMessageBox customMessageBox = new CustomMessageBox("Duplicate Entries!", message.ToString(), MessageBoxButtons.OK, Screens.Default);
-		((Control)customMessageBox).Height = ((Control)customMessageBox).Height + 75;
-		((Form)customMessageBox).ShowDialog();
+		customMessageBox.Height = customMessageBox.Height + 75;
+		customMessageBox.ShowDialog();
 		return true;
 	}
 
 	private void btnCancel_Click(object sender, EventArgs e)
 	{
-		((XtraForm)this).DialogResult = DialogResult.Cancel;
+		DialogResult = DialogResult.Cancel;
 	}
 
 	public void SaveMasterData()
@@ -229,8 +229,8 @@ public class ManageCategory : XtraForm
 
 	public void RefreshGrid()
 	{
-		((BaseView)gridView1).GridControl.DataSource = null;
-		((BaseView)gridView1).GridControl.DataSource = Categories;
+		gridView1.GridControl.DataSource = null;
+		gridView1.GridControl.DataSource = Categories;
 	}
 
 	public bool CanSave()
@@ -244,61 +244,60 @@ public class ManageCategory : XtraForm
 
 	private void Behavior_DragOver(object sender, DragOverEventArgs e)
 	{
-		if (((ColumnViewOptionsBehavior)gridView1.OptionsBehavior).Editable)
+		if (gridView1.OptionsBehavior.Editable)
 		{
 			DragOverGridEventArgs dragOverGridEventArgs = DragOverGridEventArgs.GetDragOverGridEventArgs(e);
-			((DragOverEventArgsBase)e).InsertType = dragOverGridEventArgs.InsertType;
+			e.InsertType = dragOverGridEventArgs.InsertType;
 			e.InsertIndicatorLocation = dragOverGridEventArgs.InsertIndicatorLocation;
-			((DXDragEventArgs)e).Action = dragOverGridEventArgs.Action;
+			e.Action = dragOverGridEventArgs.Action;
 			Cursor.Current = dragOverGridEventArgs.Cursor;
-			((DragGridEventArgs)dragOverGridEventArgs).Handled = true;
+			dragOverGridEventArgs.Handled = true;
 		}
 	}
 
 	private void Behavior_DragDrop(object sender, DragDropEventArgs e)
 	{
-		if (((ColumnViewOptionsBehavior)gridView1.OptionsBehavior).Editable)
+		if (gridView1.OptionsBehavior.Editable)
 		{
-			GridView gridView = ((DXDragEventArgs)e).Target as GridView;
-			GridView gridView2 = ((DXDragEventArgs)e).Source as GridView;
-			if (((DXDragEventArgs)e).Action == DragDropActions.None || gridView != gridView2)
+			GridView targetView = e.Target as GridView;
+			GridView sourceView = e.Source as GridView;
+			if (e.Action == DragDropActions.None || targetView != sourceView)
 			{
 				return;
 			}
-			List<Category> categoryList = (((BaseView)gridView2).GridControl.DataSource as Category[]).ToList();
-			Point point = ((BaseView)gridView).GridControl.PointToClient(Cursor.Position);
-			GridHitInfo gridHitInfo = gridView.CalcHitInfo(point);
-			int[] data = ((DXDragEventArgs)e).GetData<int[]>();
+			List<Category> categoryList = (sourceView.GridControl.DataSource as Category[]).ToList();
+			Point point = targetView.GridControl.PointToClient(Cursor.Position);
+			GridHitInfo gridHitInfo = targetView.CalcHitInfo(point);
+			int[] draggedRowHandles = e.GetData<int[]>();
 			int rowHandle = gridHitInfo.RowHandle;
-			int dataSourceRowIndex = gridView.GetDataSourceRowIndex(rowHandle);
+			int targetRowIndex = targetView.GetDataSourceRowIndex(rowHandle);
 			List<Category> movedCategories = new List<Category>();
-			foreach (int sourceRowHandle in data)
+			foreach (int sourceRowHandle in draggedRowHandles)
 			{
-				int sourceRowIndex = gridView2.GetDataSourceRowIndex(sourceRowHandle);
-				Category item = categoryList[sourceRowIndex];
-				movedCategories.Add(item);
+				int sourceRowIndex = sourceView.GetDataSourceRowIndex(sourceRowHandle);
+				movedCategories.Add(categoryList[sourceRowIndex]);
 			}
 			int newRowIndex;
-			switch (((DragOverEventArgsBase)e).InsertType)
+			switch (e.InsertType)
 			{
 			case InsertType.Before:
-				newRowIndex = ((dataSourceRowIndex > data[data.Length - 1]) ? (dataSourceRowIndex - 1) : dataSourceRowIndex);
+				newRowIndex = ((targetRowIndex > draggedRowHandles[draggedRowHandles.Length - 1]) ? (targetRowIndex - 1) : targetRowIndex);
 				for (int i = movedCategories.Count - 1; i >= 0; i--)
 				{
 					Category category = movedCategories[i];
-					Category item2 = (Category)category.Clone();
+					Category categoryCopy = (Category)category.Clone();
 					categoryList.Remove(category);
-					categoryList.Insert((dataSourceRowIndex > data[data.Length - 1]) ? (newRowIndex - (movedCategories.Count - 1 - i)) : newRowIndex, item2);
+					categoryList.Insert((targetRowIndex > draggedRowHandles[draggedRowHandles.Length - 1]) ? (newRowIndex - (movedCategories.Count - 1 - i)) : newRowIndex, categoryCopy);
 				}
 				break;
 			case InsertType.After:
-				newRowIndex = ((dataSourceRowIndex < data[0]) ? (dataSourceRowIndex + 1) : dataSourceRowIndex);
+				newRowIndex = ((targetRowIndex < draggedRowHandles[0]) ? (targetRowIndex + 1) : targetRowIndex);
 				for (int j = 0; j < movedCategories.Count; j++)
 				{
-					Category category2 = movedCategories[j];
-					Category item3 = (Category)category2.Clone();
-					categoryList.Remove(category2);
-					categoryList.Insert((dataSourceRowIndex < data[0]) ? (newRowIndex + j) : newRowIndex, item3);
+					Category category = movedCategories[j];
+					Category categoryCopy = (Category)category.Clone();
+					categoryList.Remove(category);
+					categoryList.Insert((targetRowIndex < draggedRowHandles[0]) ? (newRowIndex + j) : newRowIndex, categoryCopy);
 				}
 				break;
 			default:
@@ -306,26 +305,25 @@ public class ManageCategory : XtraForm
 				break;
 			}
 			Categories = categoryList.ToArray();
-			int focusedRowHandle = gridView.GetRowHandle(newRowIndex);
-			gridView.FocusedRowHandle = focusedRowHandle;
-			gridView.SelectRow(gridView.FocusedRowHandle);
+			targetView.FocusedRowHandle = targetView.GetRowHandle(newRowIndex);
+			targetView.SelectRow(targetView.FocusedRowHandle);
 			SetSaveButtonEnabledState(enabled: true);
 		}
 	}
 
 	private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
 	{
-		if (!((ColumnViewOptionsBehavior)gridView1.OptionsBehavior).Editable)
+		if (!gridView1.OptionsBehavior.Editable)
 		{
 			CustomMessageBox customMessageBox = new CustomMessageBox("Error...", "Please enable editing", MessageBoxButtons.OK, Screens.Default);
-			((Form)customMessageBox).ShowDialog();
+			customMessageBox.ShowDialog();
 			return;
 		}
-		CustomMessageBox customMessageBox2 = new CustomMessageBox(Resources.ConfirmationTitle, Resources.CategoryDeleteWarning, MessageBoxButtons.OKCancel, Screens.Default);
-		if (((Form)customMessageBox2).ShowDialog() == DialogResult.OK)
+		CustomMessageBox confirmation = new CustomMessageBox(Resources.ConfirmationTitle, Resources.CategoryDeleteWarning, MessageBoxButtons.OKCancel, Screens.Default);
+		if (confirmation.ShowDialog() == DialogResult.OK)
 		{
 			int deletedItems = 0;
-			int[] selectedRows = ((ColumnView)gridView1).GetSelectedRows();
+			int[] selectedRows = gridView1.GetSelectedRows();
 			Categories.Where((Category x) => selectedRows.Contains(Array.IndexOf(Categories, x))).ToList().ForEach(delegate(Category cat)
 			{
 				Categories = (from val in Categories
@@ -343,17 +341,16 @@ public class ManageCategory : XtraForm
 
 	private void gridView1_CellValueChanging(object sender, CellValueChangedEventArgs e)
 	{
-		object rowCellValue = ((ColumnView)gridView1).GetRowCellValue(e.RowHandle, e.Column);
-		IEnumerable<Category> source = MasterDataManager.vm.Categories.Where((Category x) => !string.IsNullOrEmpty(x.CategoryName) || !string.IsNullOrEmpty(x.CategoryCaption) || x.CategoryType.HasValue);
+		object rowCellValue = gridView1.GetRowCellValue(e.RowHandle, e.Column);
+		IEnumerable<Category> nonEmptyCategories = MasterDataManager.vm.Categories.Where((Category x) => !string.IsNullOrEmpty(x.CategoryName) || !string.IsNullOrEmpty(x.CategoryCaption) || x.CategoryType.HasValue);
 		if (e.Column.FieldName == "CategoryName" && !CategoryNameChangeWarningShown)
 		{
-			if (source.Any((Category x) => x.CategoryName == rowCellValue?.ToString()))
+			if (nonEmptyCategories.Any((Category x) => x.CategoryName == rowCellValue?.ToString()))
 			{
 				CustomMessageBox customMessageBox = new CustomMessageBox(Resources.SeriousWarning, Resources.CategoryNameChangeWarning + "\n" + Resources.AreYouSureToChangeCatVariable, MessageBoxButtons.YesNo, Screens.Default);
-				DialogResult dialogResult = ((Form)customMessageBox).ShowDialog();
-				if (dialogResult == DialogResult.No)
+				if (customMessageBox.ShowDialog() == DialogResult.No)
 				{
-					((ColumnView)gridView1).SetRowCellValue(e.RowHandle, e.Column, rowCellValue);
+					gridView1.SetRowCellValue(e.RowHandle, e.Column, rowCellValue);
 					return;
 				}
 				CategoryNameChangeWarningShown = true;
@@ -376,7 +373,7 @@ public class ManageCategory : XtraForm
 		{
 			SetSaveButtonEnabledState(enabled: false);
 			CustomMessageBox customMessageBox = new CustomMessageBox("Error!", "Category Variables can't be duplicate. Please fix before proceeding.", MessageBoxButtons.OK, Screens.Default);
-			((Form)customMessageBox).ShowDialog();
+			customMessageBox.ShowDialog();
 		}
 		else
 		{
@@ -387,10 +384,10 @@ public class ManageCategory : XtraForm
 	private void btnEnableEditing_Click(object sender, EventArgs e)
 	{
 		EnterPasswordView enterPasswordView = new EnterPasswordView("ADMIN_PASSWORD_PLACEHOLDER");
-		if (((Form)enterPasswordView).ShowDialog() == DialogResult.OK)
+		if (enterPasswordView.ShowDialog() == DialogResult.OK)
 		{
-			((ColumnViewOptionsBehavior)gridView1.OptionsBehavior).Editable = true;
-			((Control)btnEnableEditing).Enabled = false;
+			gridView1.OptionsBehavior.Editable = true;
+			btnEnableEditing.Enabled = false;
 		}
 	}
 
